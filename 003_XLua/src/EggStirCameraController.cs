@@ -1,0 +1,25 @@
+using UnityEngine;
+using UnityEngine.Events;
+using DG.Tweening;
+
+/// <summary>
+/// 打鸡蛋
+/// </summary>
+public class EggStirCameraController : CookingStageCameraBaseController
+{
+	/// <summary>
+	/// The newest instance wins: an earlier controller's whole GameObject is destroyed when another
+	/// one wakes.
+	/// </summary>
+	public static EggStirCameraController instance;
+
+	protected void Awake()
+	{
+		if(instance != null)
+		Destroy(instance.gameObject);
+
+		instance = this;
+
+		base.Awake();
+	}
+}

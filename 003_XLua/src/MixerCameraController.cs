@@ -1,0 +1,24 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+using DG.Tweening;
+using SmartWindow;
+using DraveTia;
+
+
+public class MixerCameraController : CookingStageCameraBaseController
+{
+    public static MixerCameraController instance;
+
+    // Use this for initialization
+    protected void Awake()
+    {
+        // A newer controller replaces an existing one: the old instance's GameObject is destroyed
+        // and this one becomes the static instance.
+        if (instance != null)
+        {
+            Destroy(instance.gameObject);
+        }
+        instance = this;
+        base.Awake();
+    }
+}

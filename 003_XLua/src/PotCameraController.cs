@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class PotCameraController : CookingStageCameraBaseController
+{
+	public static PotCameraController instance;
+
+	protected new void Awake()
+	{
+		if (instance != null)
+		{
+			// A newer camera controller replaces the old one by destroying the previous instance's
+			// whole object.
+			Object.Destroy(instance.gameObject);
+		}
+		instance = this;
+		base.Awake();
+	}
+}
