@@ -11,7 +11,7 @@ protected new    void Awake()
     {
         if (instance!=null)
         {
-            Destroy(instance.gameObject);
+            Destroy(instance);
         }
         instance = this;
 

@@ -6,8 +6,6 @@ using UnityEngine;
 using DG.Tweening;
 using UnityEngine.Purchasing;
 using UnityEngine.UI;
-using UnityEngine.SocialPlatforms;
-using DataConfig;
 using DraveTia;
 
 public class BoilingStageController : MonoBehaviour, CookingStageInterface

@@ -1,5 +1,3 @@
-using Game;
-
 /// <summary>
 /// Base for boiling steps that reads the shared controller as a BoilingStageController.
 /// </summary>

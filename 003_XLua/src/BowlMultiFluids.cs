@@ -5,7 +5,7 @@ using UnityEngine;
 /// Bowl holding several liquid surface objects, of which one is the active contentSurface at a
 /// time.
 /// </summary>
-public class BowlMultiFluids : DraveTia.Bowl, IMultiFluidBowl
+public class BowlMultiFluids : Bowl, IMultiFluidBowl
 {
     //Oil,Water,unitySauce,pureSauce,KetchupWater,SweetFish
     [SerializeField]

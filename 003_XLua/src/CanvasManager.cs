@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.Events;
 using DraveTia;
-using DraveTia.Event.Notifier;
+using static DraveTia.Event.Notifier;
 using Talmenix.Uno.LogCat;
 
 public class CanvasManager : KSingleton<CanvasManager>

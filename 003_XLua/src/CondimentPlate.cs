@@ -1,6 +1,5 @@
 using System;
 using DG.Tweening;
-using Snake.Tangram;
 using UnityEngine;
 using DraveTia;
 using XLua;

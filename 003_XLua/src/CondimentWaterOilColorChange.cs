@@ -1,5 +1,4 @@
 using System;
-using Snake.Tangram;
 using UnityEngine;
 using XLua;
 

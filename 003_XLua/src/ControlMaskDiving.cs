@@ -1,7 +1,4 @@
 using DG.Tweening;
-using MVC;
-using MVC.Controls;
-using MVC.Events;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

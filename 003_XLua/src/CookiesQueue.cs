@@ -1,5 +1,4 @@
 using DG.Tweening;
-using DragonU3DSDK;
 using DraveTia;
 using UnityEngine;
 using UnityEngine.Events;

@@ -120,11 +120,32 @@ public class CookingStageBaseController : MonoBehaviour
     
     IEnumerator StageProcedureCoroutine()
     {
-        foreach (StageStepDelegate step in stageStepList)
+        ResetStage();
+        SwitchMainCamera(true);
+        yield return StartCoroutine(LoadStageStepList());
+        yield return StartCoroutine(OnProcedureStart());
+        for (int i = 0; i < stageStepList.Count; i++)
         {
             // Each step must finish before the next starts, so steps run strictly in list order.
-            yield return StartCoroutine(step());
+            yield return StartCoroutine(stageStepList[i]());
+            // Steps read their XML node "Step" + currentStepIndex; a step may move the index itself.
+            currentStepIndex++;
         }
+        yield return StartCoroutine(OnProcedureEnd());
+        yield return StartCoroutine(DisplayEndEffect());
+        OnCleanUp();
+    }
+
+    public virtual void StartProcedure()
+    {
+    }
+
+    public virtual void StartProcedureForCurrentStep()
+    {
+    }
+
+    public virtual void DoNextStep(bool isLast)
+    {
     }
 
     public virtual IEnumerator LoadStageStepList()

@@ -1,4 +1,3 @@
-using SnakeUtils;
 using UnityEngine;
 
 /// <summary>
@@ -84,7 +83,7 @@ public class CookingStageCameraBaseController : MonoBehaviour
         }
     }
     //插值至zoomIn相机
-    public void TweenToZoomInCamera(float tweenTime, float tweenDelay)
+    public void TweenToZoomInCamera(float tweenTime, float tweenDelay = 0f)
     {
         if (zoomInCamera != null)
         {

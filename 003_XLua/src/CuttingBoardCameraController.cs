@@ -9,7 +9,7 @@ public class CuttingBoardCameraController : CookingStageCameraBaseController {
     {
         // The newest instance wins and destroys the previous camera's whole GameObject.
         if (instance != null)
-            Destroy(instance.gameObject);
+            Destroy(instance);
         instance = this;
 
         base.Awake();

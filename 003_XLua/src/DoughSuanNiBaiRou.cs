@@ -1,5 +1,4 @@
 using DG.Tweening;
-using NewResourceSolution;
 using DraveTia;
 using System;
 using System.Collections;

@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using DraveTia;
 public class DragNiuRou : DragCondimentBase, IStirFryDragFood, IstirFryInterface
 {
     public Transform endPosi;

@@ -1,4 +1,3 @@
-using BubbleBall;
 using DG.Tweening;
 using DraveTia;
 using UnityEngine;
@@ -67,7 +66,7 @@ public class DragPan : BaseDragDirection
     public override void Direction(BaseDragDiretionEnum direction)
     {
         // Only an upward swipe moves the pan; other directions do nothing.
-        if(direction == BaseDragDiretionEnum.Up)
+        if(direction == BaseDragDiretionEnum.up)
         {
             GetComponentInParent<StirFryController>().MovePan();
         }

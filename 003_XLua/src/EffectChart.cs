@@ -1,4 +1,4 @@
-using DraveTia.Event.Notifier;
+using static DraveTia.Event.Notifier;
 using UnityEngine;
 
 public class EffectChart : MonoBehaviour

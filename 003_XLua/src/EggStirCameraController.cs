@@ -16,7 +16,7 @@ public class EggStirCameraController : CookingStageCameraBaseController
 	protected void Awake()
 	{
 		if(instance != null)
-		Destroy(instance.gameObject);
+		Destroy(instance);
 
 		instance = this;
 

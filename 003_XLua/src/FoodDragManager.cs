@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using MVC.Controls;
-using MVC.Events;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

@@ -1,6 +1,6 @@
 using UnityEngine;
 using DraveTia;
-using DraveTia.Event.Notifier;
+using static DraveTia.Event.Notifier;
 
 public class FootStepsSound : MonoBehaviour
 {

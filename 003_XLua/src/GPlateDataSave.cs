@@ -1,4 +1,3 @@
-using CommonCore;
 using DraveTia;
 using System.Collections.Generic;
 using UnityEngine;

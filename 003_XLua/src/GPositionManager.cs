@@ -1,4 +1,3 @@
-using CommonCore;
 using UnityEngine;
 
 public class GPositionManager : KSingleton<GPositionManager>

@@ -1,5 +1,3 @@
-using CommonCore;
-using CommonCore.StateSystem;
 using DG.Tweening;
 using System;
 using System.Collections.Generic;

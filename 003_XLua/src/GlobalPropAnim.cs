@@ -1,5 +1,5 @@
 using UnityEngine;
-using DraveTia.Event.Notifier;
+using static DraveTia.Event.Notifier;
 
 /// <summary>
 /// Plays Animator triggers on objects that raise the interaction event; the event data carries the

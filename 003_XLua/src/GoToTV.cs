@@ -1,6 +1,5 @@
 using UnityEngine;
 using DG.Tweening;
-using DG.Tweening.Plugins.Options;
 using Talmenix.Product;
 
 public class GoToTV : MonoBehaviour

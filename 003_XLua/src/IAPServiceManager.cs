@@ -2,8 +2,6 @@ using UnityEngine;
 
 #if !MODULE_INDEPENDENT
 using Talmenix.Uno;
-using Talmenix.Uno.Internal;
-using Talmenix.UnoLang;
 #endif
 
 /// <summary>

@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-
-using BuildBox;
 using DG.Tweening;
 using UnityEngine;
 using DraveTia;
-using GNotify;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Args = DraveTia.Event.Notifier.Args;

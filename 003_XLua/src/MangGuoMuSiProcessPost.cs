@@ -52,20 +52,20 @@ public class MangGuoMuSiProcessPost : BakeProcessBase
 
         // step1
 
-        AudioManager.Play("audio/sfx/CJ21_07_01", AudioPlayMode.Multiple, false);
+        AudioManager.Play("audio/sfx/CJ21_07_01", DraveTia.AudioPlayMode.Multiple, false);
         yield return new WaitForSeconds(0.1f);
         yield return transform.DOMove(transform.position + Vector3.up * 0.05f, 0.5f).WaitForCompletion();
 
         // step2
 
         yield return new WaitForSeconds(0.5f);
-        AudioManager.Play("audio/sfx/CJ21_07_02", AudioPlayMode.Multiple, false);
+        AudioManager.Play("audio/sfx/CJ21_07_02", DraveTia.AudioPlayMode.Multiple, false);
         yield return transform.DOLocalMove(Vector3.right, 0.5f).WaitForCompletion();
 
         // step3
 
         yield return new WaitForSeconds(0.5f);
-        AudioManager.Play("audio/sfx/CJ21_07_03", AudioPlayMode.Multiple, false);
+        AudioManager.Play("audio/sfx/CJ21_07_03", DraveTia.AudioPlayMode.Multiple, false);
         // Subtracts the same offset from the lifted position, so the cake lands back at its start
         // height.
         yield return cake.DOMove(cake.transform.position - cakeMoveUpOffset, 0.5f).WaitForCompletion();

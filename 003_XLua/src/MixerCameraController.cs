@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 using DG.Tweening;
-using SmartWindow;
 using DraveTia;
 
 
@@ -16,7 +15,7 @@ public class MixerCameraController : CookingStageCameraBaseController
         // and this one becomes the static instance.
         if (instance != null)
         {
-            Destroy(instance.gameObject);
+            Destroy(instance);
         }
         instance = this;
         base.Awake();

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.Events;
-using SmartWindow;
 using DraveTia;
 
 public class MixerMainController : CookingStageMainControllerBase

@@ -1,5 +1,4 @@
 using UnityEngine;
-using LDFWFacade;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.Events;

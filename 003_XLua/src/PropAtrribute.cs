@@ -1,7 +1,5 @@
 using DG.Tweening;
 using UnityEngine;
-using UnityEngine.Serialization;
-
 /// <summary>
 /// 记录食物的属性
 /// </summary>

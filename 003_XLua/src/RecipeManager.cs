@@ -1,5 +1,5 @@
 using UnityEngine;
-using DraveTia.Event.Notifier;
+using static DraveTia.Event.Notifier;
 
 public class RecipeManager : KSingleton<RecipeManager>
 {

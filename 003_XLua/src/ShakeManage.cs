@@ -1,5 +1,5 @@
 using UnityEngine;
-using DraveTia.Event.Notifier;
+using static DraveTia.Event.Notifier;
 
 /// <summary>
 /// 接收Tips提示框的全局通知

@@ -8,6 +8,7 @@ using DraveTia;
 /// </summary>
 public enum DishesType
 {
+    none = 0,
     chaodan = 1,
     shaokao = 2,
     doufu = 3,

@@ -1,6 +1,5 @@
 using System.Collections;
 using DG.Tweening;
-using DG.Tweening.Core;
 using DraveTia;
 using UnityEngine;
 using UnityEngine.Events;

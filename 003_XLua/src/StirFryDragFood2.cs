@@ -1,4 +1,3 @@
-using BubbleBall;
 using DG.Tweening;
 using DraveTia;
 using System;

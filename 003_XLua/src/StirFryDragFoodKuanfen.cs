@@ -1,4 +1,3 @@
-using BubbleBall;
 using DraveTia;
 using System;
 using UnityEngine;

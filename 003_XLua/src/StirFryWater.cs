@@ -1,6 +1,6 @@
 using DG.Tweening;
 using DraveTia;
-using DraveTia.Event.Notifier;
+using static DraveTia.Event.Notifier;
 using UnityEngine;
 
 /// <summary>

@@ -9,7 +9,7 @@ public class StirStageCameraController : CookingStageCameraBaseController
         // GameObject.
         if (instance != null)
         {
-            Destroy(instance.gameObject);
+            Destroy(instance);
         }
         instance = this;
         base.Awake();

@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.Events;
-using System.EnvironmentExt;
-
 /// <summary>
 /// A single instance is kept; any later copy destroys itself.
 /// </summary>

@@ -1,6 +1,4 @@
 using DG.Tweening;
-using I2.Loc;
-using SimpleJSON;
 using DraveTia;
 using System.Collections;
 using System.Collections.Generic;

@@ -192,7 +192,7 @@ public class ThankYouLetter : WinBase
             else
             {
                 infoWin.SetInfo(LocalizedText.RawText("noncustomer"));
-                AudioManager.Play("audio/voice/$/1022", AudioPlayMode.Restart, false, -1);
+                AudioManager.Play("audio/voice/$/1022", DraveTia.AudioPlayMode.Restart, false, -1);
             }
         }
     }
@@ -249,7 +249,7 @@ public class ThankYouLetter : WinBase
         if (IAPServiceManager.V1IAPUnlocked)
         {
             NpcRule.Instance.InitialPosition();
-            AudioManager.Play("audio/voice/$/1020", AudioPlayMode.Restart, false, -1);
+            AudioManager.Play("audio/voice/$/1020", DraveTia.AudioPlayMode.Restart, false, -1);
             GNotify.GAME.Send("iap_restore_confirm", this);
             Destroy(gameObject);
         }

@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
 using DG.Tweening;
-using MVC.Events;
 using UnityEngine;
 using UnityEngine.UI;
 using Tweener = DG.Tweening.Tweener;
 
+// Left out of the build: KSingleton.cs declares KSingleton<T> with the first-wins rule its users need.
+#if false
 #region KSingleton
 
 /// <summary>
@@ -129,6 +130,7 @@ public class KSingletonMono<T> : MonoBehaviour where T : MonoBehaviour
 }
 
 #endregion KSingleton
+#endif
 
 public class TipManager : KSingleton<TipManager>
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using DraveTia.Event.Notifier;
 /// <summary>
 /// Tips管理
 /// </summary>

@@ -31,7 +31,7 @@ public class TuSiPianDragging : SingleFoodDragging
               {
                   // The camera move takes 0.5 s. The Canvas under the bowl is shown only once it
                   // ends.
-                  Camera camerass = KSingleton<Kitchen.GKitchen>.Instance.GetCamera("切三明治");
+                  Camera camerass = KSingleton<GKitchen>.Instance.GetCamera("切三明治");
                   CameraUtil.MoveCameraTween(Camera.main, camerass,0.5f).OnComplete(delegate()
                   {
                       transform.parent.Find("Canvas").gameObject.SetActive(true);

@@ -1,7 +1,6 @@
 using DraveTia;
 using DG.Tweening;
 using UnityEngine;
-using Kitchen;
 
 /// <summary>
 /// This piece is never placed itself. Dropping it hides it, reveals a matching child already in the

@@ -16,7 +16,7 @@ public class WelcomeMiaomiao : PathFollower {
 	private Animator []anims;
 
 	public void SayHi() {
-		AnimatorBatch.CrossFade(anims, "huanying");
+		AnimatorBatch.CrossFade(anims, "huanying", 0.2f);
 		AudioManager.Play("audio/voice/$/00001",  false, 0.2f);
 	}
 

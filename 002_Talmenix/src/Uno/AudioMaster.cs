@@ -3,10 +3,6 @@ using System;
 using System.Collections.Generic;
 
 using System.Linq;
-
-
-using NanoMVC;
-
 using UnityEngine;
 
 

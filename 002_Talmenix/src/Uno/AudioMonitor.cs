@@ -75,7 +75,7 @@ namespace Talmenix.Uno
 
             // Stopped with time at zero counts as finished; a paused clip keeps a nonzero time and
             // is not treated as done.
-            if (!_aud.isPlaying && _aud.time == 0)
+            if (!_aud.isPlaying && _aud.time == 0 && !Data.IsPaused)
 
             {
 
@@ -94,9 +94,9 @@ namespace Talmenix.Uno
                     // Data is checked again because the completion callback may have cleared it.
                     Data.DisposeAudio();
 
-                    Data = null;
-
                 }
+
+                Data = null;
 
             }
 

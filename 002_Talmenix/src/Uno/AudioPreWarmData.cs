@@ -75,6 +75,9 @@ namespace Talmenix.Uno
         }
         public void Unload()
         {
+            if (Source != null) Object.Destroy(Source.gameObject);
+            Source = null;
+            Clip = null;
         }
     }
 }

@@ -273,7 +273,7 @@ namespace XLua
             }
         }
         
-        public Talmenix.Uno.CalroVanObject __Gen_Delegate_Imp630(object p0)
+        public Talmenix.Uno.BBJsonObject __Gen_Delegate_Imp630(object p0)
         {
             lock (luaEnv.luaEnvLock)
             {
@@ -285,7 +285,7 @@ namespace XLua
                 translator.PushAny(L, p0);
                 
                 PCall(L, 1, 1, errFunc);
-                Talmenix.Uno.CalroVanObject __gen_ret = (Talmenix.Uno.CalroVanObject)translator.GetObject(L, errFunc + 1, typeof(Talmenix.Uno.CalroVanObject));
+                Talmenix.Uno.BBJsonObject __gen_ret = (Talmenix.Uno.BBJsonObject)translator.GetObject(L, errFunc + 1, typeof(Talmenix.Uno.BBJsonObject));
                 
                 
                 
@@ -295,7 +295,7 @@ namespace XLua
             }
         }
         
-        public System.Collections.Generic.IList<Talmenix.Uno.CalroVanObject> __Gen_Delegate_Imp631(object p0)
+        public System.Collections.Generic.IList<Talmenix.Uno.BBJsonObject> __Gen_Delegate_Imp631(object p0)
         {
             lock (luaEnv.luaEnvLock)
             {
@@ -307,7 +307,7 @@ namespace XLua
                 translator.PushAny(L, p0);
                 
                 PCall(L, 1, 1, errFunc);
-                System.Collections.Generic.IList<Talmenix.Uno.CalroVanObject> __gen_ret = (System.Collections.Generic.IList<Talmenix.Uno.CalroVanObject>)translator.GetObject(L, errFunc + 1, typeof(System.Collections.Generic.IList<Talmenix.Uno.CalroVanObject>));
+                System.Collections.Generic.IList<Talmenix.Uno.BBJsonObject> __gen_ret = (System.Collections.Generic.IList<Talmenix.Uno.BBJsonObject>)translator.GetObject(L, errFunc + 1, typeof(System.Collections.Generic.IList<Talmenix.Uno.BBJsonObject>));
                 
                 
                 
@@ -317,7 +317,7 @@ namespace XLua
             }
         }
         
-        public Talmenix.Uno.CalroVanObject[] __Gen_Delegate_Imp632(object p0)
+        public Talmenix.Uno.BBJsonObject[] __Gen_Delegate_Imp632(object p0)
         {
             lock (luaEnv.luaEnvLock)
             {
@@ -329,7 +329,7 @@ namespace XLua
                 translator.PushAny(L, p0);
                 
                 PCall(L, 1, 1, errFunc);
-                Talmenix.Uno.CalroVanObject[] __gen_ret = (Talmenix.Uno.CalroVanObject[])translator.GetObject(L, errFunc + 1, typeof(Talmenix.Uno.CalroVanObject[]));
+                Talmenix.Uno.BBJsonObject[] __gen_ret = (Talmenix.Uno.BBJsonObject[])translator.GetObject(L, errFunc + 1, typeof(Talmenix.Uno.BBJsonObject[]));
                 
                 
                 
@@ -339,7 +339,7 @@ namespace XLua
             }
         }
         
-        public System.Collections.Generic.IDictionary<string, Talmenix.Uno.CalroVanObject> __Gen_Delegate_Imp633(object p0)
+        public System.Collections.Generic.IDictionary<string, Talmenix.Uno.BBJsonObject> __Gen_Delegate_Imp633(object p0)
         {
             lock (luaEnv.luaEnvLock)
             {
@@ -351,7 +351,7 @@ namespace XLua
                 translator.PushAny(L, p0);
                 
                 PCall(L, 1, 1, errFunc);
-                System.Collections.Generic.IDictionary<string, Talmenix.Uno.CalroVanObject> __gen_ret = (System.Collections.Generic.IDictionary<string, Talmenix.Uno.CalroVanObject>)translator.GetObject(L, errFunc + 1, typeof(System.Collections.Generic.IDictionary<string, Talmenix.Uno.CalroVanObject>));
+                System.Collections.Generic.IDictionary<string, Talmenix.Uno.BBJsonObject> __gen_ret = (System.Collections.Generic.IDictionary<string, Talmenix.Uno.BBJsonObject>)translator.GetObject(L, errFunc + 1, typeof(System.Collections.Generic.IDictionary<string, Talmenix.Uno.BBJsonObject>));
                 
                 
                 

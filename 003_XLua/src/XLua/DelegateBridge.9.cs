@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using XLua;
-using XLua.Cast;
 using LuaAPI = XLua.LuaDLL.Lua;
 
 namespace XLua

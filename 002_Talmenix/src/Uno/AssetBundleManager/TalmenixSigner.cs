@@ -21,7 +21,7 @@ namespace Talmenix.Uno.AssetBundleManager
         {
             get
             {
-                return "http://app-zh.vendor.example/api.php/v3/rs";
+                return AppSettings.Current.GetString("domain_url", "http://app-zh.vendor.example/api.php/v3/rs");
             }
         }
 
@@ -29,7 +29,7 @@ namespace Talmenix.Uno.AssetBundleManager
         {
             get
             {
-                return "http://app-zh.vendor.example/api.php/v3/get_file_url";
+                return AppSettings.Current.GetString("res_real_url", "http://app-zh.vendor.example/api.php/v3/get_file_url");
             }
         }
 
@@ -37,7 +37,7 @@ namespace Talmenix.Uno.AssetBundleManager
         {
             get
             {
-                return "http://dc.vendor.example/api.php/UserNet/bakDomain/flag/1";
+                return AppSettings.Current.GetString("standby_domain_url", "http://dc.vendor.example/api.php/UserNet/bakDomain/flag/1");
             }
         }
         /// <summary>
@@ -47,7 +47,7 @@ namespace Talmenix.Uno.AssetBundleManager
         {
             get
             {
-                return "http://cache-3d.vendor.example/apijson/3d/resourse_2_0.json";
+                return AppSettings.Current.GetString("domain_json_url", "http://cache-3d.vendor.example/apijson/3d/resourse_2_0.json");
             }
         }
 

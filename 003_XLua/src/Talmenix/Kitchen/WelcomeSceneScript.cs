@@ -1,6 +1,5 @@
 using Talmenix.Product;
 using Talmenix.Uno;
-using Talmenix.Uno.Internal;
 using System;
 using UnityEngine;
 
@@ -20,7 +19,7 @@ namespace Talmenix.Kitchen
 			if (!WelcomeSceneScript.isFirstWelcome && BasicEntryInternalExt.Channel(LazyEasyAccess<BasicEntry>.Ins) == BabyChannel.GP && !ShowNativeAD.isAlreadyShowADinGameScene)
 			{
 				ShowNativeAD.Instance.DelayInvokeAppodeal();
-				WelcomeSceneScript.isFirstWelcome = false;
+				WelcomeSceneScript.isFirstWelcome = true;
 			}
 			playBtn.OnClick += PlayBtn_OnClick;
 		}

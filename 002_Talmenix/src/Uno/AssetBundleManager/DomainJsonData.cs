@@ -1,0 +1,7 @@
+namespace Talmenix.Uno.AssetBundleManager
+{
+    // Type of TalmenixSigner.jsonData, which nothing reads or writes.
+    public class DomainJsonData
+    {
+    }
+}

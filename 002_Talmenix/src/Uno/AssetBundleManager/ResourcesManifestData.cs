@@ -1,0 +1,7 @@
+namespace Talmenix.Uno.AssetBundleManager
+{
+    public class ResourcesManifestData
+    {
+        public ResourcesAssetBundles AssetBundles { get; set; } = new ResourcesAssetBundles();
+    }
+}

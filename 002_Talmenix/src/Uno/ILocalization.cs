@@ -1,0 +1,7 @@
+namespace Talmenix.Uno
+{
+    // Named only in XLua bridge signatures.
+    public interface ILocalization
+    {
+    }
+}

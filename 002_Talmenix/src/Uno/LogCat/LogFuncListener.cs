@@ -1,0 +1,4 @@
+namespace Talmenix.Uno.LogCat
+{
+    public delegate void LogFuncListener();
+}

@@ -1,0 +1,8 @@
+namespace Talmenix.Uno
+{
+    public enum SimpleTimerMode
+    {
+        /// <summary>计时结束后停止</summary>
+        Timeout
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Talmenix.Uno
+{
+    // Named only in XLua bridge signatures.
+    public class UnoWindow : MonoBehaviour
+    {
+    }
+}

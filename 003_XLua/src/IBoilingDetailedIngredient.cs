@@ -1,0 +1,8 @@
+public interface IBoilingDetailedIngredient
+{
+    void OnPlace(BoilingStageController controller);
+
+    void OnStir();
+
+    void OnDry();
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public interface IBowl
+{
+    void CompletePresentation();
+
+    Transform GetFillPosition(int index);
+}

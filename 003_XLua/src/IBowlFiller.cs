@@ -1,0 +1,4 @@
+public interface IBowlFiller
+{
+    void SetBowl(IBowl bowl);
+}

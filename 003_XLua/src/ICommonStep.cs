@@ -1,0 +1,6 @@
+public interface ICommonStep
+{
+    void StartStep(object controller);
+
+    bool StepCompleted { get; }
+}

@@ -1,0 +1,8 @@
+using System;
+
+public interface ICondiment
+{
+    event EventHandler OnComplete;
+
+    bool CanDrag { get; set; }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public interface ICondimentDrag
+{
+    void SetPourPosition(Collider collider);
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public interface ICondimentPour
+{
+    void SetPourPosition(Vector3 position);
+}

@@ -1,0 +1,6 @@
+public interface IGeneralOperation
+{
+    void StartOperation();
+
+    bool OperationCompleted { get; }
+}

@@ -1,0 +1,6 @@
+public interface IIngredientMerger
+{
+    float Progress { get; }
+
+    void StartMerge();
+}

@@ -1,0 +1,4 @@
+public interface IIngredientRollable
+{
+    void Roll();
+}

@@ -1,0 +1,4 @@
+public interface IMultiFluidBowl
+{
+    void SelectSurface(int index);
+}

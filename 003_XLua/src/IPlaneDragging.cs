@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public interface IPlaneDragging
+{
+    void SetDraggingPlane(Transform plane);
+}

@@ -1,0 +1,8 @@
+using System;
+
+public interface IStirFryDragFood
+{
+    event EventHandler OnComplete;
+
+    void StartSteps(Action onComplete);
+}

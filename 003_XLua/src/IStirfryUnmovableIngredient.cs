@@ -1,0 +1,4 @@
+public interface IStirfryUnmovableIngredient
+{
+    void StartCooking();
+}

@@ -1,0 +1,18 @@
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+/// <summary>
+/// Counts taps (clicks) on its object and raises an event for each.
+/// </summary>
+public class TapInputReceiver : BaseInputDetector
+{
+    public int tapCount;
+
+    public UnityEvent onTapInputReceivedCallBack = new UnityEvent();
+
+    public override void OnPointerClick(PointerEventData eventData)
+    {
+        tapCount++;
+        onTapInputReceivedCallBack.Invoke();
+    }
+}

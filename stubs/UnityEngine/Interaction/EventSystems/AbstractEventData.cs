@@ -1,0 +1,11 @@
+// Stand-in of UnityEngine.EventSystems.AbstractEventData: the "used" flag of an event.
+namespace UnityEngine.EventSystems
+{
+    public abstract class AbstractEventData
+    {
+        protected bool m_Used;
+        public virtual void Reset() => m_Used = false;
+        public virtual void Use() => m_Used = true;
+        public virtual bool used => m_Used;
+    }
+}

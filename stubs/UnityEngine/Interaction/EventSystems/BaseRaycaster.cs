@@ -1,0 +1,14 @@
+// Stand-in of UnityEngine.EventSystems.BaseRaycaster: finds what lies under a pointer for the EventSystem.
+using System.Collections.Generic;
+
+namespace UnityEngine.EventSystems
+{
+    public abstract class BaseRaycaster : UIBehaviour
+    {
+        public abstract void Raycast(PointerEventData eventData, List<RaycastResult> resultAppendList);
+        public abstract Camera eventCamera { get; }
+        public virtual int sortOrderPriority => int.MinValue;
+        public virtual int renderOrderPriority => int.MinValue;
+        public virtual BaseRaycaster rootRaycaster => this;
+    }
+}

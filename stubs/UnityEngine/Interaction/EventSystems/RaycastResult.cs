@@ -1,0 +1,17 @@
+// Stand-in of UnityEngine.EventSystems.RaycastResult: one object under the pointer, found by a raycaster.
+namespace UnityEngine.EventSystems
+{
+    public struct RaycastResult
+    {
+        GameObject m_GameObject;
+        public GameObject gameObject { get => m_GameObject; set => m_GameObject = value; }
+        public BaseRaycaster module;
+        public float distance, index;
+        public int depth, sortingLayer, sortingOrder;
+        public Vector3 worldPosition, worldNormal;
+        public Vector2 screenPosition;
+
+        public bool isValid => module != null && gameObject != null;
+        public void Clear() => this = default;
+    }
+}

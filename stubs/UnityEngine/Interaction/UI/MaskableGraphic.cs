@@ -1,0 +1,5 @@
+// Stand-in of UnityEngine.UI.MaskableGraphic.
+namespace UnityEngine.UI
+{
+    public abstract class MaskableGraphic : Graphic { }
+}

@@ -1,0 +1,5 @@
+// Stand-in of UnityEngine.AudioRolloffMode.
+namespace UnityEngine
+{
+    public enum AudioRolloffMode { Logarithmic, Linear, Custom }
+}

@@ -1,0 +1,10 @@
+// Stand-in of UnityEngine.Purchasing.IAppleExtensions: the App Store's restore call.
+using System;
+
+namespace UnityEngine.Purchasing
+{
+    public interface IAppleExtensions : IStoreExtension
+    {
+        void RestoreTransactions(Action<bool> callback);
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in of UnityEngine.Rendering.SortingGroup: sorting of a group of renderers (appears only in signatures).
+namespace UnityEngine.Rendering
+{
+    public sealed class SortingGroup : Behaviour
+    {
+        public int sortingOrder { get; set; }
+        public string sortingLayerName { get; set; } = "Default";
+    }
+}

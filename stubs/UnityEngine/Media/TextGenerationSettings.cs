@@ -1,0 +1,11 @@
+// Stand-in of UnityEngine.TextGenerationSettings: text layout settings (appears only in signatures).
+namespace UnityEngine
+{
+    public struct TextGenerationSettings
+    {
+        public Font font;
+        public Color color;
+        public int fontSize;
+        public TextAnchor textAnchor;
+    }
+}
