@@ -5,6 +5,7 @@ using UnityEngine;
 
 public static class Program
 {
+    const string Usage = "commands: click <objectName>, frames <n>, quit";
     static XLua.LuaEnv luaEnv;
 
     public static void Main()
@@ -13,6 +14,7 @@ public static class Program
         luaEnv.DoFiles(System.IO.Path.Combine(Application.persistentDataPath, "lua"));
         Scenes.Open();
         EngineHost.RunFrames(300);
+        Console.WriteLine(Usage);
         for (string line; !EngineHost.QuitRequested && (line = Console.ReadLine()) != null && line.Trim() != "quit";)
         {
             var words = line.Trim().Split(' ', 2);
@@ -23,7 +25,7 @@ public static class Program
                 if (target != null) EngineHost.Click(target);
                 else Console.WriteLine("no active object named " + words[1].Trim());
             }
-            else if (words[0] != "") Console.WriteLine("commands: click <objectName>, frames <n>, quit");
+            else if (words[0] != "") Console.WriteLine(Usage);
         }
     }
 }
