@@ -159,7 +159,7 @@ public class CookingProcessSimulation : MonoBehaviour
 
         stageList = new List<CookingStageInterface>();
         stageList.Add(CuttingBoardMainController.instance);
-        stageList.Add(ToothpickControl.instance);
+        stageList.Add(ToothPickStageMainController.instance);
         stageList.Add(BarbecueStageMainController.instance);
 
         StartNextStage();

@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public class IndicationUISetController : MonoBehaviour
 {
-    public GameObject[] indicationUIs;
+    public GameObject[] indicationUIs = new GameObject[0];
 
     public float idleTime = 3f;
 

@@ -35,6 +35,10 @@ public class ProgressBar : MonoBehaviour
     private void Awake()
     {
         Instance = this;
+        if (slider == null)
+        {
+            slider = GetComponentInChildren<Slider>(true);
+        }
     }
 
     private void Update()

@@ -13,6 +13,10 @@ public class ProgressBar2 : MonoBehaviour
     private void Awake()
     {
         instance = this;
+        if (slider == null)
+        {
+            slider = GetComponentInChildren<Slider>(true);
+        }
     }
 
     public void Reset()

@@ -11,6 +11,7 @@ public class SteakCookingStageController : MonoBehaviour, CookingStageInterface
     private StirFryControllerWrapper stirFry;
     private SteakCookingDish currentDish;
     private int currentIndex;
+    private UnityAction onComplete;
 
     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
     private bool _isFinalStage;
@@ -22,6 +23,7 @@ public class SteakCookingStageController : MonoBehaviour, CookingStageInterface
     /// </summary>
     public void StartStage(DishesType type, int stepIndex, UnityAction OnCompleteCallBack)
     {
+        onComplete = OnCompleteCallBack;
         stirFry = FindObjectOfType<StirFryControllerWrapper>();
         if (stirFry != null) stirFry.gameObject.SetActive(false);
 		var currentSetting = GetDish(type);
@@ -63,6 +65,7 @@ public class SteakCookingStageController : MonoBehaviour, CookingStageInterface
     private IEnumerator StageEndCoroutine()
     {
         yield return null;
+        Util.StageComplete(onComplete, isFinalStage);
     }
 
     /// <summary>
@@ -79,5 +82,6 @@ public class SteakCookingStageController : MonoBehaviour, CookingStageInterface
     }
     public void CleanUp()
     {
+        if (stirFry != null) stirFry.gameObject.SetActive(true);
     }
 }
