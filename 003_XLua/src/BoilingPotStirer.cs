@@ -86,6 +86,7 @@ public class BoilingPotStirer : MonoBehaviour
         }
         else if(Input.GetMouseButtonUp(0))
         {
+            isMouseDown = false;
             stick.enabled = false;
         }
     }

@@ -148,6 +148,11 @@ public class EggStirSubController : CookingStageBaseController
         // the raw egg reveal wait on it.
         while (!eggShellParent.isEggAnimationFinished)
         {
+            if (isBreakEggInputReceived)
+            {
+                isBreakEggInputReceived = false;
+                eggShellParent.TapEgg();
+            }
             yield return null;
         }
         isBreakEggAnimationFinished = true;

@@ -102,6 +102,7 @@ public class SingleFoodDragging : PlaneDragging, ICondiment, IBowlFiller
             {
                 onComplete();
             }
+            else
             (transform.DOMove(fillPosition.position, tweenDuration, false))
                 .OnComplete(delegate
                 {

@@ -138,8 +138,8 @@ public class StirFryDragFoodIndex : MonoBehaviour, IstirFryInterface
 
         stirFryController.foodCooking.StopFoodCooking();
         timer.Pause();
-        item.StartSteps(InitFood);
         index++;
+        item.StartSteps(InitFood);
 
     }
 

@@ -90,10 +90,6 @@ public class YuMiPianDragging : PlaneDragging, ICondiment, IBowlFiller
                 }
             };
 
-            if (tweenDuration <= 0f)
-            {
-                o();
-            }
             o();
         }
     }
