@@ -22,7 +22,7 @@ public static class Program
             else if (words[0] == "click" && words.Length == 2)
             {
                 var target = GameObject.Find(words[1].Trim());
-                if (target != null) EngineHost.Click(target);
+                if (target != null) { Console.WriteLine("> click " + target.name); EngineHost.Click(target); }
                 else Console.WriteLine("no active object named " + words[1].Trim());
             }
             else if (words[0] != "") Console.WriteLine(Usage);

@@ -14,6 +14,7 @@ namespace Talmenix.Product
         {
             _welcomeOptions = options;
             _welcomeScene = new GameObject("BBProductWelcomeScene");
+            Debug.Log("Welcome scene started");
             if (options.AfterWelcomeSceneInit != null)
                 options.AfterWelcomeSceneInit();
         }
@@ -28,6 +29,7 @@ namespace Talmenix.Product
             if (_welcomeOptions.EndSettings != null)
                 _welcomeOptions.EndSettings.End(_welcomeScene);
             _welcomeScene = null;
+            Debug.Log("Welcome scene ended");
         }
     }
 }

@@ -75,7 +75,7 @@ public partial class CuttingBoardSubController : CookingStageBaseController
     /// </summary>
     public IEnumerator CleanUpResultIngreidnets()
     {
-        CleanUpResultIngreidnets();
+        ClearResultIngredients();
         currentStepIndex--;
         yield return null;
     }

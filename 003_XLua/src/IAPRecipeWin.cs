@@ -77,7 +77,7 @@ public class IAPRecipeWin : IAPWin, IIAPProductSelector
 		base.Open(delay);
 
 		// Price is refreshed on every Open, not only at Start.
-		this.price.text = IAPServiceManager.Current.GetPrice("more_recipe");
+		this.price.text = IAPControllerV2.GetPrice("more_recipe");
 	}
 
 	private void BuyBtn_OnClick()

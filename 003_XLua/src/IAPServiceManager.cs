@@ -61,6 +61,7 @@ public class IAPServiceManager {
     public static void Init() {
         if (InitializeComplete)
             return;
+        ltd = Resources.Load<LocalizedTextData>("localized_text/iap/" + BasicEntry.Ins.GetLanguage());
 
         if (HasIAP) {
             #region if it has IAP

@@ -55,6 +55,7 @@ public class PourIngredient : MonoBehaviour, IPointerDownHandler, IPointerUpHand
         {
             this.triggerCollider = triggerCollider;
         }
+        this.triggerCollider.enabled = true;
         pourDelay = pDelay;
         pourDuration = pDuration;
         pourDirection = direction;
@@ -66,6 +67,8 @@ public class PourIngredient : MonoBehaviour, IPointerDownHandler, IPointerUpHand
         ingredientParent.localEulerAngles = Vector3.zero;
         ingredientParent.localScale = Vector3.one;
 
+        containerTweeners.Clear();
+        ingredientParentTweeners.Clear();
         foreach (var item in containerTweenParent.GetComponents<LDFWTweenBase>())
         {
             containerTweeners.Add(item);

@@ -64,7 +64,7 @@ namespace UnityEngine.SceneManagement
             int index = scenes.FindIndex(s => s.name == name);
             active = new Scene(name, index);
             if (index < 0) Debug.Log($"Scene '{name}' has no builder: empty scene");
-            else scenes[index].build?.Invoke();
+            else { Debug.Log($"Scene '{name}' loaded"); scenes[index].build?.Invoke(); }
             op?.onLoaded();
         }
     }

@@ -1,4 +1,4 @@
-// Stand-in of UnityEngine.AudioSource: no sound; play state and time worked out lazily from unscaled time and the clip's length.
+// Stand-in of UnityEngine.AudioSource: no sound (each play is logged); play state and time worked out lazily from unscaled time and the clip's length.
 namespace UnityEngine
 {
     public class AudioSource : Behaviour
@@ -31,7 +31,7 @@ namespace UnityEngine
         void OnEnable() { if (playOnAwake && clip != null) Play(); }
 
         public void Play() => PlayDelayed(0f);
-        public void PlayDelayed(float delay) { playing = true; paused = false; playStart = Time.unscaledTime + delay; }
+        public void PlayDelayed(float delay) { Debug.Log("[Audio] " + (clip != null ? clip.name : "(no clip)")); playing = true; paused = false; playStart = Time.unscaledTime + delay; }
         public void Pause() { if (isPlaying) { pausedAt = Elapsed; paused = true; } }
         public void UnPause() { if (paused) { paused = false; playStart = Time.unscaledTime - pausedAt; } }
         public void Stop() { playing = paused = false; }

@@ -1,0 +1,8 @@
+/// <summary>
+/// 读取与保存数据
+/// </summary>
+public interface IData
+{
+    void OnLoadBaseData();
+    void OnSaveBaseData();
+}

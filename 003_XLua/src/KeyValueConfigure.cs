@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// 键值配置
+/// </summary>
+public class KeyValueConfigure : ScriptableObject
+{
+}

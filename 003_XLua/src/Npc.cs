@@ -1,0 +1,101 @@
+using UnityEngine;
+
+/// <summary>
+/// 顾客：走到座位，点菜，等菜（40秒没等到就生气离开），吃饭，付钱，离开
+/// </summary>
+[RequireComponent(typeof(NpcControl))]
+public class Npc : MonoBehaviour
+{
+    public int seatId;                      //座位号，从1开始
+    public GameObject bezier;               //行走曲线（每个顾客一份）
+    public float waitTime = 40f;
+    NpcControl control;
+    Animator anim;
+    int animalIndex;
+    string dish;                            //点的菜，吃上或离开后为null
+
+    public void MoveToTarget(Transform seat, int seatId, int animalIndex, Transform endPos)
+    {
+        this.seatId = seatId;
+        this.animalIndex = animalIndex;
+        control = GetComponent<NpcControl>();
+        anim = GetComponentInChildren<Animator>();
+        if (control.bezierControl == null)
+            control.InitialBezier(Instantiate(bezier));
+        if (control.showMenu == null)
+            control.showMenu = FindObjectOfType<ShowMenu>();
+        if (control.eatNode == null)
+            control.IntialEatPoint(EatManager.Instance.animatorNode[animalIndex].npde[seatId - 1].node.GetComponent<EatPoint>());
+        control.WriteToEatPoint();
+        SetState(NpcState.走路, true);
+        control.MoveToSeat(animalIndex, seatId - 1, transform, Order);
+    }
+
+    void Order()
+    {
+        dish = GlobalIns.matchList.IsEmpty() ? GlobalIns.store.GetFoodName(0) : GlobalIns.matchList.FindOneExitedVeg();
+        SetState(NpcState.点菜);
+        SoundData.PlayOrderSound(animalIndex);
+        control.ShowUiPanel(seatId - 1, new string[] { dish, null });
+        this.InvokeWaitForSeconds(() =>
+        {
+            if (dish != null)
+                Leave(NpcState.生气, control.GetAngryTime(animalIndex));
+        }, waitTime);
+    }
+
+    public bool MatchFood(string dish)
+    {
+        return this.dish != null && this.dish == dish;
+    }
+
+    /// <summary>
+    /// 是要的菜就开心，否则生气
+    /// </summary>
+    public bool NpcAnimator(string dish)
+    {
+        bool accepted = MatchFood(dish);
+        SetState(accepted ? NpcState.开心 : NpcState.生气);
+        return accepted;
+    }
+
+    public void TotalEatTime()
+    {
+        string eaten = dish;
+        dish = null;
+        control.ExitDining(seatId - 1);
+        control.ShowEatFoodNode(eaten);
+        SetState(NpcState.吃饭);
+        this.InvokeWaitForSeconds(() =>
+        {
+            SetState(NpcState.付钱);
+            SoundData.PlayPaymentSound(animalIndex);
+            control.ShowMoneyCallBack(seatId - 1, () => Leave(NpcState.开心, control.GetHappyTime(animalIndex)),
+                new string[] { GlobalIns.store.GetSoldPrice(eaten).ToString() });
+        }, control.GetEatTime(animalIndex));
+    }
+
+    void Leave(NpcState state, float delay)
+    {
+        if (dish != null)
+            control.ExitDining(seatId - 1);
+        dish = null;
+        SetState(state);
+        this.InvokeWaitForSeconds(() =>
+        {
+            SetState(NpcState.走路, true);
+            control.MoveToLeave(animalIndex, seatId - 1, transform, () => Destroy(gameObject));
+        }, delay);
+    }
+
+    /// <summary>
+    /// 状态名即动画触发器名，同时播放该状态的音效
+    /// </summary>
+    void SetState(NpcState state, bool loop = false)
+    {
+        if (anim != null)
+            anim.SetTrigger(state.ToString());
+        if (NpcData.Instance != null)
+            NpcData.Instance.PlaySound(animalIndex, state, loop);
+    }
+}

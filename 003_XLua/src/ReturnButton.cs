@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// 返回按钮
+/// </summary>
+public class ReturnButton : MonoBehaviour
+{
+}

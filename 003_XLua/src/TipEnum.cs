@@ -1,0 +1,6 @@
+/// <summary>
+/// tip种类（TipDictionary）
+/// </summary>
+public enum TipEnum
+{
+}
