@@ -267,6 +267,8 @@ public partial class CuttingBoardSubController : CookingStageBaseController
     // 把划刀特效放到屏幕坐标对应的砧板深度处
     public void SetCuttingEffectPosition2(Vector3 screenPosition)
     {
+        if (cuttingEffect == null)
+            return;
         Camera cam = mainCameraController.mCamera;
         cuttingEffect.position = cam.ScreenToWorldPoint(new Vector3(screenPosition.x, screenPosition.y, Vector3.Distance(cam.transform.position, ingredientComponentParent.position)));
     }

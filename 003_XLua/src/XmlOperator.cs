@@ -3,7 +3,6 @@ using System.IO;
 using System.Xml;
 using UnityEngine;
 using static IDCreator;
-using static PrefabPath;
 
 public class XmlOperator {
 
