@@ -56,8 +56,11 @@ public class CanvasManager : KSingleton<CanvasManager>
     {
         base.OnDestroy();
         GNotify.GAME.Unwatch("盘子名字", MakeVecMesInit);
+        GNotify.GAME.Unwatch("直接点击", ClickButton);
         GNotify.GAME.Unwatch("新菜谱", MakeUpNewVecTip);
+        GNotify.GAME.Unwatch("关闭书籍", SetLockBook);
         GNotify.GAME.Unwatch("堵塞", IsPayState);
+        GNotify.GAME.Unwatch("锁定付钱状态", LockBtnInPay);
     }
 
     /// <summary>

@@ -11,8 +11,9 @@ public class Coins : IAPeriod
     public override void Begin(string[] s)
     {
         delayClick = false;
-        // s[0] must hold an integer; a missing or non-numeric value throws here.
-        Price = int.Parse(s[0]);
+        // s[0], when given, must hold an integer; a non-numeric value throws here.
+        if (s != null)
+            Price = int.Parse(s[0]);
         LifeTime = delayTime;
         this.InvokeWaitForSeconds(() =>
         {
@@ -47,7 +48,7 @@ public class Coins : IAPeriod
     }
     public void Notify()
     {
-        _complete();
+        _complete?.Invoke();
         this.InvokeWaitForSeconds(delegate
         {
             CanvasManager.Instance.ShowNums(Price, true);

@@ -102,8 +102,7 @@ public class NpcRule : MonoBehaviour
             return isBlock;
         }
         set {
-            // The setter always sets true whatever value is assigned.
-            isBlock = true;
+            isBlock = value;
         }
     }
     public static NpcRule Instance;

@@ -78,7 +78,7 @@ public class ProcessManager : KSingleton<ProcessManager>
 
             if (id < iconList.Length)
             {
-                iconList[id].ShowIconAndProp();
+                iconList[id].ShowIconAndProp(true);
             }
 
             // The icons stay visible 2.4s before the panel closes.

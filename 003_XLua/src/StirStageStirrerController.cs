@@ -9,6 +9,11 @@ public class StirStageStirrerController : MonoBehaviour
     public float radius = 0.05f;
     Vector3 centerLocalPosition;
 
+    void Awake()
+    {
+        Reset();
+    }
+
     // 以当前位置为转动中心
     public void Reset()
     {
