@@ -1,7 +1,9 @@
+using System;
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// 顾客：走到座位，点菜，等菜（40秒没等到就生气离开），吃饭，付钱，离开
+/// 顾客：走到座位，点菜，等菜（等不到就生气离开），吃饭，付钱，离开；暂停时（打开菜谱、去厨房）计时停止
 /// </summary>
 [RequireComponent(typeof(NpcControl))]
 public class Npc : MonoBehaviour
@@ -22,8 +24,6 @@ public class Npc : MonoBehaviour
         anim = GetComponentInChildren<Animator>();
         if (control.bezierControl == null)
             control.InitialBezier(Instantiate(bezier));
-        if (control.showMenu == null)
-            control.showMenu = FindObjectOfType<ShowMenu>();
         if (control.eatNode == null)
             control.IntialEatPoint(EatManager.Instance.animatorNode[animalIndex].npde[seatId - 1].node.GetComponent<EatPoint>());
         control.WriteToEatPoint();
@@ -36,12 +36,12 @@ public class Npc : MonoBehaviour
         dish = GlobalIns.matchList.IsEmpty() ? GlobalIns.store.GetFoodName(0) : GlobalIns.matchList.FindOneExitedVeg();
         SetState(NpcState.点菜);
         SoundData.PlayOrderSound(animalIndex);
-        control.ShowUiPanel(seatId - 1, new string[] { dish, null });
-        this.InvokeWaitForSeconds(() =>
+        Menu().ShowUiPanel(seatId - 1, new string[] { dish, null });
+        StartCoroutine(Wait(waitTime, () =>
         {
             if (dish != null)
                 Leave(NpcState.生气, control.GetAngryTime(animalIndex));
-        }, waitTime);
+        }));
     }
 
     public bool MatchFood(string dish)
@@ -63,29 +63,50 @@ public class Npc : MonoBehaviour
     {
         string eaten = dish;
         dish = null;
-        control.ExitDining(seatId - 1);
+        Menu().ExitDining(seatId - 1);
         control.ShowEatFoodNode(eaten);
         SetState(NpcState.吃饭);
-        this.InvokeWaitForSeconds(() =>
+        StartCoroutine(Wait(control.GetEatTime(animalIndex), () =>
         {
             SetState(NpcState.付钱);
             SoundData.PlayPaymentSound(animalIndex);
             control.ShowMoneyCallBack(seatId - 1, () => Leave(NpcState.开心, control.GetHappyTime(animalIndex)),
                 new string[] { GlobalIns.store.GetSoldPrice(eaten).ToString() });
-        }, control.GetEatTime(animalIndex));
+        }));
     }
 
     void Leave(NpcState state, float delay)
     {
         if (dish != null)
-            control.ExitDining(seatId - 1);
+            Menu().ExitDining(seatId - 1);
         dish = null;
         SetState(state);
-        this.InvokeWaitForSeconds(() =>
+        StartCoroutine(Wait(delay, () =>
         {
             SetState(NpcState.走路, true);
             control.MoveToLeave(animalIndex, seatId - 1, transform, () => Destroy(gameObject));
-        }, delay);
+        }));
+    }
+
+    /// <summary>
+    /// 菜单面板在餐厅场景里，换场景后重新找
+    /// </summary>
+    NpcControl Menu()
+    {
+        if (control.showMenu == null)
+            control.showMenu = FindObjectOfType<ShowMenu>();
+        return control;
+    }
+
+    IEnumerator Wait(float time, Action done)
+    {
+        while (time > 0)
+        {
+            if (NpcRule.Instance == null || !NpcRule.Instance.IsPause)
+                time -= Time.deltaTime;
+            yield return null;
+        }
+        done();
     }
 
     /// <summary>

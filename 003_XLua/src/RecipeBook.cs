@@ -12,13 +12,8 @@ public class RecipeBook : MonoBehaviour
     public GameObject unlockFx;
     public event EventHandler Opened;
     public event EventHandler Closed;
-    public bool interactable = true;
+    public bool Interactable { get; set; }
     int page;
-
-    public bool Interactable
-    {
-        set { interactable = value; }
-    }
 
     public static bool V1IAPUnlocked
     {
@@ -56,7 +51,7 @@ public class RecipeBook : MonoBehaviour
 
     public void Init(object arg)
     {
-        interactable = true;
+        Interactable = true;
         foreach (RecipeItem item in GetComponentsInChildren<RecipeItem>(true))
             item.clickable = true;
         UpdateItems();

@@ -33,7 +33,7 @@ public class RecipeItem : MonoBehaviour, IPointerClickHandler
 
     public void OnPointerClick(PointerEventData eventData)
     {
-        if (clickable && GetComponentInParent<RecipeBook>().interactable)
+        if (clickable && GetComponentInParent<RecipeBook>().Interactable)
             GNotify.GAME.Send("点击项", this);
     }
 }

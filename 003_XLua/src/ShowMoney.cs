@@ -10,6 +10,11 @@ public class ShowMoney : MonoBehaviour
     public Text txt;
     int shown;
 
+    void Start()
+    {
+        ShowMoneyTxt();
+    }
+
     public void ShowMoneyTxt()
     {
         shown = GlobalIns.store.ChangeMoney(0);

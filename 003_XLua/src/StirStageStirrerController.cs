@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 翻炒页 - 锅铲控制器：启用后，锅铲随搅拌输入的累计角度绕父节点转动
+/// 翻炒页 - 锅铲控制器：启用后，锅铲随搅拌输入的累计角度绕起始位置转动
 /// </summary>
 public class StirStageStirrerController : MonoBehaviour
 {
