@@ -19,10 +19,10 @@ namespace UnityEngine.Purchasing
 
         internal void Start() => listener.OnInitialized(this, this);
 
-        // Test-only: lets the next purchase of productId go through.
-        public static void CompleteNextPurchase(string productId) => approved.Add(productId);
+        // Test-only (internal: only the tests see it): lets the next purchase of productId go through.
+        internal static void CompleteNextPurchase(string productId) => approved.Add(productId);
         // Test-only: forgets approvals not used yet.
-        public static void Reset() => approved.Clear();
+        internal static void Reset() => approved.Clear();
 
         public ProductCollection products { get; }
         public void InitiatePurchase(string productId) => InitiatePurchase(products.WithID(productId));
