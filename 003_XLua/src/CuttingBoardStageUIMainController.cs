@@ -25,15 +25,10 @@ public class CuttingBoardStageUIMainController : CookingStageBaseUIMainControlle
         instance = this;
     }
 
-    // 显示步骤 UI，并把它放到两点的中间
+    // 显示步骤 UI；引导线已由 UpdateChopCutline 画在两点之间，移动 UI 会把引导线带偏
     public void SwitchUICollection(string stepName, Vector2 cutUp, Vector2 cutDown)
     {
         SwitchUICollection(stepName);
-        foreach (CookingStepUICollection collection in uiCollections)
-        {
-            if (collection.stepName == stepName && collection.uiRootElement != null)
-                collection.uiRootElement.position = (cutUp + cutDown) / 2;
-        }
     }
 
     public void UpdateChopCutline(Vector2 up, Vector2 down, Vector3 imageScale)

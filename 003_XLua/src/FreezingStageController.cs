@@ -111,6 +111,8 @@ public class FreezingStageController : MonoBehaviour, CookingStageInterface
                 tBakeProgress.BakeProgress(freezer.Progress);
             yield return null;
         }
+        if (tBakeProgress != null)
+            tBakeProgress.BakeProgress(1);
 
         // The pause lets Freezer.Update stop the spin and hide the hint first.
         yield return new WaitForSeconds(1);

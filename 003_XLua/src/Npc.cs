@@ -23,7 +23,7 @@ public class Npc : MonoBehaviour
         control = GetComponent<NpcControl>();
         anim = GetComponentInChildren<Animator>();
         if (control.bezierControl == null)
-            control.InitialBezier(Instantiate(bezier));
+            control.InitialBezier(Instantiate(bezier, transform));    //随顾客跨场景保留
         if (control.eatNode == null)
             control.IntialEatPoint(EatManager.Instance.animatorNode[animalIndex].npde[seatId - 1].node.GetComponent<EatPoint>());
         control.WriteToEatPoint();
@@ -33,6 +33,11 @@ public class Npc : MonoBehaviour
 
     void Order()
     {
+        if (NpcRule.Instance != null && NpcRule.Instance.IsPause)      //在厨房或菜谱打开时到座，回来再点菜
+        {
+            StartCoroutine(Wait(0.01f, Order));
+            return;
+        }
         dish = GlobalIns.matchList.IsEmpty() ? GlobalIns.store.GetFoodName(0) : GlobalIns.matchList.FindOneExitedVeg();
         SetState(NpcState.点菜);
         SoundData.PlayOrderSound(animalIndex);

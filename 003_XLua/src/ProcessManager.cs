@@ -95,6 +95,8 @@ public class ProcessManager : KSingleton<ProcessManager>
     /// <param name="_NextStage"></param>
     public void HideCanvasCall(Action _NextStage)
     {
+        if (IsComplete)     //菜已做完，正在回餐厅
+            return;
         AudioManager.Play("audio/sfx/CJ02_03");
         // _NextStage waits for the transition animation, while the panel shrinks at once.
         ControlUV.Ins.StartQiQiAnima(UVAnimaType.In, delegate

@@ -67,7 +67,10 @@ public class ToothPickStageSubConroller : CookingStageBaseController
             {
                 yield return null;
             }
+            // 串满的牙签不再接受食材
+            currentToothpick.GetComponent<Collider>().enabled = false;
             yield return new WaitForSeconds(0.5f);
+            currentToothpick.GetComponent<Collider>().enabled = true;
             // 串好的牙签移到结果盘
             currentToothpick.name = i.ToString();
             currentToothpick.SetParent(resultParent, true);

@@ -49,7 +49,7 @@ namespace UnityEngine
             {
                 again = false;
                 foreach (var b in behaviours.ToArray())
-                    if (!b.started && b.onEnabled && !b.destroyed) { b.started = true; again = true; Messages.Call(b, "Start"); }
+                    if (!b.started && b.onEnabled && !b.destroyed && !b.destroyPending && !b.gameObject.destroyPending) { b.started = true; again = true; Messages.Call(b, "Start"); }
             }
             phase = Phase.Fixed;
             Pass("FixedUpdate");
