@@ -1,5 +1,6 @@
 // The host's part of the scenes. Scenes are engine files, which are not written, so the first scene's
-// objects are built here (for start/ and the tests), wired as their serialized fields need.
+// objects are built here (the restaurant's and the kitchen's in RestaurantScene and KitchenScene), for start/
+// and the tests, wired as their serialized fields need.
 using System.Collections.Generic;
 using System.Reflection;
 using DraveTia;
@@ -12,14 +13,18 @@ public static class Scenes
 {
     public const string Welcome = "欢迎";
     public const string Restaurant = "餐厅";
+    public const string Kitchen = "厨房";
 
     static readonly List<GameObject> roots = new List<GameObject>();
 
     /// Registers the scenes that the code loads and loads the first one (built at the end of the next frame).
+    /// The restaurant holds none of the guide's objects (its first customer, hand, mask), so the guide counts as done.
     public static void Open()
     {
+        foreach (var key in new[] { Guild.Finsh, Guild.FirstVeg, Guild.Recipe }) PlayerPrefs.SetInt(key.ToString(), 1);
         EngineHost.RegisterScene(Welcome, BuildWelcome);
-        EngineHost.RegisterScene(Restaurant, () => Debug.Log("Restaurant scene loaded (nothing built yet)"));
+        EngineHost.RegisterScene(Restaurant, () => RestaurantScene.Build(new RestaurantScene.Hall()));
+        EngineHost.RegisterScene(Kitchen, () => KitchenScene.Build());
         SceneManager.LoadScene(Welcome);
     }
 

@@ -332,40 +332,8 @@ namespace Game.Tests
         public void TofuDroppedIntoTheWokIsStirredUntilTheDishIsDone()
         {
             Scene().gameObject.AddComponent<PhysicsRaycaster>();
-            var bar = new GameObject("Bar").AddComponent<ProgressBar2>();
-            bar.slider = Child(bar.transform, "Slider", typeof(Slider)).GetComponent<Slider>();
-            var stage = new GameObject("Stir");
-            stage.SetActive(false);
-            var main = stage.AddComponent<StirStageMainController>();
-            main.zoomOutCamera = new GameObject("zoomOut").AddComponent<Camera>();
-            main.zoomInCamera = new GameObject("zoomIn").AddComponent<Camera>();
-            stage.SetActive(true);
-            EngineHost.RegisterPrefab("Kitchen/StirStage/SubController", g =>
-            {
-                var parent = Child(g.transform, "GeneralParent");
-                parent.localPosition = new Vector3(-0.43f, 1, 4.2f);
-                var container = Child(parent, "Container");
-                Child(container, "IngredientParent");
-                Child(container, "ResultParent");
-                Child(container, "DropCollider", typeof(BoxCollider)).localScale = Vector3.one * 0.3f;
-                Child(container, "CondimentCollider", typeof(BoxCollider)).gameObject.SetActive(false);
-                Child(container, "StirInputReceiver", typeof(BoxCollider), typeof(StirStageStirInputReceiver)).gameObject.SetActive(false);
-                Child(parent, "ProgressBarLocation");
-                Child(parent, "CondimentContainer", typeof(StirStageCondimentController));
-                Child(parent, "IngredientParent", typeof(LDFWTweenPosition)).GetComponent<LDFWTweenPosition>().Init(new Vector3(1, 0, 0), new Vector3(0.5f, 0, 0), 0.5f, 0, false);
-                Child(parent, "StirToolParent");
-                Child(parent, "dadanqi", typeof(StirStageStirrerController));
-                var s = g.AddComponent<StirStageSubMainController>();
-                s.indicationUISetController = Child(g.transform, "Indication", typeof(IndicationUISetController)).GetComponent<IndicationUISetController>();
-                s.endEffectPrefab = new GameObject("EndEffect");
-                s.endEffectPrefab.transform.SetParent(g.transform);
-            });
-            EngineHost.RegisterPrefab("Kitchen/StirStage/DouFuPlate", g =>
-            {
-                g.AddComponent<BoxCollider>().size = new Vector3(0.2f, 0.2f, 0.01f);
-                Child(Child(g.transform, "IngredientParent"), "DouFu", typeof(Rigidbody), typeof(BoxCollider));
-            });
-            EngineHost.RegisterPrefab("Kitchen/StirStage/DouFuResult", null);
+            var main = KitchenScene.StirStage("DouFu");
+            var bar = ProgressBar2.instance;
             main.StartStage(DishesType.doufu, 0, () => completed++);
             EngineHost.RunFrames(60);
 

@@ -553,62 +553,11 @@ namespace Game.Tests
             Assert.Equal(1, basket.childCount);
         }
 
-        // The mixer: the golden ball's filling (left) goes into the bowl (below), flour (right) is poured by a
-        // left swipe, the power button sits on the mixer head.
-        static MixerMainController MixerStage()
-        {
-            var glow = EngineHost.RegisterPrefab("Glow", null);
-            EngineHost.RegisterPrefab("Kitchen/MixerStage/SubControllerV2", g =>
-            {
-                var parent = new GameObject("GeneralParent").transform;
-                parent.SetParent(g.transform, false);
-                var sub = g.AddComponent<MixerSubControllerV2>();
-                var model = new GameObject("Mixer").AddComponent<MixerModelControllerV2>();
-                model.transform.SetParent(parent, false);
-                model.modelAnimator = model.gameObject.AddComponent<Animator>();
-                model.powerButtonInputDetector = Cube("PowerButton", model.transform, new Vector3(0, 1, 0));
-                model.powerButtonInputDetector.AddComponent<SlideInputReceiver>();
-                model.powerButtonStandbyEffectPrefab = model.powerButtonOnEffectPrefab = glow;
-                model.stirHead = new GameObject("StirHead");
-                model.cutHead = new GameObject("CutHead");
-                sub.modelController = model;
-                var bowl = Cube("Bowl", parent, new Vector3(0, -1, 0));
-                sub.bowlCollider = bowl.GetComponent<BoxCollider>();
-                sub.bowlIngredientParent = sub.dropPoint = bowl.transform;
-                var dish = new GameObject("HuangJinYeRongQiu").transform;
-                dish.SetParent(parent, false);
-                var filling = Cube("Filling", dish, new Vector3(-2, 0, 0));
-                var pieces = new GameObject("IngredientParent").transform;
-                pieces.SetParent(filling.transform, false);
-                new GameObject("Piece", typeof(Rigidbody)).transform.SetParent(pieces, false);
-                filling.AddComponent<MixerIngredientController>();
-                var flour = Cube("Flour", dish, new Vector3(2, 0, 0));
-                var pour = flour.AddComponent<MixerMianFenController>();
-                pour.animator = flour.AddComponent<Animator>();
-                pour.effect = new GameObject("FlourDust").transform;
-                pour.effect.SetParent(flour.transform, false);
-                pour.triggerCollider = flour.GetComponent<BoxCollider>();
-                pour.inputMethod = MixerModelAnimationController.SlideDirection.left;
-                pour.targetSlideDistance = 50;
-                pour.initialTriggerName = "Pour";
-                sub.endEffectPrefab = glow;
-            });
-            var mixer = new GameObject("MixerStage");
-            mixer.SetActive(false);
-            var main = mixer.AddComponent<MixerMainController>();
-            main.zoomOutCamera = ZoomCamera();
-            main.zoomInCamera = ZoomCamera();
-            mixer.SetActive(true);
-            main.zoomOutCamera.transform.position = new Vector3(0, 0, -10);
-            main.zoomOutCamera.transform.rotation = Quaternion.identity;
-            return main;
-        }
-
         [Fact]
         public void MixingPutsTheFillingInPoursTheFlourAndRunsWhileThePowerButtonIsHeld()
         {
             MainCamera();
-            var main = MixerStage();
+            var main = KitchenScene.Mixer(Vector3.zero);
             int completed = 0;
             main.StartStage(DishesType.yerongqiu, 0, () => completed++);
             EngineHost.RunFrames(5);
@@ -648,7 +597,7 @@ namespace Game.Tests
         public void MixerFillingMissedOffTheBowlGoesBackAndFlourPoursOnlyOnASwipeItsWay()
         {
             MainCamera();
-            MixerStage().StartStage(DishesType.yerongqiu, 0, null);
+            KitchenScene.Mixer(Vector3.zero).StartStage(DishesType.yerongqiu, 0, null);
             EngineHost.RunFrames(5);
             var filling = GameObject.Find("Filling");
             var pieces = filling.transform.Find("IngredientParent");
