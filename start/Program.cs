@@ -36,7 +36,7 @@ public static class Program
     // an object's screen point, moved by dx,dy pixels if given.
     static void Drag(string[] args)
     {
-        int frames = 10;
+        int frames;
         if (args.Length > 2 && int.TryParse(args[^1], out frames)) args = args[..^1];
         else frames = 10;
         var points = new Vector2[args.Length];

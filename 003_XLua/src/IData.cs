@@ -3,6 +3,4 @@
 /// </summary>
 public interface IData
 {
-    void OnLoadBaseData();
-    void OnSaveBaseData();
 }

@@ -5,8 +5,6 @@ public interface IFlow
 {
     bool Done { get; }
 
-    string Name { get; }
-
     void Execute();
 
     void CleanUp();

@@ -74,14 +74,6 @@ public class RecipeBook : MonoBehaviour
         Open(page);
     }
 
-    /// <summary>
-    /// 左右翻页按钮
-    /// </summary>
-    public void Flip(int step)
-    {
-        Open(page + step);
-    }
-
     public void Close()
     {
         GNotify.GAME.Send("关闭书籍", this);

@@ -1,18 +1,14 @@
-using UnityEngine.Events;
 using UnityEngine.EventSystems;
 
 /// <summary>
-/// Counts taps (clicks) on its object and raises an event for each.
+/// Counts taps (clicks) on its object.
 /// </summary>
 public class TapInputReceiver : BaseInputDetector
 {
     public int tapCount;
 
-    public UnityEvent onTapInputReceivedCallBack = new UnityEvent();
-
     public override void OnPointerClick(PointerEventData eventData)
     {
         tapCount++;
-        onTapInputReceivedCallBack.Invoke();
     }
 }

@@ -1,7 +1,3 @@
-#pragma warning disable 612
-using Talmenix.Product;
-using UnityEngine;
-
 namespace Talmenix.BabyModule
 {
     public static class AudioHelper
@@ -11,9 +7,10 @@ namespace Talmenix.BabyModule
         /// </summary>
         public static void PauseAll(bool pause, bool immediately)
         {
-            foreach (var source in Resources.FindObjectsOfTypeAll(typeof(AudioSource)))
-                ((AudioSource)source).volume = pause ? 0 : 1;
-            BBAudio.SetMuteAll(pause, immediately);
+            if (pause)
+                global::AudioHelper.PauseAll();
+            else
+                global::AudioHelper.UnPauseAll();
         }
     }
 }

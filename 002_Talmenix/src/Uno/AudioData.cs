@@ -69,13 +69,11 @@ namespace Talmenix.Uno
 
         public float Volume
         {
-            get { return Source != null ? Source.volume : 0f; }
             set { if (Source != null) Source.volume = value; }
         }
 
         public bool Mute
         {
-            get { return Source != null && Source.mute; }
             set { if (Source != null) Source.mute = value; }
         }
 

@@ -1,5 +1,5 @@
+using System;
 using System.Security.Cryptography;
-using System.Text;
 
 namespace Talmenix.Uno
 {
@@ -10,10 +10,7 @@ namespace Talmenix.Uno
         /// </summary>
         public static string GetMD5Hash(byte[] bytes)
         {
-            var sb = new StringBuilder();
-            foreach (var b in MD5.HashData(bytes))
-                sb.Append(b.ToString("x2"));
-            return sb.ToString();
+            return Convert.ToHexStringLower(MD5.HashData(bytes));
         }
     }
 }

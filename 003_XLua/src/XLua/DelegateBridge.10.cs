@@ -130,7 +130,7 @@ namespace XLua
                 int errFunc = XLua.LuaDLL.Lua.pcall_prepare(L, errorFuncRef, luaReference);
                 ObjectTranslator translator = luaEnv.translator;
                 translator.PushAny(L, p0);
-                translator.Push(L, (object)p1);
+                translator.Push(L, p1);
                 PCall(L, 2, 0, errFunc);
                 LuaDLL.Lua.lua_settop(L, errFunc - 1);
             }
@@ -144,7 +144,7 @@ namespace XLua
                 ObjectTranslator translator = luaEnv.translator;
                 translator.PushAny(L, p0);
                 translator.PushAny(L, p1);
-                translator.Push(L, (object)p2);
+                translator.Push(L, p2);
                 PCall(L, 3, 0, errFunc);
                 LuaDLL.Lua.lua_settop(L, errFunc - 1);
             }
