@@ -7,20 +7,18 @@ namespace DG.Tweening
 {
     public static class ShortcutExtensions
     {
-        static Vector3 V(Vector3 a, Vector3 b, float p) => a + (b - a) * p;
         static Vector3 Snap(Vector3 v, bool snap) => snap ? new Vector3(MathF.Round(v.x), MathF.Round(v.y), MathF.Round(v.z)) : v;
-        static Color C(Color a, Color b, float p) => new Color(a.r + (b.r - a.r) * p, a.g + (b.g - a.g) * p, a.b + (b.b - a.b) * p, a.a + (b.a - a.a) * p);
 
         static Tweener V3(object target, float duration, Func<Vector3> get, Action<Vector3> set, Vector3 end)
         {
             Vector3 s = default;
-            return new Tweener(target, duration, () => s = get(), p => set(V(s, end, p)));
+            return new Tweener(target, duration, () => s = get(), p => set(Vector3.LerpUnclamped(s, end, p)));
         }
 
         static Tweener Col(object target, float duration, Func<Color> get, Action<Color> set, Color end)
         {
             Color s = default;
-            return new Tweener(target, duration, () => s = get(), p => set(C(s, end, p)));
+            return new Tweener(target, duration, () => s = get(), p => set(Color.LerpUnclamped(s, end, p)));
         }
 
         static Tweener Float(object target, float duration, Func<float> get, Action<float> set, float end)
@@ -61,7 +59,7 @@ namespace DG.Tweening
         public static Tweener DORotateQuaternion(this Transform t, Quaternion endValue, float duration)
         {
             Quaternion s = default;
-            return new Tweener(t, duration, () => s = t.rotation, p => t.rotation = Slerp(s, endValue, p));
+            return new Tweener(t, duration, () => s = t.rotation, p => t.rotation = Quaternion.SlerpUnclamped(s, endValue, p));
         }
 
         // Linear path from the current position through the waypoints, at constant speed.
@@ -81,7 +79,7 @@ namespace DG.Tweening
                 int i = 1;
                 while (i < pts.Length - 1 && len[i] < d) i++;
                 float seg = len[i] - len[i - 1];
-                t.position = V(pts[i - 1], pts[i], seg > 0f ? (d - len[i - 1]) / seg : 1f);
+                t.position = Vector3.LerpUnclamped(pts[i - 1], pts[i], seg > 0f ? (d - len[i - 1]) / seg : 1f);
             });
         }
 
@@ -102,21 +100,5 @@ namespace DG.Tweening
             Float(image, duration, () => image.fillAmount, f => image.fillAmount = f, endValue);
 
         public static int DOKill(this Component target, bool complete = false) => DOTween.Kill(target, complete);
-
-        static Quaternion Slerp(Quaternion a, Quaternion b, float t)
-        {
-            float d = a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
-            if (d < 0f) { d = -d; b = new Quaternion(-b.x, -b.y, -b.z, -b.w); }
-            float wa = 1f - t, wb = t;
-            if (d < 0.9995f)
-            {
-                float th = MathF.Acos(d), sn = MathF.Sin(th);
-                wa = MathF.Sin(wa * th) / sn;
-                wb = MathF.Sin(t * th) / sn;
-            }
-            var q = new Quaternion(wa * a.x + wb * b.x, wa * a.y + wb * b.y, wa * a.z + wb * b.z, wa * a.w + wb * b.w);
-            float n = MathF.Sqrt(q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w);
-            return new Quaternion(q.x / n, q.y / n, q.z / n, q.w / n);
-        }
     }
 }

@@ -27,15 +27,9 @@ public abstract class LDFWTween : LDFWTweenBase
         return Init(from, to, time, delay, autoPlay);
     }
 
-    public LDFWTween InitAutoDestroyGO(Vector3 from, Vector3 to, float time, float delay, bool autoPlay = true)
-    {
-        tweenEndEvent.AddListener(() => Destroy(gameObject));
-        return Init(from, to, time, delay, autoPlay);
-    }
+    public LDFWTween InitAutoDestroyGO(Vector3 from, Vector3 to, float time, float delay, bool autoPlay = true) =>
+        InitWithEndEvent(from, to, time, delay, () => Destroy(gameObject), autoPlay);
 
-    public LDFWTween InitAutoDestroyComponent(Vector3 from, Vector3 to, float time, float delay, bool autoPlay = true)
-    {
-        tweenEndEvent.AddListener(() => Destroy(this));
-        return Init(from, to, time, delay, autoPlay);
-    }
+    public LDFWTween InitAutoDestroyComponent(Vector3 from, Vector3 to, float time, float delay, bool autoPlay = true) =>
+        InitWithEndEvent(from, to, time, delay, () => Destroy(this), autoPlay);
 }

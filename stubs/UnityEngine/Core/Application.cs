@@ -22,13 +22,5 @@ namespace UnityEngine
         public static bool isPlaying => true;
         public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
         public static SystemLanguage systemLanguage { get; internal set; } = SystemLanguage.English;
-
-        public static void Quit() => Quit(0);
-        public static void Quit(int exitCode)
-        {
-            if (EngineHost.QuitRequested) return;
-            EngineHost.QuitRequested = true;
-            foreach (var b in EngineHost.behaviours.ToArray()) if (!b.destroyed && b is MonoBehaviour) Messages.Call(b, "OnApplicationQuit");
-        }
     }
 }

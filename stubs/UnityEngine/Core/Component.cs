@@ -1,6 +1,5 @@
 // Stand-in of UnityEngine.Component: the owner object and the GetComponent family, handed on to the GameObject.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -13,24 +12,14 @@ namespace UnityEngine
         public bool CompareTag(string tag) => _go.CompareTag(tag);
 
         public T GetComponent<T>() => _go.GetComponent<T>();
-        public Component GetComponent(Type type) => _go.GetComponent(type);
         public T[] GetComponents<T>() => _go.GetComponents<T>();
-        public Component[] GetComponents(Type type) => _go.GetComponents(type);
         public T GetComponentInChildren<T>() => _go.GetComponentInChildren<T>();
         public T GetComponentInChildren<T>(bool includeInactive) => _go.GetComponentInChildren<T>(includeInactive);
-        public Component GetComponentInChildren(Type type, bool includeInactive) => _go.GetComponentInChildren(type, includeInactive);
         public T[] GetComponentsInChildren<T>() => _go.GetComponentsInChildren<T>();
         public T[] GetComponentsInChildren<T>(bool includeInactive) => _go.GetComponentsInChildren<T>(includeInactive);
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) => _go.GetComponentsInChildren(type, includeInactive);
         public T GetComponentInParent<T>() => _go.GetComponentInParent<T>();
-        public T GetComponentInParent<T>(bool includeInactive) => _go.GetComponentInParent<T>(includeInactive);
-        public T[] GetComponentsInParent<T>() => _go.GetComponentsInParent<T>();
-        public T[] GetComponentsInParent<T>(bool includeInactive) => _go.GetComponentsInParent<T>(includeInactive);
 
-        public void SendMessage(string methodName) => _go.SendMessage(methodName);
-        public void SendMessage(string methodName, object value) => _go.SendMessage(methodName, value);
         public void SendMessage(string methodName, object value, SendMessageOptions options) => _go.SendMessage(methodName, value, options);
-        public void SendMessage(string methodName, SendMessageOptions options) => _go.SendMessage(methodName, options);
 
         internal override void DestroyNow()
         {

@@ -9,23 +9,19 @@ namespace UnityEngine
 {
     public static partial class EngineHost
     {
-        internal enum Phase { Idle, Fixed, Update, EndOfFrame }
         internal sealed class Invocation { public MonoBehaviour owner; public string method; public double time; public float repeat; }
 
         internal static readonly List<Behaviour> behaviours = new List<Behaviour>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static readonly List<Invocation> invokes = new List<Invocation>();
         internal static readonly List<(Object obj, double time)> pendingDestroy = new List<(Object, double)>();
-        internal static readonly string[] builtinTags = { "Untagged", "Respawn", "Finish", "EditorOnly", "MainCamera", "Player", "GameController" };
-        internal static readonly HashSet<string> tags = new HashSet<string>(builtinTags);
-        internal static Phase phase;
+        internal static readonly HashSet<string> tags = new HashSet<string> { "Untagged", "Respawn", "Finish", "EditorOnly", "MainCamera", "Player", "GameController" };
         internal static int buildingAsset;
         static string repoRoot;
 
         /// Exceptions thrown by game code the loop called (logged as Unity does, and kept here).
         public static List<Exception> Errors { get; } = new List<Exception>();
         public static bool QuitRequested { get; internal set; }
-        public static float FixedDeltaTime { get; set; } = 1f / 30f;
 
         public static string RepoRoot
         {
@@ -43,19 +39,16 @@ namespace UnityEngine
 
         public static void Step()
         {
-            Time.Advance(FixedDeltaTime);
-            phase = Phase.Update;
+            Time.Advance(1f / 30f);
             for (bool again = true; again;)
             {
                 again = false;
                 foreach (var b in behaviours.ToArray())
                     if (!b.started && b.onEnabled && !b.destroyed && !b.destroyPending && !b.gameObject.destroyPending) { b.started = true; again = true; Messages.Call(b, "Start"); }
             }
-            phase = Phase.Fixed;
             Pass("FixedUpdate");
-            phase = Phase.Update;
             Pass("Update");
-            foreach (var c in coroutines.ToArray()) if (c.Ready(false)) c.Advance();
+            foreach (var c in coroutines.ToArray()) if (c.Ready()) c.Advance();
             foreach (var i in invokes.ToArray())
             {
                 if (!invokes.Contains(i) || Time.timeD + 1e-6 < i.time) continue;
@@ -65,14 +58,11 @@ namespace UnityEngine
             }
             Pass("LateUpdate");
             Pass("OnGUI");
-            phase = Phase.EndOfFrame;
-            foreach (var c in coroutines.ToArray()) if (c.Ready(true)) { c.endOfFrame = false; c.Advance(); }
             var due = pendingDestroy.Where(p => p.time <= Time.timeD + 1e-6).ToList();
             pendingDestroy.RemoveAll(p => p.time <= Time.timeD + 1e-6);
             foreach (var (o, _) in due) if (!o.destroyed) o.DestroyNow();
             SceneManager.EndFrame();
             Input.EndFrame();
-            phase = Phase.Idle;
             behaviours.RemoveAll(b => b.destroyed);
             coroutines.RemoveAll(c => c.done);
         }
@@ -119,9 +109,6 @@ namespace UnityEngine
             }
             finally { buildingAsset--; }
         }
-        /// Defines a tag (as in the project's tag list); using an undefined tag throws as in Unity.
-        public static void AddTag(string tag) => tags.Add(tag);
-        public static void SetScreenSize(int width, int height) { Screen.width = width; Screen.height = height; }
         public static void SetSystemLanguage(SystemLanguage language) => Application.systemLanguage = language;
 
         public static void Reset()
@@ -135,18 +122,13 @@ namespace UnityEngine
             invokes.Clear();
             pendingDestroy.Clear();
             Errors.Clear();
-            tags.Clear();
-            tags.UnionWith(builtinTags);
             QuitRequested = false;
-            phase = Phase.Idle;
             buildingAsset = 0;
             Time.Clear();
-            FixedDeltaTime = 1f / 30f;
             Resources.Clear();
             SceneManager.Clear();
             PlayerPrefs.Load();
             Input.ResetAll();
-            SetScreenSize(1280, 720);
             SetSystemLanguage(SystemLanguage.English);
         }
     }

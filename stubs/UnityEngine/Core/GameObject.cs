@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -64,8 +63,7 @@ namespace UnityEngine
         public Component AddComponent(Type type)
         {
             foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (var t in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-                    if (t != null && GetComponent(t) == null) AddComponent(t);
+                if (GetComponent(rc.m_Type0) == null) AddComponent(rc.m_Type0);
             if (typeof(Transform).IsAssignableFrom(type))
             {
                 if (type == typeof(Transform) || transform is RectTransform) return transform;
@@ -75,7 +73,6 @@ namespace UnityEngine
                 components[0] = rt;
                 return rt;
             }
-            if (type.GetCustomAttribute<DisallowMultipleComponent>(true) != null && GetComponent(type) is Component have) return have;
             var comp = (Component)Activator.CreateInstance(type, true);
             Attach(comp);
             if (activeInHierarchy) (comp as Behaviour)?.Wake();
@@ -102,8 +99,6 @@ namespace UnityEngine
         public T GetComponentInParent<T>() => GetComponentInParent<T>(false);
         public T GetComponentInParent<T>(bool includeInactive) => (T)(object)GetComponentInParent(typeof(T), includeInactive);
         public Component GetComponentInParent(Type type, bool includeInactive) => GetComponentsInParent(type, includeInactive).FirstOrDefault();
-        public T[] GetComponentsInParent<T>() => GetComponentsInParent<T>(false);
-        public T[] GetComponentsInParent<T>(bool includeInactive) => GetComponentsInParent(typeof(T), includeInactive).Cast<T>().ToArray();
         public Component[] GetComponentsInParent(Type type, bool includeInactive = false)
         {
             var list = new List<Component>();
@@ -119,7 +114,6 @@ namespace UnityEngine
                 if (c is MonoBehaviour mb && !c.destroyed) found |= Messages.Send(mb, methodName, value);
             if (!found && options == SendMessageOptions.RequireReceiver) Debug.LogError($"SendMessage {methodName} has no receiver!");
         }
-        public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
         public static GameObject Find(string name)
         {
             if (name.Contains('/'))
@@ -132,11 +126,6 @@ namespace UnityEngine
             return all.OfType<GameObject>().FirstOrDefault(g => g.activeInHierarchy && g.name == name);
         }
         internal static IEnumerable<GameObject> Roots() => all.OfType<GameObject>().Where(g => !g.asset && g.transform.parent == null).ToArray();
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            if (!EngineHost.tags.Contains(tag)) throw new UnityException("Tag: " + tag + " is not defined.");
-            return all.OfType<GameObject>().Where(g => g.activeInHierarchy && g._tag == tag).ToArray();
-        }
 
         internal override void DestroyNow()
         {

@@ -1,11 +1,9 @@
-// Stand-in of UnityEngine.JsonUtility: Unity's serialized fields (public or [SerializeField]) to and from JSON (System.Text.Json underneath).
+// Stand-in of UnityEngine.JsonUtility: Unity's serialized fields (public or [SerializeField]) from JSON (System.Text.Json underneath).
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
-using System.Text;
 using System.Text.Json;
 
 namespace UnityEngine
@@ -61,42 +59,6 @@ namespace UnityEngine
                 ? RuntimeHelpers.GetUninitializedObject(t) : Activator.CreateInstance(t, true));
             Fill(e, o);
             return o;
-        }
-
-        public static string ToJson(object obj) => ToJson(obj, false);
-        public static string ToJson(object obj, bool prettyPrint)
-        {
-            if (obj == null) return "";
-            var ms = new MemoryStream();
-            using (var w = new Utf8JsonWriter(ms, new JsonWriterOptions { Indented = prettyPrint })) Write(w, obj);
-            return Encoding.UTF8.GetString(ms.ToArray());
-        }
-
-        static void Write(Utf8JsonWriter w, object v)
-        {
-            switch (v)
-            {
-                case null: w.WriteNullValue(); return;
-                case string s: w.WriteStringValue(s); return;
-                case bool b: w.WriteBooleanValue(b); return;
-                case Enum en: w.WriteNumberValue(Convert.ToInt64(en)); return;
-                case float f: w.WriteNumberValue(f); return;
-                case double d: w.WriteNumberValue(d); return;
-                case Object o when !(v is ScriptableObject || v is MonoBehaviour) || w.CurrentDepth > 0: w.WriteNullValue(); return;
-                case IList list:
-                    w.WriteStartArray();
-                    foreach (var x in list) Write(w, x);
-                    w.WriteEndArray();
-                    return;
-            }
-            if (v.GetType().IsPrimitive) { w.WriteNumberValue(Convert.ToDecimal(v)); return; }
-            w.WriteStartObject();
-            foreach (var f in Fields(v.GetType()))
-            {
-                w.WritePropertyName(f.Name);
-                Write(w, f.GetValue(v));
-            }
-            w.WriteEndObject();
         }
     }
 }

@@ -1,7 +1,5 @@
 // Stand-in of UnityEngine.MonoBehaviour: coroutines and Invoke by method name (the stand-in's frame loop drives both).
-using System;
 using System.Collections;
-using System.Linq;
 
 namespace UnityEngine
 {
@@ -21,19 +19,13 @@ namespace UnityEngine
             c.Advance();
             return c;
         }
-        public Coroutine StartCoroutine(string methodName, object value = null) => StartCoroutine(Messages.Invoke(this, methodName, value) as IEnumerator);
 
         public void StopCoroutine(IEnumerator routine) { foreach (var c in EngineHost.coroutines) if (c.owner == this && c.root == routine) c.Stop(); }
-        public void StopCoroutine(Coroutine routine) { if (routine != null && routine.owner == this) routine.Stop(); }
         public void StopAllCoroutines() { foreach (var c in EngineHost.coroutines) if (c.owner == this) c.Stop(); }
 
         public void Invoke(string methodName, float time) => InvokeRepeating(methodName, time, 0f);
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
             EngineHost.invokes.Add(new EngineHost.Invocation { owner = this, method = methodName, time = Time.timeD + time, repeat = repeatRate });
-        public void CancelInvoke() => EngineHost.invokes.RemoveAll(i => i.owner == this);
-        public void CancelInvoke(string methodName) => EngineHost.invokes.RemoveAll(i => i.owner == this && i.method == methodName);
-        public bool IsInvoking() => EngineHost.invokes.Any(i => i.owner == this);
-        public bool IsInvoking(string methodName) => EngineHost.invokes.Any(i => i.owner == this && i.method == methodName);
 
         public static void print(object message) => Debug.Log(message);
     }

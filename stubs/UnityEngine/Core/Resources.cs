@@ -11,7 +11,7 @@ namespace UnityEngine
         internal static readonly Dictionary<string, Object> registered = new Dictionary<string, Object>();
         static readonly Dictionary<(string, Type), Object> loaded = new Dictionary<(string, Type), Object>();
         static readonly string[] textExtensions = { ".xml", ".txt", ".json", ".bytes", ".csv" };
-        static readonly string[] artTypes = { "AudioClip", "Sprite", "Texture", "Texture2D", "Material", "Mesh", "Font" };
+        static readonly string[] artTypes = { "AudioClip", "Sprite", "Texture2D", "Material", "Mesh" };
 
         internal static string Key(string path) => path.Replace('\\', '/').Trim('/');
         internal static void Clear() { registered.Clear(); loaded.Clear(); }

@@ -1,9 +1,9 @@
-// Stand-in of UnityEngine.Screen: a screen size the host sets (default 1280x720).
+// Stand-in of UnityEngine.Screen: a 1280x720 screen.
 namespace UnityEngine
 {
     public static class Screen
     {
-        public static int width { get; internal set; } = 1280;
-        public static int height { get; internal set; } = 720;
+        public static int width => 1280;
+        public static int height => 720;
     }
 }

@@ -3,19 +3,19 @@ namespace UnityEngine
 {
     public static class Time
     {
-        internal static double timeD, unscaledD, realtimeD;
+        internal static double timeD, unscaledD;
         public static float deltaTime { get; internal set; }
         public static float unscaledDeltaTime { get; internal set; }
         public static float time => (float)timeD;
         public static float unscaledTime => (float)unscaledD;
-        public static float realtimeSinceStartup => (float)realtimeD;
+        public static float realtimeSinceStartup => (float)unscaledD;
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; internal set; }
 
         internal static void Clear()
         {
-            timeD = unscaledD = realtimeD = 0;
+            timeD = unscaledD = 0;
             deltaTime = unscaledDeltaTime = 0;
             timeScale = 1f;
             frameCount = 0;
@@ -28,7 +28,6 @@ namespace UnityEngine
             deltaTime = dt * timeScale;
             timeD += deltaTime;
             unscaledD += dt;
-            realtimeD += dt;
         }
     }
 }

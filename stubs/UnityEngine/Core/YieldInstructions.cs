@@ -13,7 +13,7 @@ namespace UnityEngine
         internal readonly IEnumerator root;
         readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         readonly List<Coroutine> waiters = new List<Coroutine>();
-        internal bool done, endOfFrame;
+        internal bool done;
         internal Func<bool> wait;
         internal int minFrame;
 
@@ -27,7 +27,7 @@ namespace UnityEngine
             foreach (var w in waiters) if (!w.done && w.wait != null && w.wait()) w.Advance();
         }
 
-        internal bool Ready(bool endPhase) => !done && endOfFrame == endPhase && Time.frameCount >= minFrame && (wait == null || wait());
+        internal bool Ready() => !done && Time.frameCount >= minFrame && (wait == null || wait());
 
         internal void Advance()
         {
@@ -46,7 +46,6 @@ namespace UnityEngine
                 }
                 var y = top.Current;
                 wait = null;
-                endOfFrame = false;
                 minFrame = Time.frameCount + 1;
                 switch (y)
                 {
@@ -54,10 +53,6 @@ namespace UnityEngine
                     case WaitForSeconds w:
                         double until = Time.timeD + w.seconds - 1e-6;
                         wait = () => Time.timeD >= until;
-                        return;
-                    case WaitForEndOfFrame:
-                        endOfFrame = true;
-                        if (EngineHost.phase != EngineHost.Phase.EndOfFrame) minFrame = Time.frameCount;
                         return;
                     case Coroutine c:
                         if (!c.done) { wait = () => c.done; minFrame = Time.frameCount; c.waiters.Add(this); }
@@ -75,22 +70,12 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
-
     public abstract class CustomYieldInstruction : IEnumerator
     {
         public abstract bool keepWaiting { get; }
         public object Current => null;
         public bool MoveNext() => keepWaiting;
         public virtual void Reset() { }
-    }
-
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        double until;
-        public WaitForSecondsRealtime(float time) { until = Time.realtimeD + time - 1e-6; }
-        public override bool keepWaiting => Time.realtimeD < until;
     }
 
     public sealed class WaitUntil : CustomYieldInstruction
@@ -100,20 +85,11 @@ namespace UnityEngine
         public override bool keepWaiting => !predicate();
     }
 
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting => predicate();
-    }
-
     public class AsyncOperation : YieldInstruction
     {
         internal Func<bool> doneWhen = () => true;
-        internal Func<float> progressOf;
         internal Action onLoaded;
         public bool isDone => doneWhen();
-        public float progress => progressOf != null ? progressOf() : isDone ? 1f : 0f;
         public bool allowSceneActivation { get; set; } = true;
     }
 }

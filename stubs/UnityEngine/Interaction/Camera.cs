@@ -23,8 +23,6 @@ namespace UnityEngine
         }
 
         public Rect pixelRect => new Rect(rect.x * Screen.width, rect.y * Screen.height, rect.width * Screen.width, rect.height * Screen.height);
-        public int pixelWidth => (int)pixelRect.width;
-        public int pixelHeight => (int)pixelRect.height;
         public float aspect { get => _aspect > 0f ? _aspect : pixelRect.height > 0f ? pixelRect.width / pixelRect.height : 1f; set => _aspect = value; }
 
         // half extents of the view at depth z (world units)

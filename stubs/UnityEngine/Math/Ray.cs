@@ -1,6 +1,4 @@
 // Stand-in of UnityEngine.Ray: an origin and a normalized direction.
-using System;
-
 namespace UnityEngine
 {
     public struct Ray

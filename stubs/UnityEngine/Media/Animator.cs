@@ -52,15 +52,10 @@ namespace UnityEngine
         public void SetBool(string name, bool value) => Params[StringToHash(name)] = value;
         public void SetBool(int id, bool value) => Params[id] = value;
         public bool GetBool(string name) => Get<bool>(StringToHash(name));
-        public bool GetBool(int id) => Get<bool>(id);
         public void SetFloat(string name, float value) => Params[StringToHash(name)] = value;
         public void SetFloat(int id, float value) => Params[id] = value;
-        public float GetFloat(string name) => Get<float>(StringToHash(name));
-        public float GetFloat(int id) => Get<float>(id);
         public void SetInteger(string name, int value) => Params[StringToHash(name)] = value;
         public void SetInteger(int id, int value) => Params[id] = value;
-        public int GetInteger(string name) => Get<int>(StringToHash(name));
-        public int GetInteger(int id) => Get<int>(id);
 
         float Normalized((int name, int path, float t0, float start) s) => s.t0 + (Time.time - s.start) * _speed;
 
@@ -76,11 +71,9 @@ namespace UnityEngine
         }
 
         AnimatorStateInfo Info((int name, int path, float t0, float start) s) =>
-            new AnimatorStateInfo { m_Name = s.name, m_Path = s.path, m_NormalizedTime = Normalized(s), m_Speed = _speed };
+            new AnimatorStateInfo { m_Name = s.name, m_Path = s.path, m_NormalizedTime = Normalized(s) };
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => Info(Current(layerIndex));
-        public AnimatorStateInfo GetNextAnimatorStateInfo(int layerIndex) => default;
-        public bool IsInTransition(int layerIndex) => false;
 
         void Switch(string stateName, int hash, int layer, float time)
         {

@@ -24,8 +24,6 @@ namespace UnityEngine
             loaded.Add(bundle);
             return bundle;
         }
-        public static AssetBundleCreateRequest LoadFromFileAsync(string path) => new AssetBundleCreateRequest(LoadFromFile(path));
-        public static AssetBundle[] GetAllLoadedAssetBundles() => loaded.Where(b => b != null).ToArray();
 
         string[] Files() => File.Exists(root) ? new[] { root } : Directory.GetFiles(root, "*", SearchOption.AllDirectories);
         string Rel(string f) => (File.Exists(root) ? Path.GetFileName(f) : Path.GetRelativePath(root, f)).Replace('\\', '/').ToLowerInvariant();
@@ -36,9 +34,6 @@ namespace UnityEngine
                 || Path.GetFileNameWithoutExtension(f).ToLowerInvariant() == name);
         }
 
-        public string[] GetAllAssetNames() => Files().Select(Rel).ToArray();
-        public bool Contains(string name) => Find(name) != null;
-        public Object LoadAsset(string name) => LoadAsset(name, typeof(Object));
         public T LoadAsset<T>(string name) where T : Object => LoadAsset(name, typeof(T)) as T;
         public Object LoadAsset(string name, Type type)
         {
@@ -57,9 +52,6 @@ namespace UnityEngine
             }
             return type.IsInstanceOfType(o) ? o : null;
         }
-        public AssetBundleRequest LoadAssetAsync(string name) => new AssetBundleRequest(LoadAsset(name));
-        public AssetBundleRequest LoadAssetAsync<T>(string name) where T : Object => new AssetBundleRequest(LoadAsset(name, typeof(T)));
-        public AssetBundleRequest LoadAssetAsync(string name, Type type) => new AssetBundleRequest(LoadAsset(name, type));
 
         public void Unload(bool unloadAllLoadedObjects)
         {

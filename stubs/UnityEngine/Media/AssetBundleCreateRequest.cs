@@ -1,9 +1,5 @@
-// Stand-in of UnityEngine.AssetBundleCreateRequest: a bundle load that is done at once.
+// Stand-in of UnityEngine.AssetBundleCreateRequest: named only in signatures of the XLua bridges.
 namespace UnityEngine
 {
-    public class AssetBundleCreateRequest : AsyncOperation
-    {
-        internal AssetBundleCreateRequest(AssetBundle bundle) { assetBundle = bundle; }
-        public AssetBundle assetBundle { get; }
-    }
+    public class AssetBundleCreateRequest : AsyncOperation { }
 }

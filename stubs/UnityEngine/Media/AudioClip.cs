@@ -1,16 +1,10 @@
-// Stand-in of UnityEngine.AudioClip: a silent clip with a name and a length (1 s for a placeholder).
+// Stand-in of UnityEngine.AudioClip: a silent placeholder clip with a name, 1 s long.
 namespace UnityEngine
 {
     public sealed class AudioClip : Object
     {
         internal AudioClip() { }
 
-        public int samples { get; private set; } = 44100;
-        public int channels { get; private set; } = 1;
-        public int frequency { get; private set; } = 44100;
-        public float length => frequency > 0 ? (float)samples / frequency : 0f;
-
-        public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream) =>
-            new AudioClip { name = name, samples = lengthSamples, channels = channels, frequency = frequency };
+        public float length => 1f;
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in of UnityEngine.AudioRolloffMode.
 namespace UnityEngine
 {
-    public enum AudioRolloffMode { Logarithmic, Linear, Custom }
+    public enum AudioRolloffMode { Logarithmic }
 }

@@ -6,8 +6,7 @@ namespace UnityEngine
         public AudioClip clip;
         public bool loop, mute;
         public bool playOnAwake = true;
-        public float volume = 1f, pitch = 1f, spatialBlend, minDistance = 1f, maxDistance = 500f;
-        public int priority = 128;
+        public float volume = 1f, spatialBlend, minDistance = 1f, maxDistance = 500f;
         public AudioRolloffMode rolloffMode = AudioRolloffMode.Logarithmic;
         [System.NonSerialized] bool playing, paused;
         [System.NonSerialized] float playStart, pausedAt;

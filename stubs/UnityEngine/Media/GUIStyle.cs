@@ -6,6 +6,5 @@ namespace UnityEngine
         public GUIStyleState normal { get; set; } = new GUIStyleState();
         public TextAnchor alignment { get; set; }
         public int fontSize { get; set; }
-        public bool wordWrap { get; set; }
     }
 }

@@ -3,16 +3,12 @@ namespace UnityEngine
 {
     public class ParticleSystem : Component
     {
-        public float duration = 5f;
-        public bool loop = true;
         [System.NonSerialized] bool playing, paused;
         [System.NonSerialized] float startTime, pausedElapsed;
 
         float Elapsed => !playing ? 0f : paused ? pausedElapsed : Time.time - startTime;
-        public float time => loop ? Mathf.Repeat(Elapsed, duration) : Mathf.Min(Elapsed, duration);
-        public bool isPlaying => playing && !paused && (loop || Elapsed < duration);
+        public bool isPlaying => playing && !paused;
         public bool isPaused => playing && paused;
-        public bool isStopped => !isPlaying && !isPaused;
 
         void Each(bool withChildren, System.Action<ParticleSystem> act)
         {
@@ -30,14 +26,7 @@ namespace UnityEngine
         });
         public void Stop() => Stop(true);
         public void Stop(bool withChildren) => Each(withChildren, ps => ps.playing = ps.paused = false);
-        public void Pause() => Pause(true);
-        public void Pause(bool withChildren) => Each(withChildren, ps => { if (ps.playing && !ps.paused) { ps.pausedElapsed = ps.Elapsed; ps.paused = true; } });
-        public void Clear() { }
-        public void Clear(bool withChildren) { }
-        public void Simulate(float t) => Simulate(t, true, true);
-        public void Simulate(float t, bool withChildren) => Simulate(t, withChildren, true);
-        public void Simulate(float t, bool withChildren, bool restart) => Simulate(t, withChildren, restart, true);
-        public void Simulate(float t, bool withChildren, bool restart, bool fixedTimeStep) => Each(withChildren, ps =>
+        public void Simulate(float t, bool withChildren, bool restart) => Each(withChildren, ps =>
         {
             ps.pausedElapsed = (restart || !ps.playing ? 0f : ps.Elapsed) + t;
             ps.playing = ps.paused = true;

@@ -6,26 +6,17 @@ namespace UnityEngine
         Material[] _materials = new Material[1];
 
         public bool enabled { get; set; } = true;
-        public bool isVisible => enabled && gameObject.activeInHierarchy;
-        public int sortingOrder { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
 
         public Material sharedMaterial
         {
             get => _materials.Length > 0 ? _materials[0] : null;
             set { if (_materials.Length == 0) _materials = new Material[1]; _materials[0] = value; }
         }
-        public Material[] sharedMaterials { get => (Material[])_materials.Clone(); set => _materials = (Material[])(value ?? new Material[0]).Clone(); }
 
         public Material material
         {
             get { if (_materials.Length == 0) _materials = new Material[1]; return Instance(0); }
             set => sharedMaterial = value;
-        }
-        public Material[] materials
-        {
-            get { for (int i = 0; i < _materials.Length; i++) Instance(i); return (Material[])_materials.Clone(); }
-            set => sharedMaterials = value;
         }
 
         Material Instance(int i)

@@ -15,6 +15,5 @@ namespace UnityEngine
             if (!found.TryGetValue(name, out var s) || s == null) found[name] = s = new Shader { name = name };
             return s;
         }
-        public static int PropertyToID(string name) => Animator.StringToHash(name);
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in of UnityEngine.TextAnchor.
 namespace UnityEngine
 {
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+    public enum TextAnchor { LowerCenter }
 }

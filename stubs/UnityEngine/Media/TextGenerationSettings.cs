@@ -3,9 +3,5 @@ namespace UnityEngine
 {
     public struct TextGenerationSettings
     {
-        public Font font;
-        public Color color;
-        public int fontSize;
-        public TextAnchor textAnchor;
     }
 }

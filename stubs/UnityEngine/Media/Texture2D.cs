@@ -1,9 +1,8 @@
-// Stand-in of UnityEngine.Texture2D: a sized texture without pixels.
+// Stand-in of UnityEngine.Texture2D: a texture without pixels.
 namespace UnityEngine
 {
-    public class Texture2D : Texture
+    public class Texture2D : Object
     {
         Texture2D() { }
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
     }
 }

@@ -2,7 +2,6 @@
 using System;
 using System.Net;
 using System.Net.Http;
-using System.Text;
 using System.Threading.Tasks;
 
 namespace UnityEngine
@@ -12,13 +11,8 @@ namespace UnityEngine
         static readonly HttpClient client = new HttpClient();
         readonly Task<byte[]> task;
 
-        public WWW(string url) : this(url, (byte[])null) { }
         public WWW(string url, WWWForm form) : this(url, form?.data) { }
-        public WWW(string url, byte[] postData)
-        {
-            this.url = url;
-            task = Fetch(url, postData);
-        }
+        public WWW(string url, byte[] postData) { task = Fetch(url, postData); }
 
         static async Task<byte[]> Fetch(string url, byte[] postData)
         {
@@ -37,16 +31,10 @@ namespace UnityEngine
             }
         }
 
-        public string url { get; }
         public bool isDone => task.IsCompleted;
         public override bool keepWaiting => !isDone;
-        public float progress => isDone ? 1f : 0f;
-        public byte[] bytes => isDone && task.Status == TaskStatus.RanToCompletion ? task.Result : new byte[0];
-        public string text => Encoding.UTF8.GetString(bytes);
-        public string error => !isDone ? null : task.Exception != null ? (task.Exception.InnerException ?? task.Exception).Message : task.IsCanceled ? "Cancelled" : null;
         public void Dispose() { }
 
         public static string EscapeURL(string s) => WebUtility.UrlEncode(s);
-        public static string UnEscapeURL(string s) => WebUtility.UrlDecode(s);
     }
 }

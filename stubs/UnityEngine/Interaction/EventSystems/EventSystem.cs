@@ -1,7 +1,7 @@
 // Stand-in of UnityEngine.EventSystems.EventSystem with the standalone input module folded in: each
-// frame the current EventSystem reads Input's mouse (touches reach it through mouse simulation),
-// raycasts (UI first, then 3D through PhysicsRaycasters) and sends the pointer events the way
-// Unity's StandaloneInputModule does, bubbling to the nearest parent with a handler.
+// frame the current EventSystem reads Input's mouse, raycasts (UI first, then 3D through
+// PhysicsRaycasters) and sends the pointer events the way Unity's StandaloneInputModule does,
+// bubbling to the nearest parent with a handler.
 using System;
 using System.Collections.Generic;
 
@@ -21,9 +21,6 @@ namespace UnityEngine.EventSystems
 
         void OnEnable() { if (!systems.Contains(this)) systems.Add(this); }
         void OnDisable() => systems.Remove(this);
-
-        public bool IsPointerOverGameObject() => pointer?.pointerEnter != null;
-        public bool IsPointerOverGameObject(int pointerId) => IsPointerOverGameObject();
 
         public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults)
         {
@@ -55,10 +52,8 @@ namespace UnityEngine.EventSystems
             if (current != this) return;
             Vector2 pos = Input.mousePosition;
             var p = pointer ??= new PointerEventData(this) { position = pos };
-            p.Reset();
             p.delta = pos - p.position;
             p.position = pos;
-            p.button = PointerEventData.InputButton.Left;
             var results = new List<RaycastResult>();
             RaycastAll(p, results);
             p.pointerCurrentRaycast = results.Count > 0 ? results[0] : default;
@@ -69,15 +64,11 @@ namespace UnityEngine.EventSystems
                 p.eligibleForClick = true;
                 p.delta = Vector2.zero;
                 p.dragging = false;
-                p.useDragThreshold = true;
                 p.pressPosition = pos;
                 p.pointerPressRaycast = p.pointerCurrentRaycast;
                 var pressed = ExecuteEvents.ExecuteHierarchy<IPointerDownHandler>(over, p, (h, e) => h.OnPointerDown((PointerEventData)e));
                 var click = ExecuteEvents.GetEventHandler<IPointerClickHandler>(over);
                 if (pressed == null) pressed = click;
-                float now = Time.unscaledTime;
-                p.clickCount = pressed == p.lastPress && now - p.clickTime < 0.3f ? p.clickCount + 1 : 1;
-                p.clickTime = now;
                 p.pointerPress = pressed;
                 p.rawPointerPress = over;
                 p.pointerClick = click;
@@ -102,7 +93,7 @@ namespace UnityEngine.EventSystems
             EnterExit(p, over);
 
             if (p.pointerDrag == null || !p.IsPointerMoving()) return;
-            if (!p.dragging && (!p.useDragThreshold || (p.pressPosition - p.position).sqrMagnitude >= pixelDragThreshold * pixelDragThreshold))
+            if (!p.dragging && (p.pressPosition - p.position).sqrMagnitude >= pixelDragThreshold * pixelDragThreshold)
             {
                 ExecuteEvents.Execute<IBeginDragHandler>(p.pointerDrag, p, (h, e) => h.OnBeginDrag((PointerEventData)e));
                 p.dragging = true;

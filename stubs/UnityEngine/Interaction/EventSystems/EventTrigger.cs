@@ -1,10 +1,9 @@
-// Stand-in of UnityEngine.EventSystems.EventTrigger: receives every pointer/drag/selection event
+// Stand-in of UnityEngine.EventSystems.EventTrigger: receives every pointer and drag event
 // through virtual methods that subclasses override.
 namespace UnityEngine.EventSystems
 {
     public class EventTrigger : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler, IPointerDownHandler, IPointerUpHandler,
-        IPointerClickHandler, IInitializePotentialDragHandler, IBeginDragHandler, IDragHandler, IEndDragHandler, IDropHandler,
-        IScrollHandler, IUpdateSelectedHandler, ISelectHandler, IDeselectHandler, ISubmitHandler, ICancelHandler
+        IPointerClickHandler, IInitializePotentialDragHandler, IBeginDragHandler, IDragHandler, IEndDragHandler, IDropHandler
     {
         public virtual void OnPointerEnter(PointerEventData eventData) { }
         public virtual void OnPointerExit(PointerEventData eventData) { }
@@ -16,11 +15,5 @@ namespace UnityEngine.EventSystems
         public virtual void OnDrag(PointerEventData eventData) { }
         public virtual void OnEndDrag(PointerEventData eventData) { }
         public virtual void OnDrop(PointerEventData eventData) { }
-        public virtual void OnScroll(PointerEventData eventData) { }
-        public virtual void OnUpdateSelected(BaseEventData eventData) { }
-        public virtual void OnSelect(BaseEventData eventData) { }
-        public virtual void OnDeselect(BaseEventData eventData) { }
-        public virtual void OnSubmit(BaseEventData eventData) { }
-        public virtual void OnCancel(BaseEventData eventData) { }
     }
 }

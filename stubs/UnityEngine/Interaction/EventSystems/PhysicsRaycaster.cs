@@ -18,8 +18,7 @@ namespace UnityEngine.EventSystems
             foreach (var h in Physics.RaycastAll(cam.ScreenPointToRay(eventData.position), cam.farClipPlane - cam.nearClipPlane, finalEventMask))
                 resultAppendList.Add(new RaycastResult
                 {
-                    gameObject = h.collider.gameObject, module = this, distance = h.distance, worldPosition = h.point,
-                    worldNormal = h.normal, screenPosition = eventData.position, index = resultAppendList.Count
+                    gameObject = h.collider.gameObject, module = this, distance = h.distance, index = resultAppendList.Count
                 });
         }
     }

@@ -8,10 +8,5 @@ namespace UnityEngine.EventSystems
         public BaseRaycaster module;
         public float distance, index;
         public int depth, sortingLayer, sortingOrder;
-        public Vector3 worldPosition, worldNormal;
-        public Vector2 screenPosition;
-
-        public bool isValid => module != null && gameObject != null;
-        public void Clear() => this = default;
     }
 }

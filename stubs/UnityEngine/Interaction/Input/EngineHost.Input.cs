@@ -1,7 +1,6 @@
 // The host's input side of the stand-in engine: set the mouse, keys, touches and tilt before a frame,
 // or act as a player (click, drag) on a screen point or on a GameObject over frames through Step().
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -12,31 +11,8 @@ namespace UnityEngine
         public static void MouseDown(int button = 0) => Input.SetButton(button, true);
         public static void MouseUp(int button = 0) => Input.SetButton(button, false);
         public static void SetKey(KeyCode key, bool pressed) => Input.SetKey(key, pressed);
-        public static void SetAcceleration(Vector3 acceleration) => Input.acceleration = acceleration;
-
-        // Finger i is at positions[i]: new fingers begin, changed ones move, fingers no longer listed end.
-        // With Input.simulateMouseWithTouches, finger 0 also drives the mouse (position and button 0).
-        public static void SetTouches(params Vector2[] positions)
-        {
-            var list = new List<Touch>();
-            for (int i = 0; i < positions.Length; i++)
-            {
-                int k = Array.FindIndex(Input.touchList, t => t.fingerId == i && t.phase != TouchPhase.Ended);
-                var phase = k < 0 ? TouchPhase.Began : Input.touchList[k].phase == TouchPhase.Began ? TouchPhase.Began
-                    : positions[i] != Input.touchList[k].position ? TouchPhase.Moved : TouchPhase.Stationary;
-                list.Add(new Touch
-                {
-                    fingerId = i, position = positions[i], rawPosition = positions[i], phase = phase, tapCount = 1, deltaTime = Time.deltaTime,
-                    deltaPosition = k < 0 ? Vector2.zero : positions[i] - Input.touchList[k].position
-                });
-            }
-            foreach (var t in Input.touchList)
-                if (t.fingerId >= positions.Length && t.phase != TouchPhase.Ended) { var e = t; e.phase = TouchPhase.Ended; e.deltaPosition = Vector2.zero; list.Add(e); }
-            Input.touchList = list.ToArray();
-            if (!Input.simulateMouseWithTouches) return;
-            if (positions.Length > 0) Input.mouse = positions[0];
-            Input.SetButton(0, positions.Length > 0);
-        }
+        public static void SetTouches(int count) => Input.fingers = new Touch[count];
+        public static void SetAcceleration(Vector3 acceleration) => Input.tilt = acceleration;
 
         // The screen point a player would touch: a UI element's rect centre through its canvas, else the
         // centre of the object's collider (or renderer) bounds, or its position, through Camera.main.

@@ -1,5 +1,5 @@
-// Stand-in of UnityEngine.Input: mouse, keys, touches and acceleration as the host set them for this frame.
-// Down/Up flags hold for one frame; EndFrame (called by the frame loop) clears them and ages the touches.
+// Stand-in of UnityEngine.Input: mouse, keys, the number of touches and the tilt as the host set them for this frame.
+// Down/Up flags hold for one frame; EndFrame (called by the frame loop) clears them.
 using System;
 using System.Collections.Generic;
 using UnityEngine.EventSystems;
@@ -10,23 +10,20 @@ namespace UnityEngine
     {
         internal static Vector3 mouse;
         internal static readonly bool[] held = new bool[3], down = new bool[3], up = new bool[3];
-        internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>(), keysDown = new HashSet<KeyCode>(), keysUp = new HashSet<KeyCode>();
-        internal static Touch[] touchList = Array.Empty<Touch>();
+        internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>(), keysDown = new HashSet<KeyCode>();
 
         public static Vector3 mousePosition => mouse;
         public static bool GetMouseButton(int button) => held[button];
         public static bool GetMouseButtonDown(int button) => down[button];
         public static bool GetMouseButtonUp(int button) => up[button];
 
-        public static bool GetKey(KeyCode key) => keys.Contains(key);
         public static bool GetKeyDown(KeyCode key) => keysDown.Contains(key);
-        public static bool GetKeyUp(KeyCode key) => keysUp.Contains(key);
 
-        public static int touchCount => touchList.Length;
-        public static Touch[] touches => (Touch[])touchList.Clone();
-        public static Touch GetTouch(int index) => touchList[index];
-        public static bool simulateMouseWithTouches { get; set; } = true;
-        public static Vector3 acceleration { get; internal set; }
+        internal static Touch[] fingers = Array.Empty<Touch>();
+        internal static Vector3 tilt;
+        public static int touchCount => fingers.Length;
+        public static Touch[] touches => fingers;
+        public static Vector3 acceleration => tilt;
 
         internal static void SetButton(int button, bool pressed)
         {
@@ -37,7 +34,8 @@ namespace UnityEngine
 
         internal static void SetKey(KeyCode key, bool pressed)
         {
-            if (pressed ? keys.Add(key) : keys.Remove(key)) (pressed ? keysDown : keysUp).Add(key);
+            if (!pressed) keys.Remove(key);
+            else if (keys.Add(key)) keysDown.Add(key);
         }
 
         internal static void EndFrame()
@@ -45,28 +43,15 @@ namespace UnityEngine
             Array.Clear(down, 0, 3);
             Array.Clear(up, 0, 3);
             keysDown.Clear();
-            keysUp.Clear();
-            var left = new List<Touch>();
-            foreach (var t in touchList)
-            {
-                if (t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled) continue;
-                var n = t;
-                n.phase = TouchPhase.Stationary;
-                n.deltaPosition = Vector2.zero;
-                left.Add(n);
-            }
-            touchList = left.ToArray();
         }
 
         internal static void ResetAll()
         {
-            mouse = Vector3.zero;
+            mouse = tilt = Vector3.zero;
+            fingers = Array.Empty<Touch>();
             Array.Clear(held, 0, 3);
             keys.Clear();
             EndFrame();
-            touchList = Array.Empty<Touch>();
-            acceleration = Vector3.zero;
-            simulateMouseWithTouches = true;
             EventSystem.systems.Clear();
         }
     }

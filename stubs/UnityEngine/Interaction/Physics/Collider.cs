@@ -9,7 +9,6 @@ namespace UnityEngine
     {
         public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
-        public Rigidbody attachedRigidbody => GetComponentInParent<Rigidbody>();
 
         internal virtual void LocalBox(out Vector3 center, out Vector3 size) { center = Vector3.zero; size = Vector3.one; }
 
@@ -28,32 +27,29 @@ namespace UnityEngine
         public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
         {
             hitInfo = default;
-            if (!enabled || !Hit(ray, out float t, out var n) || t > maxDistance) return false;
-            hitInfo = new RaycastHit { point = ray.GetPoint(t), normal = n, distance = t, collider = this };
+            if (!enabled || !Hit(ray, out float t) || t > maxDistance) return false;
+            hitInfo = new RaycastHit { point = ray.GetPoint(t), distance = t, collider = this };
             return true;
         }
 
-        // distance along the (normalized) ray to where it enters the shape, and the surface normal there
-        internal virtual bool Hit(Ray ray, out float t, out Vector3 normal)
+        // distance along the (normalized) ray to where it enters the shape
+        bool Hit(Ray ray, out float t)
         {
             LocalBox(out var c, out var s);
             var o = transform.InverseTransformPoint(ray.origin) - c;
             var d = transform.InverseTransformVector(ray.direction);
             float near = float.NegativeInfinity, far = float.PositiveInfinity;
-            var ln = Vector3.zero;
-            t = 0; normal = Vector3.zero;
+            t = 0;
             for (int i = 0; i < 3; i++)
             {
                 float h = Math.Abs(s[i]) * 0.5f;
                 if (Math.Abs(d[i]) < 1e-9f) { if (o[i] < -h || o[i] > h) return false; continue; }
                 float t1 = (-h - o[i]) / d[i], t2 = (h - o[i]) / d[i];
-                if (Math.Min(t1, t2) > near) { near = Math.Min(t1, t2); ln = Vector3.zero; ln[i] = d[i] > 0 ? -1f : 1f; }
+                near = Math.Max(near, Math.Min(t1, t2));
                 far = Math.Min(far, Math.Max(t1, t2));
             }
             if (near > far || near < 0) return false;
-            var ls = transform.lossyScale;
             t = near;
-            normal = (transform.rotation * new Vector3(ls.x == 0 ? 0 : ln.x / ls.x, ls.y == 0 ? 0 : ln.y / ls.y, ls.z == 0 ? 0 : ln.z / ls.z)).normalized;
             return true;
         }
     }

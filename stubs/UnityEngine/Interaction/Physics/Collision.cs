@@ -4,10 +4,8 @@ namespace UnityEngine
 {
     public class Collision
     {
-        internal Collision(Collider collider, ContactPoint[] contacts) { this.collider = collider; this.contacts = contacts; }
         public Collider collider { get; }
         public ContactPoint[] contacts { get; }
-        public GameObject gameObject => collider?.gameObject;
         public Transform transform => collider?.transform;
     }
 }

@@ -4,8 +4,8 @@ namespace UnityEngine
 {
     public class Rigidbody : Component
     {
-        public bool isKinematic, useGravity = true;
-        public float mass = 1f, drag;
+        public bool isKinematic;
+        public float mass = 1f;
         public Vector3 velocity, angularVelocity;
         public RigidbodyInterpolation interpolation;
 

@@ -1,5 +1,5 @@
 // Stand-in of UnityEngine.RigidbodyInterpolation.
 namespace UnityEngine
 {
-    public enum RigidbodyInterpolation { None, Interpolate, Extrapolate }
+    public enum RigidbodyInterpolation { Interpolate }
 }

@@ -1,4 +1,4 @@
-// Stand-in of UnityEngine.UI.Button: a left click on an active, interactable button invokes onClick.
+// Stand-in of UnityEngine.UI.Button: a click on an active, interactable button invokes onClick.
 using System;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
@@ -13,7 +13,7 @@ namespace UnityEngine.UI
 
         public virtual void OnPointerClick(PointerEventData eventData)
         {
-            if (eventData.button == PointerEventData.InputButton.Left && IsActive() && IsInteractable()) onClick.Invoke();
+            if (IsActive() && IsInteractable()) onClick.Invoke();
         }
     }
 }

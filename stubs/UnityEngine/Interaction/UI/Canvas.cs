@@ -11,7 +11,6 @@ namespace UnityEngine
         public RenderMode renderMode;
         public Camera worldCamera;
         public int sortingOrder, sortingLayerID;
-        public bool overrideSorting;
         public float planeDistance = 100f, scaleFactor = 1f;
 
         public bool isRootCanvas => transform.parent == null || transform.parent.GetComponentInParent<Canvas>() == null;

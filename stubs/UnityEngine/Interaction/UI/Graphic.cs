@@ -39,7 +39,5 @@ namespace UnityEngine.UI
             foreach (Transform ch in t) if (Count(ch, ref n)) return true;
             return false;
         }
-
-        public virtual void SetNativeSize() { }
     }
 }

@@ -43,8 +43,8 @@ namespace UnityEngine.UI
                 }
                 resultAppendList.Add(new RaycastResult
                 {
-                    gameObject = g.gameObject, module = this, distance = dist, screenPosition = pos, index = resultAppendList.Count,
-                    depth = d, sortingLayer = cv.sortingLayerID, sortingOrder = cv.sortingOrder, worldPosition = ray.GetPoint(dist), worldNormal = -fwd
+                    gameObject = g.gameObject, module = this, distance = dist, index = resultAppendList.Count,
+                    depth = d, sortingLayer = cv.sortingLayerID, sortingOrder = cv.sortingOrder
                 });
             }
         }

@@ -6,8 +6,7 @@ namespace UnityEngine.UI
     public class Selectable : UIBehaviour
     {
         public bool interactable { get; set; } = true;
-        public Graphic targetGraphic { get; set; }
-        public Image image { get => targetGraphic as Image; set => targetGraphic = value; }
+        public Image image { get; set; }
         public virtual bool IsInteractable() => interactable;
     }
 }

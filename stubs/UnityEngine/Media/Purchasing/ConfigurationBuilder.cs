@@ -8,12 +8,11 @@ namespace UnityEngine.Purchasing
         internal readonly List<ProductDefinition> definitions = new List<ProductDefinition>();
         ConfigurationBuilder() { }
 
-        public static ConfigurationBuilder Instance(IPurchasingModule first, params IPurchasingModule[] rest) => new ConfigurationBuilder();
-        public ConfigurationBuilder AddProduct(string id, ProductType type) => AddProduct(id, type, null);
+        public static ConfigurationBuilder Instance(StandardPurchasingModule first) => new ConfigurationBuilder();
         public ConfigurationBuilder AddProduct(string id, ProductType type, IDs storeIDs)
         {
             definitions.RemoveAll(d => d.id == id);
-            definitions.Add(new ProductDefinition(id, id, type));
+            definitions.Add(new ProductDefinition(id));
             return this;
         }
     }

@@ -25,7 +25,6 @@ namespace UnityEngine.Purchasing
         internal static void Reset() => approved.Clear();
 
         public ProductCollection products { get; }
-        public void InitiatePurchase(string productId) => InitiatePurchase(products.WithID(productId));
         public void InitiatePurchase(Product product)
         {
             if (product == null || products.WithID(product.definition.id) != product) { listener.OnPurchaseFailed(product, PurchaseFailureReason.ProductUnavailable); return; }
@@ -34,9 +33,8 @@ namespace UnityEngine.Purchasing
             product.receipt = "{\"Store\":\"fake\",\"TransactionID\":\"" + product.transactionID + "\"}";
             listener.ProcessPurchase(new PurchaseEventArgs(product));
         }
-        public void ConfirmPendingPurchase(Product product) { }
 
-        public T GetExtension<T>() where T : IStoreExtension => this is T t ? t : default;
+        public T GetExtension<T>() => this is T t ? t : default;
         public void RestoreTransactions(System.Action<bool> callback) => callback?.Invoke(false);
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in of UnityEngine.Purchasing.InitializationFailureReason.
 namespace UnityEngine.Purchasing
 {
-    public enum InitializationFailureReason { PurchasingUnavailable, NoProductsAvailable, AppNotKnown }
+    public enum InitializationFailureReason { }
 }

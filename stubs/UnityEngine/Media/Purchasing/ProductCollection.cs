@@ -10,6 +10,5 @@ namespace UnityEngine.Purchasing
         internal ProductCollection(IEnumerable<Product> products) { list = products.ToList(); }
         public Product[] all => list.ToArray();
         public Product WithID(string id) => list.FirstOrDefault(p => p.definition.id == id);
-        public Product WithStoreSpecificID(string id) => list.FirstOrDefault(p => p.definition.storeSpecificId == id);
     }
 }

@@ -1,11 +1,9 @@
-// Stand-in of UnityEngine.Purchasing.ProductDefinition: a product's id and type.
+// Stand-in of UnityEngine.Purchasing.ProductDefinition: a product's id.
 namespace UnityEngine.Purchasing
 {
     public class ProductDefinition
     {
-        public ProductDefinition(string id, string storeSpecificId, ProductType type) { this.id = id; this.storeSpecificId = storeSpecificId; this.type = type; }
+        public ProductDefinition(string id) { this.id = id; }
         public string id { get; }
-        public string storeSpecificId { get; }
-        public ProductType type { get; }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in of UnityEngine.Purchasing.ProductType.
 namespace UnityEngine.Purchasing
 {
-    public enum ProductType { Consumable, NonConsumable, Subscription }
+    public enum ProductType { Consumable, NonConsumable }
 }

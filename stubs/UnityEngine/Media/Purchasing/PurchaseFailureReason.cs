@@ -1,5 +1,5 @@
 // Stand-in of UnityEngine.Purchasing.PurchaseFailureReason.
 namespace UnityEngine.Purchasing
 {
-    public enum PurchaseFailureReason { PurchasingUnavailable, ExistingPurchasePending, ProductUnavailable, SignatureInvalid, UserCancelled, PaymentDeclined, DuplicateTransaction, Unknown }
+    public enum PurchaseFailureReason { PurchasingUnavailable, ProductUnavailable }
 }

@@ -1,5 +1,5 @@
 // Stand-in of UnityEngine.Purchasing.PurchaseProcessingResult.
 namespace UnityEngine.Purchasing
 {
-    public enum PurchaseProcessingResult { Complete, Pending }
+    public enum PurchaseProcessingResult { Complete }
 }

@@ -1,7 +1,7 @@
 // Stand-in of UnityEngine.Purchasing.StandardPurchasingModule: the one store module.
 namespace UnityEngine.Purchasing
 {
-    public class StandardPurchasingModule : IPurchasingModule
+    public class StandardPurchasingModule
     {
         static readonly StandardPurchasingModule instance = new StandardPurchasingModule();
         StandardPurchasingModule() { }

@@ -1,5 +1,0 @@
-// Stand-in of UnityEngine.UI.MaskableGraphic.
-namespace UnityEngine.UI
-{
-    public abstract class MaskableGraphic : Graphic { }
-}

@@ -1,5 +1,0 @@
-// Stand-in of UnityEngine.Purchasing.IStoreExtension: a store-specific extension.
-namespace UnityEngine.Purchasing
-{
-    public interface IStoreExtension { }
-}
