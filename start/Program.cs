@@ -17,7 +17,7 @@ public static class Program
         Scenes.Open();
         EngineHost.RunFrames(300);
         Console.WriteLine(Usage);
-        for (string line; !EngineHost.QuitRequested && (line = Console.ReadLine()) != null && line.Trim() != "quit";)
+        for (string line; (line = Console.ReadLine()) != null && line.Trim() != "quit";)
         {
             var words = line.Trim().Split(' ', 2);
             if (words[0] == "frames" && words.Length == 2 && int.TryParse(words[1], out int n)) EngineHost.RunFrames(n);

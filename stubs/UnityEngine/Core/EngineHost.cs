@@ -21,7 +21,6 @@ namespace UnityEngine
 
         /// Exceptions thrown by game code the loop called (logged as Unity does, and kept here).
         public static List<Exception> Errors { get; } = new List<Exception>();
-        public static bool QuitRequested { get; internal set; }
 
         public static string RepoRoot
         {
@@ -122,7 +121,6 @@ namespace UnityEngine
             invokes.Clear();
             pendingDestroy.Clear();
             Errors.Clear();
-            QuitRequested = false;
             buildingAsset = 0;
             Time.Clear();
             Resources.Clear();
