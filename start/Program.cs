@@ -10,10 +10,17 @@ public static class Program
     const string Usage = "commands: click <objectName>, drag <objectName[:dx,dy]> <objectName[:dx,dy]>... [frames], frames <n>, quit";
     static XLua.LuaEnv luaEnv;
 
-    public static void Main()
+    /// One Lua environment for the program's life, which runs the Lua files (hotfix patches) of <persistentDataPath>/lua.
+    public static XLua.LuaEnv StartLua()
     {
         luaEnv = new XLua.LuaEnv();
         luaEnv.DoFiles(System.IO.Path.Combine(Application.persistentDataPath, "lua"));
+        return luaEnv;
+    }
+
+    public static void Main()
+    {
+        StartLua();
         Scenes.Open();
         EngineHost.RunFrames(300);
         Console.WriteLine(Usage);

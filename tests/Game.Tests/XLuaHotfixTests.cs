@@ -22,9 +22,8 @@ namespace Game.Tests
             Directory.CreateDirectory(Path.Combine(dataPath, "lua"));
             File.WriteAllText(Path.Combine(dataPath, "lua", "patch.lua"),
                 "xlua.hotfix(CS.ChildSizeFitter, 'Update', function(self) self.transform.sizeDelta = CS.UnityEngine.Vector2(1, 2) end)");
-            using (var env = new LuaEnv())
+            using (var env = Program.StartLua())
             {
-                env.DoFiles(Path.Combine(Application.persistentDataPath, "lua"));
                 child.sizeDelta = new Vector2(200, 50);
                 EngineHost.RunFrames(1);
                 Assert.Equal(new Vector2(1, 2), panel.sizeDelta);
