@@ -339,6 +339,13 @@ public partial class CuttingBoardSubController : CookingStageBaseController
 		
 		ingredientComponentParent.localPosition = Vector3.zero;
 		ingredientComponentParent.localScale = Vector3.one;
+		// Each piece dropped on the container's collider moves into the container's plate.
+		foreach (Transform part in ingredientComponentParent)
+		{
+			IngredientDragDropArea area = part.gameObject.AddComponent<IngredientDragDropArea>();
+			area.targetRegion = ingredientContainer.Find("Colliders").GetComponentInChildren<Collider>();
+			area.OnDrop += (sender, e) => area.transform.SetParent(ingredientContainerPlate);
+		}
 		float _timer = 0;
 		// The step waits until every piece has been dragged off the component parent.
 		while (ingredientComponentParent.childCount > 0)

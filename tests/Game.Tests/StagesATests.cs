@@ -28,18 +28,19 @@ namespace Game.Tests
         static void Set(object target, string field, object value) =>
             target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
 
-        // A flat strip along z (x -0.05..0.05, z -0.1..0.1) in ten segments, two triangles each.
+        // A flat strip along z (x -0.05..0.05, z -0.1..0.1) in two columns of ten segments, two triangles each.
         static Mesh Strip()
         {
-            var v = new Vector3[22];
-            var t = new int[60];
+            var v = new Vector3[33];
+            var t = new int[120];
             for (int i = 0; i <= 10; i++)
+                for (int j = 0; j < 3; j++)
+                    v[3 * i + j] = new Vector3(-0.05f + 0.05f * j, 0, -0.1f + 0.02f * i);
+            for (int i = 0; i < 20; i++)
             {
-                v[2 * i] = new Vector3(-0.05f, 0, -0.1f + 0.02f * i);
-                v[2 * i + 1] = new Vector3(0.05f, 0, -0.1f + 0.02f * i);
+                int a = i + i / 2; // quad i's first corner: row i / 2, column i % 2
+                new[] { a, a + 3, a + 1, a + 1, a + 3, a + 4 }.CopyTo(t, 6 * i);
             }
-            for (int i = 0; i < 10; i++)
-                new[] { 2 * i, 2 * i + 2, 2 * i + 1, 2 * i + 1, 2 * i + 2, 2 * i + 3 }.CopyTo(t, 6 * i);
             return new Mesh { vertices = v, triangles = t };
         }
 
@@ -55,6 +56,7 @@ namespace Game.Tests
             EngineHost.RegisterPrefab("Kitchen/CuttingBoardStage/XiHongShi", g =>
             {
                 g.AddComponent<MeshFilter>().sharedMesh = Strip();
+                g.AddComponent<MeshCollider>();
                 g.AddComponent<ShatterTool>();
                 g.AddComponent<Rigidbody>();
             });
@@ -79,8 +81,9 @@ namespace Game.Tests
                 s.ingredientTipTransform = Child(parent, "Tip");
                 s.ingredientEndTransform = Child(parent, "End");
                 s.ingredientContainer = Child(parent, "Container", typeof(LDFWTweenPosition));
+                s.ingredientContainer.GetComponent<LDFWTweenPosition>().toValue = new Vector3(0, 0, 0.3f);
                 s.ingredientContainerPlate = Child(s.ingredientContainer, "IngredientParent", typeof(LDFWTweenPosition), typeof(LDFWTweenRotation));
-                Child(s.ingredientContainer, "Colliders");
+                Child(s.ingredientContainer, "Colliders", typeof(BoxCollider)).localScale = new Vector3(0.2f, 0.05f, 0.2f);
                 s.ingredientResultCacheParent = Child(parent, "Results");
                 s.cuttingEffect = Child(parent, "BladeTrail");
                 s.uiPrefab = ui;
@@ -116,10 +119,13 @@ namespace Game.Tests
             EngineHost.Step();
         }
 
+        // The player waits for the container to slide in, then drags each piece off the board onto it.
         static void DragPiecesIntoContainer(CuttingBoardSubController board)
         {
-            while (board.ingredientComponentParent.childCount > 0)
-                board.ingredientComponentParent.GetChild(0).SetParent(board.ingredientContainerPlate);
+            EngineHost.RunFrames(30);
+            var container = board.ingredientContainer.Find("Colliders").gameObject;
+            for (int i = board.ingredientComponentParent.childCount; i > 0; i--)
+                EngineHost.Drag(board.ingredientComponentParent.GetChild(0).gameObject, container);
         }
 
         // Circles the pointer around a screen point for the given frames, pressed all along.
