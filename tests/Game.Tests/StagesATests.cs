@@ -279,6 +279,7 @@ namespace Game.Tests
                 area.localScale = Vector3.one * 0.001f;
                 area.localEulerAngles = new Vector3(90, 0, 0);
                 knife.tapInputReceiver = area.gameObject.AddComponent<TapInputReceiver>();
+                EngineHost.AddPersistentListener(knife.tapInputReceiver.onTapInputReceivedCallBack, knife.OnTapInputReceived);
             });
             var board = CuttingBoard(0, () => completed++);
             for (int chop = 1; chop <= 3; chop++)
@@ -286,9 +287,11 @@ namespace Game.Tests
                 var knife = board.generalParent.Find("Knife(Clone)");
                 Vector3 at = Vector3.Lerp(board.ingredientTipTransform.position, board.ingredientEndTransform.position, chop / 3f);
                 Assert.True((at + new Vector3(-0.122f, 0.14f, 0) - knife.position).magnitude < 0.001f);
+                Assert.Equal(chop == 1, knife.Find("TapEffect").gameObject.activeSelf);
                 EngineHost.Click(knife.Find("TapInputReceiver").gameObject);
                 EngineHost.RunFrames(5);
                 Assert.Equal(chop + 1, board.ingredientComponentParent.childCount);
+                Assert.False(knife.Find("TapEffect").gameObject.activeSelf);
             }
             EngineHost.RunFrames(30);
             Assert.Null(board.generalParent.Find("Knife(Clone)"));
