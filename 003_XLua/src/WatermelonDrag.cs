@@ -93,7 +93,7 @@ public class WatermelonDrag : MonoBehaviour
             GetComponent<SpinGestureDetection>().enabled = false;//失效掉rotate的spin
             this.enabled = false;//本脚本失效
             _rotateffect.SetActive(false);//将特效隐藏
-            GNotify.GAME.Send("转了十圈", " ", null);
+            GNotify.GAME.Send(MVC.Models.EGameEvent.Cook.SpinOnCount.ToString(), " ", null);
         }
     }
 }

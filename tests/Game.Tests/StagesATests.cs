@@ -129,14 +129,14 @@ namespace Game.Tests
         }
 
         // Circles the pointer around a screen point for the given frames, pressed all along.
-        static void Circle(Vector2 centre, int frames)
+        static void Circle(Vector2 centre, int frames, float degreesPerFrame = 15)
         {
             EngineHost.SetMousePosition(centre + new Vector2(20, 0));
             EngineHost.MouseDown();
             EngineHost.Step();
             for (int i = 1; i <= frames; i++)
             {
-                float a = i * 15f * Mathf.Deg2Rad;
+                float a = i * degreesPerFrame * Mathf.Deg2Rad;
                 EngineHost.SetMousePosition(centre + new Vector2(Mathf.Cos(a), Mathf.Sin(a)) * 20f);
                 EngineHost.Step();
             }
@@ -572,7 +572,8 @@ namespace Game.Tests
             Assert.True(wok.gameObject.activeSelf);
         }
 
-        // The wok with its burner switch to the right and one step: two pieces of tofu slid into the pan after 1 s of cooking.
+        // The wok with its burner switch to the right and two steps: two pieces of tofu slid into the pan after 1 s of
+        // cooking, then 0.5 s later the food turned ten times round by the finger.
         static StirFryControllerWrapper Wok()
         {
             Scene();
@@ -593,8 +594,17 @@ namespace Game.Tests
                 Child(food, "DouFu1");
                 g.AddComponent<MaPoDouFu>().food = food;
             });
+            var spin = EngineHost.RegisterPrefab("RotateFood", g =>
+            {
+                g.AddComponent<BoxCollider>().size = new Vector3(1, 0.1f, 1);
+                g.AddComponent<SpinGestureDetection>().rotationAxis = SpinGestureDetection.Axis.Y;
+                g.AddComponent<SpinManager>();
+                var turn = g.AddComponent<WatermelonDrag>();
+                turn.obj = g.transform;
+                turn._rotateffect = Child(g.transform, "Effect").gameObject;
+            });
             var config = ScriptableObject.CreateInstance<StirFryProcedureConfig>();
-            config.dataList = new[] { new StirFryProcedureData { dishName = DishesType.doufu, steps = new[] { new StirFryProcedureStep { prefab = step, time = 1 } } } };
+            config.dataList = new[] { new StirFryProcedureData { dishName = DishesType.doufu, steps = new[] { new StirFryProcedureStep { prefab = step, time = 1 }, new StirFryProcedureStep { prefab = spin, time = 0.5f } } } };
             var pan = EngineHost.RegisterPrefab("Pan", g =>
             {
                 var index = g.AddComponent<StirFryDragFoodIndex>();
@@ -637,6 +647,13 @@ namespace Game.Tests
             EngineHost.RunFrames(70);
             Assert.Equal(2, foodParent.childCount);
             Assert.NotNull(foodParent.GetChild(0).GetComponent<StirFryFoodShake>());
+            EngineHost.RunFrames(20);
+            var spin = EngineHost.ScreenPointOf(Object.FindObjectOfType<SpinManager>().gameObject);
+            Circle(spin, 200, -15);
+            float turned = ProgressBar.Instance.slider.value;
+            EngineHost.RunFrames(30);
+            Assert.Equal(turned, ProgressBar.Instance.slider.value);
+            Circle(spin, 50, -15);
             EngineHost.RunFrames(60);
             Assert.True(wok.completeFx.isPlaying);
             Assert.Equal(1f, ProgressBar.Instance.slider.value);
