@@ -31,7 +31,8 @@ public static class KitchenScene
         return cube;
     }
 
-    public static View Build()
+    // The step panel has an icon for each step: quqi's two, unless a test's kitchen asks for more.
+    public static View Build(int icons = 2)
     {
         var view = new View();
         EngineHost.RegisterPrefab("Kitchen/MiaoMiaoKitchen", g => g.AddComponent<MiaoMiaoKitchen>());
@@ -43,14 +44,14 @@ public static class KitchenScene
         new GameObject("Kitchen", typeof(SceneLoader), typeof(GKitchen));
         view.wipe = new GameObject("QiQi", typeof(ControlUV)).transform;
 
-        // The step panel with three icons, each with its ring and check mark.
+        // The step panel's icons, each with its ring and check mark.
         var manager = new GameObject("Process");
         manager.SetActive(false);
         view.panel = Child(manager.transform, "Panel");
         var process = manager.AddComponent<ProcessManager>();
         process.container = Child(view.panel, "Icons");
-        process.iconList = view.icons = new IconAttribute[3];
-        for (int i = 0; i < 3; i++)
+        process.iconList = view.icons = new IconAttribute[icons];
+        for (int i = 0; i < icons; i++)
         {
             var icon = view.icons[i] = Child(process.container, "Icon" + i, typeof(Image)).gameObject.AddComponent<IconAttribute>();
             icon.circle = Child(icon.transform, "Ring").gameObject.AddComponent<Image>();

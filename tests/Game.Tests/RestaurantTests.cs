@@ -42,7 +42,7 @@ namespace Game.Tests
             var view = new KitchenView();
             EngineHost.RegisterScene(Kitchen, () =>
             {
-                var kitchen = global::KitchenScene.Build();
+                var kitchen = global::KitchenScene.Build(3);
                 (view.panel, view.wipe, view.icons) = (kitchen.panel, kitchen.wipe, kitchen.icons);
                 view.steps = new[] { "CuttingBoardMainController", "EggStirMainController", "StirFryController" }
                     .ToDictionary(id => id, id => new GameObject(id).AddComponent<Step>());
