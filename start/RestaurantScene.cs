@@ -174,9 +174,12 @@ public static class RestaurantScene
         var coinFlight = Root("CoinsManager").AddComponent<CoinsManager>();
         coinFlight.UiCamera = camera.GetComponent<Camera>();
 
-        // The UI: money counter, book button, recipe book with the dish on its only page.
+        // The UI, drawn through the main camera just in front of it: money counter, book button, recipe book with the
+        // dish on its only page.
         var canvas = Root("Canvas", typeof(RectTransform), typeof(Canvas), typeof(GraphicRaycaster));
-        canvas.GetComponent<Canvas>().renderMode = RenderMode.ScreenSpaceOverlay;
+        canvas.GetComponent<Canvas>().renderMode = RenderMode.ScreenSpaceCamera;
+        canvas.GetComponent<Canvas>().worldCamera = camera.GetComponent<Camera>();
+        canvas.GetComponent<Canvas>().planeDistance = 1;
         var ui = Root("UI");
         var canvasManager = ui.AddComponent<CanvasManager>();
         hall.money = canvasManager.txt_Money = Ui("Money", canvas.transform, new Vector2(-500, 300), typeof(Text)).AddComponent<ShowMoney>();

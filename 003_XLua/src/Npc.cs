@@ -75,6 +75,7 @@ public class Npc : MonoBehaviour
         {
             SetState(NpcState.付钱);
             SoundData.PlayPaymentSound(animalIndex);
+            GNotify.GAME.Send("锁定付钱状态", "1", null);
             control.ShowMoneyCallBack(seatId - 1, () => Leave(NpcState.开心, control.GetHappyTime(animalIndex)),
                 new string[] { GlobalIns.store.GetSoldPrice(eaten).ToString() });
         }));

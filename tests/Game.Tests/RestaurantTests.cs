@@ -167,6 +167,8 @@ namespace Game.Tests
 
             Assert.True(EngineHost.RunUntil(() => Coin(0) != null, 120));
             Assert.Equal(wanted == "chaodan" ? 7 : 5, Coin(0).Price);
+            EngineHost.Click(hall.bookButton.gameObject);
+            Assert.False(hall.book.activeSelf);
             Assert.Empty(EngineHost.Errors);
         }
 
