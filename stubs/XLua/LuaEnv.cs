@@ -144,12 +144,14 @@ end";
             }
         }
 
-        // Runs each *.lua file of a folder in name order; nothing when the folder is missing.
+        // Runs each *.lua file of a folder in name order; nothing when the folder is missing. A file's error is
+        // logged and the next file runs, as the engine logs a script's exception and goes on.
         public void DoFiles(string folder)
         {
             if (!Directory.Exists(folder)) return;
             foreach (string file in Directory.GetFiles(folder, "*.lua").OrderBy(f => f, StringComparer.Ordinal))
-                DoString(File.ReadAllText(file), "@" + Path.GetFileName(file));
+                try { DoString(File.ReadAllText(file), "@" + Path.GetFileName(file)); }
+                catch (LuaException e) { UnityEngine.Debug.LogException(e); }
         }
 
         public void ThrowExceptionFromError(int oldTop)

@@ -134,10 +134,10 @@ namespace XLua
             return Expression.Lambda(t, inv.ReturnType == typeof(void) ? call : Expression.Convert(call, inv.ReturnType), ps).Compile();
         }
 
-        // Members named name on t and its base classes, private ones too, the most derived first.
+        // Public members named name on t and its base classes, the most derived first, as XLua binds by default.
         private static IEnumerable<MemberInfo> Members(Type t, string name, bool isStatic)
         {
-            var flags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly | (isStatic ? BindingFlags.Static : BindingFlags.Instance);
+            var flags = BindingFlags.Public | BindingFlags.DeclaredOnly | (isStatic ? BindingFlags.Static : BindingFlags.Instance);
             for (; t != null; t = t.BaseType)
                 foreach (MemberInfo m in t.GetMember(name, flags)) yield return m;
         }

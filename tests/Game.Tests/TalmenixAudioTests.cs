@@ -39,6 +39,18 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void LocalizedDatasetGivesTheClipOfTheCurrentLanguage()
+        {
+            EngineHost.SetSystemLanguage(SystemLanguage.Chinese);
+            AudioMaster.LocalizedKey = LazyEasyAccess<BasicEntry>.Ins;
+            var set = ScriptableObject.CreateInstance<AudioDataset>();
+            set.isLocalizedDataset = true;
+            set.dataset = new[] { "en", "zh" }.Select(lang => new AudioDataDetailCollection
+                { lang = lang, clips = new[] { new AudioDataDetail { key = "00002", val = Resources.Load<AudioClip>("audio/voice/" + lang + "/00002") } } }).ToArray();
+            Assert.Same(Resources.Load<AudioClip>("audio/voice/zh/00002"), set.GetClip("00002"));
+        }
+
+        [Fact]
         public void SoundStartedOnPausedChannelWaitsForUnPause()
         {
             AudioManager.Channel.Pause();
@@ -53,7 +65,6 @@ namespace Game.Tests
         [Fact]
         public void AmKeyResolvesThroughManifestToBundleClipPerLanguage()
         {
-            AppSettings.Current.SetValue("assetbundle_path", EngineHost.RepoRoot + "/002_Talmenix/StreamingAssets");
             new GameObject("abm").AddComponent<AssetBundleManager>();
             var loader = new AssetBundleManagerAudioLoader();
             var sound = AudioMaster.Create("am", loader).Play("am://kitchen/sfx/CJ02_01");

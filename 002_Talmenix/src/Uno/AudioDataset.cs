@@ -21,8 +21,8 @@ namespace Talmenix.Uno
         public AudioDataDetailCollection[] dataset;
 
         /// <summary>
-        /// Both branches read only the first collection, so localized datasets ignore the language
-        /// for now; an empty dataset array throws.
+        /// A plain dataset reads its first collection, a localized one the collection of the current
+        /// language (AudioMaster.LocalizedKey); an empty dataset array throws.
         /// </summary>
         public AudioClip GetClip(string key)
         {
@@ -35,7 +35,7 @@ namespace Talmenix.Uno
             else
             {
                 //是多语言表情
-                AudioDataDetailCollection current = dataset[0];
+                AudioDataDetailCollection current = Array.Find(dataset, d => d.lang == AudioMaster.LocalizedKey.GetKey());
                 return GetClipFromAudioDataField(current, key);
             }
         }

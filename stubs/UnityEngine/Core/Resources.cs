@@ -22,6 +22,7 @@ namespace UnityEngine
         {
             var type = systemTypeInstance;
             path = Key(path);
+            if (path == "") return null;
             if (registered.TryGetValue(path, out var o) && o)
             {
                 if (o is GameObject g && typeof(Component).IsAssignableFrom(type)) return g.GetComponent(type);
