@@ -840,17 +840,6 @@ namespace Game.Tests
             Assert.Empty(EngineHost.Errors);
         }
 
-        // The animator controller's transition of the bowl asset: "pour" plays once, then "empty".
-        class PourThenEmpty : MonoBehaviour
-        {
-            void Update()
-            {
-                var animator = GetComponent<Animator>();
-                var state = animator.GetCurrentAnimatorStateInfo(0);
-                if (state.IsName("pour") && state.normalizedTime >= 1f) animator.Play("empty");
-            }
-        }
-
         [Fact]
         public void MalletStrikesOnlyOnADownwardSwipeAndOnceUntilItIsBack()
         {
@@ -881,8 +870,7 @@ namespace Game.Tests
                 var filling = g.AddComponent<TianTianQuanMoldFilling>();
                 var moulds = new[] { Cube("Mould0", g.transform, new Vector3(-1, -1, 0)), Cube("Mould1", g.transform, new Vector3(1, -1, 0)) };
                 var bowl = Cube("Bowl", g.transform, new Vector3(-1, 0, 0), 1f);
-                bowl.AddComponent<Animator>();
-                bowl.AddComponent<PourThenEmpty>();
+                bowl.AddComponent<Animator>().runtimeAnimatorController = new RuntimeAnimatorController { transitions = { ("pour", "empty", "", 1f) } };
                 var tour = new GameObject("Tour").AddComponent<TourObj>();
                 tour.transform.SetParent(g.transform, false);
                 tour.targetObj = new GameObject("Hand");
@@ -1027,6 +1015,48 @@ namespace Game.Tests
             Assert.Equal(0, completed);
         }
 
+        [Fact]
+        public void PressingNoodlesV1RunsThePressWhileThePointerHoldsItsInputUntilTheClipEnds()
+        {
+            MainCamera();
+            EngineHost.RegisterPrefab("Kitchen/NoodlePressStage/SubController", g =>
+            {
+                var parent = new GameObject("GeneralParent").transform;
+                parent.SetParent(g.transform, false);
+                var sub = g.AddComponent<NoodlePressSubController>();
+                sub.endEffect = new GameObject("EndEffect").transform;
+                sub.endEffect.SetParent(parent, false);
+                var canvas = new GameObject("InputCanvas", typeof(RectTransform), typeof(Canvas), typeof(GraphicRaycaster));
+                canvas.transform.SetParent(parent, false);
+                var hint = new GameObject("Hint", typeof(RectTransform), typeof(Image));
+                hint.transform.SetParent(canvas.transform, false);
+                ((RectTransform)hint.transform).sizeDelta = new Vector2(400, 400);
+                hint.AddComponent<NoodlePressSpinInputReceiver>().mainController = sub;
+                var press = new GameObject("Press", typeof(Animator));
+                press.transform.SetParent(parent, false);
+                press.GetComponent<Animator>().runtimeAnimatorController = new RuntimeAnimatorController
+                {
+                    transitions = { ("", "press", "StartDefaultAnimation", 0f) },
+                    events = { ("press", 1f, "OnAnimationFinished") }
+                };
+                sub.modelController = press.AddComponent<NoodlePressModelController>();
+            });
+            var main = new GameObject("NoodlePressV1").AddComponent<NoodlePressMainController>();
+            main.zoomOutCamera = main.zoomInCamera = ZoomCamera();
+            int completed = 0;
+            main.StartStage(DishesType.yidalimian, 0, () => completed++);
+            EngineHost.RunFrames(60);
+            Assert.Equal(0, completed);
+
+            var hint = GameObject.Find("Hint");
+            EngineHost.Drag(hint, hint, 20);
+            EngineHost.RunFrames(30);
+            Assert.Equal(0, completed);
+            EngineHost.Drag(hint, hint, 20);
+            Assert.True(EngineHost.RunUntil(() => completed == 1, 100));
+            Assert.Empty(EngineHost.Errors);
+        }
+
         // The freezer: its plate (below, sliding out towards the camera) carries the mango mousse, its spin
         // knob sits at the centre.
         static FreezingStageController Freezer()
@@ -1092,24 +1122,6 @@ namespace Game.Tests
             Assert.Empty(EngineHost.Errors);
         }
 
-        // The egg asset's animation events: the third tap's clip breaks the shell, then reports the end.
-        class EggShellClip : MonoBehaviour
-        {
-            float brokenAt = -1f;
-
-            void Update()
-            {
-                var egg = GetComponent<EggShellModelController>();
-                if (brokenAt < 0f && egg.animator.GetBool("Tap3"))
-                {
-                    brokenAt = Time.time;
-                    egg.OnEggBreaks();
-                }
-                else if (brokenAt >= 0f && Time.time - brokenAt >= 0.5f && !egg.isEggAnimationFinished)
-                    egg.OnBreakEggAnimationFinished();
-            }
-        }
-
         static Transform Tweened(string name, Transform parent)
         {
             var t = new GameObject(name, typeof(LDFWTweenPosition), typeof(LDFWTweenRotation), typeof(LDFWTweenScale)).transform;
@@ -1143,10 +1155,15 @@ namespace Game.Tests
                 egg.AddComponent<EggShellController>();
                 var shell = egg.AddComponent<EggShellModelController>();
                 shell.animator = egg.AddComponent<Animator>();
+                // the third tap's clip breaks the shell, then reports its end
+                shell.animator.runtimeAnimatorController = new RuntimeAnimatorController
+                {
+                    transitions = { ("", "Tap3", "Tap3", 0f) },
+                    events = { ("Tap3", 0.1f, "OnEggBreaks"), ("Tap3", 0.5f, "OnBreakEggAnimationFinished") }
+                };
                 shell.eggLiquidJoint = new GameObject("Liquid").transform;
                 shell.eggLiquidJoint.SetParent(egg.transform, false);
                 shell.indicationUISetController = egg.AddComponent<IndicationUISetController>();
-                egg.AddComponent<EggShellClip>();
                 sub.eggShellParent = shell;
             });
             var stage = new GameObject("EggStir");
@@ -1168,11 +1185,12 @@ namespace Game.Tests
             EngineHost.RunFrames(40);
             var egg = GameObject.Find("Egg");
 
-            for (int i = 0; i < 3; i++)
-            {
-                EngineHost.Click(egg);
-                Assert.True(egg.GetComponent<Animator>().GetBool("Tap" + (i + 1)));
-            }
+            EngineHost.Click(egg);
+            EngineHost.Click(egg);
+            Assert.True(egg.GetComponent<Animator>().GetBool("Tap2"));
+            EngineHost.RunFrames(20);
+            Assert.True(egg.activeInHierarchy);
+            EngineHost.Click(egg);
             EngineHost.RunFrames(20);
             Assert.False(egg.activeInHierarchy);
             Assert.True(GameObject.Find("Yolk").activeSelf);

@@ -1,7 +1,8 @@
 // Stand-in of UnityEngine.Animator: parameters by name hash and one current state per layer, without clips.
-// Play/CrossFade switch the state at once; a state's normalizedTime is the Time.time since it started * speed
-// (every state lasts 1 s). Behaviours listed on the controller get OnStateExit/OnStateEnter at each switch and
-// OnStateUpdate each frame.
+// Play/CrossFade switch the state at once; a state's normalizedTime runs by Time.deltaTime * speed each frame the
+// animator is enabled (every state lasts 1 s). Each frame the controller's clip events whose time the state passed
+// are sent to the animator's object, and its first transition whose conditions hold is taken. Behaviours listed on
+// the controller get OnStateExit/OnStateEnter at each switch and OnStateUpdate each frame.
 using System.Collections.Generic;
 using System.Text;
 
@@ -12,10 +13,10 @@ namespace UnityEngine
         RuntimeAnimatorController _controller;
         float _speed = 1f;
         [System.NonSerialized] Dictionary<int, object> _params;
-        [System.NonSerialized] Dictionary<int, (int name, int path, float t0, float start)> _states;
+        [System.NonSerialized] Dictionary<int, (int name, int path, float t)> _states;
 
         Dictionary<int, object> Params => _params ??= new Dictionary<int, object>();
-        Dictionary<int, (int name, int path, float t0, float start)> States => _states ??= new Dictionary<int, (int, int, float, float)>();
+        Dictionary<int, (int name, int path, float t)> States => _states ??= new Dictionary<int, (int, int, float)>();
 
         public RuntimeAnimatorController runtimeAnimatorController
         {
@@ -23,15 +24,7 @@ namespace UnityEngine
             set { _controller = value; _params = null; _states = null; }
         }
 
-        public float speed
-        {
-            get => _speed;
-            set
-            {
-                foreach (int layer in new List<int>(States.Keys)) { var s = States[layer]; States[layer] = (s.name, s.path, Normalized(s), Time.time); }
-                _speed = value;
-            }
-        }
+        public float speed { get => _speed; set => _speed = value; }
 
         public static int StringToHash(string name)
         {
@@ -57,21 +50,19 @@ namespace UnityEngine
         public void SetInteger(string name, int value) => Params[StringToHash(name)] = value;
         public void SetInteger(int id, int value) => Params[id] = value;
 
-        float Normalized((int name, int path, float t0, float start) s) => s.t0 + (Time.time - s.start) * _speed;
-
-        (int name, int path, float t0, float start) Current(int layer)
+        (int name, int path, float t) Current(int layer)
         {
             if (layer < 0) layer = 0;
             if (!States.TryGetValue(layer, out var s))
             {
                 string d = _controller != null ? _controller.defaultState ?? "" : "";
-                States[layer] = s = (StringToHash(d), StringToHash("Base Layer." + d), 0f, Time.time);
+                States[layer] = s = (StringToHash(d), StringToHash("Base Layer." + d), 0f);
             }
             return s;
         }
 
-        AnimatorStateInfo Info((int name, int path, float t0, float start) s) =>
-            new AnimatorStateInfo { m_Name = s.name, m_Path = s.path, m_NormalizedTime = Normalized(s) };
+        AnimatorStateInfo Info((int name, int path, float t) s) =>
+            new AnimatorStateInfo { m_Name = s.name, m_Path = s.path, m_NormalizedTime = s.t };
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => Info(Current(layerIndex));
 
@@ -87,7 +78,7 @@ namespace UnityEngine
             }
             var behaviours = _controller != null ? _controller.behaviours.ToArray() : new StateMachineBehaviour[0];
             foreach (var b in behaviours) if (b != null) b.OnStateExit(this, Info(old), layer);
-            States[layer] = (name, path, time, Time.time);
+            States[layer] = (name, path, time);
             foreach (var b in behaviours) if (b != null) b.OnStateEnter(this, Info(States[layer]), layer);
         }
 
@@ -102,9 +93,25 @@ namespace UnityEngine
 
         void Update()
         {
-            if (_controller == null || _controller.behaviours.Count == 0) return;
+            Current(0);
             foreach (var layer in new List<int>(States.Keys))
+            {
+                var s = States[layer];
+                float from = s.t;
+                States[layer] = s = (s.name, s.path, s.t + Time.deltaTime * _speed);
+                if (_controller == null) continue;
+                var info = Info(s);
+                foreach (var e in _controller.events.ToArray())
+                    if (info.IsName(e.state) && from <= e.time && e.time < s.t) gameObject.SendMessage(e.function);
+                foreach (var tr in _controller.transitions)
+                    if ((tr.from == "" || info.IsName(tr.from)) && (tr.trigger == "" || Get<bool>(StringToHash(tr.trigger))) && s.t >= tr.exitTime)
+                    {
+                        if (tr.trigger != "") ResetTrigger(tr.trigger);
+                        Switch(tr.to, 0, layer, 0f);
+                        break;
+                    }
                 foreach (var b in _controller.behaviours.ToArray()) if (b != null) b.OnStateUpdate(this, Info(States[layer]), layer);
+            }
         }
     }
 }

@@ -1,5 +1,8 @@
-// Stand-in of UnityEngine.RuntimeAnimatorController: an asset name; the stand-in's own members say which state an
-// Animator starts in and which StateMachineBehaviours hear its state changes (what the real asset would hold).
+// Stand-in of UnityEngine.RuntimeAnimatorController: an asset name; the stand-in's own members say what the real
+// asset would hold: which state an Animator starts in, which StateMachineBehaviours hear its state changes, its
+// clips' events (a function sent to the animator's object when the state's normalized time passes time) and its
+// transitions (from a state, "" for any state, to another once trigger is set, "" for none, and the state's
+// normalized time reaches exitTime).
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -8,5 +11,7 @@ namespace UnityEngine
     {
         public string defaultState = "";
         public List<StateMachineBehaviour> behaviours = new List<StateMachineBehaviour>();
+        public List<(string state, float time, string function)> events = new List<(string, float, string)>();
+        public List<(string from, string to, string trigger, float exitTime)> transitions = new List<(string, string, string, float)>();
     }
 }
