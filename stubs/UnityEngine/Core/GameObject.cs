@@ -75,6 +75,7 @@ namespace UnityEngine
             }
             var comp = (Component)Activator.CreateInstance(type, true);
             Attach(comp);
+            (comp as BoxCollider)?.FitMesh();
             if (activeInHierarchy) (comp as Behaviour)?.Wake();
             return comp;
         }

@@ -1,6 +1,6 @@
 // Stand-in of UnityEngine.Collider: a shape in the object's local space that rays hit (Physics,
 // Collider.Raycast). The base shape is a box; subclasses give theirs. Like Unity, a ray starting
-// inside a shape does not hit it.
+// inside a shape does not hit it, nor does one meet a disabled collider or one on an inactive object.
 using System;
 
 namespace UnityEngine
@@ -27,7 +27,7 @@ namespace UnityEngine
         public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
         {
             hitInfo = default;
-            if (!enabled || !Hit(ray, out float t) || t > maxDistance) return false;
+            if (!enabled || !gameObject.activeInHierarchy || !Hit(ray, out float t) || t > maxDistance) return false;
             hitInfo = new RaycastHit { point = ray.GetPoint(t), distance = t, collider = this };
             return true;
         }
