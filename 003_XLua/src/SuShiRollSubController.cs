@@ -370,6 +370,7 @@ public class SuShiRollSubController : CookingStageBaseController {
             // 移除涂的UI
             indicationUISetController.SwitchIndicationUISetController(false);
             generalParent.Find("InputDetector").gameObject.SetActive(false);
+            container.gameObject.SetActive(true);
         }
         yield return new WaitForSeconds(1f);
 

@@ -1021,20 +1021,17 @@ namespace Game.Tests
             MainCamera();
             EngineHost.RegisterPrefab("Kitchen/NoodlePressStage/SubController", g =>
             {
-                var parent = new GameObject("GeneralParent").transform;
-                parent.SetParent(g.transform, false);
+                var parent = Node("GeneralParent", g.transform);
                 var sub = g.AddComponent<NoodlePressSubController>();
-                sub.endEffect = new GameObject("EndEffect").transform;
-                sub.endEffect.SetParent(parent, false);
+                sub.endEffect = Node("EndEffect", parent);
                 var canvas = new GameObject("InputCanvas", typeof(RectTransform), typeof(Canvas), typeof(GraphicRaycaster));
                 canvas.transform.SetParent(parent, false);
                 var hint = new GameObject("Hint", typeof(RectTransform), typeof(Image));
                 hint.transform.SetParent(canvas.transform, false);
                 ((RectTransform)hint.transform).sizeDelta = new Vector2(400, 400);
                 hint.AddComponent<NoodlePressSpinInputReceiver>().mainController = sub;
-                var press = new GameObject("Press", typeof(Animator));
-                press.transform.SetParent(parent, false);
-                press.GetComponent<Animator>().runtimeAnimatorController = new RuntimeAnimatorController
+                var press = Node("Press", parent).gameObject;
+                press.AddComponent<Animator>().runtimeAnimatorController = new RuntimeAnimatorController
                 {
                     transitions = { ("", "press", "StartDefaultAnimation", 0f) },
                     events = { ("press", 1f, "OnAnimationFinished") }
@@ -1054,6 +1051,139 @@ namespace Game.Tests
             Assert.Equal(0, completed);
             EngineHost.Drag(hint, hint, 20);
             Assert.True(EngineHost.RunUntil(() => completed == 1, 100));
+            Assert.Empty(EngineHost.Errors);
+        }
+
+        static Transform Node(string name, Transform parent, bool active = true)
+        {
+            var t = new GameObject(name).transform;
+            t.SetParent(parent, false);
+            t.gameObject.SetActive(active);
+            return t;
+        }
+
+        // A screen-filling overlay canvas that takes slides.
+        static SlideInputReceiver SlideCanvas(string name, Transform parent, bool active)
+        {
+            var g = new GameObject(name, typeof(RectTransform), typeof(Canvas), typeof(GraphicRaycaster), typeof(Image));
+            g.transform.SetParent(parent, false);
+            g.SetActive(active);
+            return g.AddComponent<SlideInputReceiver>();
+        }
+
+        // A sushi ingredient: its collider, and the IngredientParent (one piece) that goes onto the mat.
+        static void SushiIngredient(GameObject g)
+        {
+            g.AddComponent<BoxCollider>();
+            Node("Piece", Node("IngredientParent", g.transform));
+        }
+
+        // The sushi bench, turned as the stage turns it: the tray below, the mat (shousilian) above, the roll's parts,
+        // and the slide areas for spreading the rice, rolling, plating and cutting, wired as the prefab wires them.
+        static SuShiRollMainController SushiBench()
+        {
+            MainCamera();
+            EngineHost.RegisterPrefab("Kitchen/SuShiRollStage/SubController", g =>
+            {
+                g.AddComponent<SuShiRollSubController>();
+                var parent = Node("GeneralParent", g.transform);
+                var tray = Node("IngredientParent", parent).gameObject.AddComponent<LDFWTweenPosition>();
+                tray.fromValue = tray.toValue = tray.transform.localPosition = new Vector3(0, -1, 0);
+                var container = Node("Container", parent);
+                Cube("shousilian", container, new Vector3(0, 1, 0), 1f);
+                Node("dropPoint", container).localPosition = new Vector3(0, 1, 0);
+                var result = Node("Result", parent);
+                var roll = Node("ZhuQian", result, false);
+                roll.gameObject.AddComponent<Animator>();
+                Node("mifan", roll).gameObject.AddComponent<SkinnedMeshRenderer>();
+                var point = Node("Point001", roll);
+                var slices = Node("DJ_shousi_00", Node("help_DJ_shousi_00", point));
+                for (int i = 1; i <= 3; i++) Node("DJ_shousi_0" + i, slices);
+                Node("help_DJ_shousilian_00", point);
+                Node("shousilian", roll);
+                var knife = SlideCanvas("Canvas", result, false);
+                EngineHost.AddPersistentListener(knife.onDragInputReceivedCallBack, knife.gameObject.AddComponent<CutController>().OnCutLineSliderInputReceived);
+                var spread = SlideCanvas("Area", Node("InputDetector", parent, false), true);
+                spread.transform.parent.gameObject.AddComponent<IndicationUISetController>();
+                EngineHost.AddPersistentListener(spread.onDragInputReceivedCallBack, spread.gameObject.AddComponent<MiFanInputController>().OnMiFanSliderInputReceived);
+                var rolling = SlideCanvas("RollArea", Node("SliderUI", parent, false), true);
+                rolling.transform.parent.gameObject.AddComponent<IndicationUISetController>();
+                EngineHost.AddPersistentListener(rolling.onDragInputReceivedCallBack, rolling.gameObject.AddComponent<SliderController>().OnCutLineSliderInputReceived);
+                var drag = SlideCanvas("DragUI", parent, false);
+                var dragger = drag.gameObject.AddComponent<DragController>();
+                EngineHost.AddPersistentListener(drag.onPointerDownInputReceivedCallBack, dragger.GrabIngredient);
+                EngineHost.AddPersistentListener(drag.onDragInputReceivedCallBack, dragger.DragIngredient);
+                EngineHost.AddPersistentListener(drag.onPointerUpInputReceivedCallBack, dragger.DropIngredient);
+                Node("dragPoint", parent);
+                Node("shousi", parent, false);
+            });
+            EngineHost.RegisterPrefab("Kitchen/SuShiRollStage/HaiTai", SushiIngredient);
+            EngineHost.RegisterPrefab("Kitchen/SuShiRollStage/MiFan", SushiIngredient);
+            EngineHost.RegisterPrefab("Kitchen/SuShiRollStage/PeiCai", g =>
+            {
+                var side = Node("Side", g.transform);
+                side.gameObject.AddComponent<LDFWTweenPosition>();
+                SushiIngredient(Node("Cucumber", side).gameObject);
+            });
+            EngineHost.RegisterPrefab("Kitchen/Condiments/CondimentV2/ShaLa", g =>
+            {
+                g.AddComponent<Animator>().runtimeAnimatorController = new RuntimeAnimatorController { defaultState = "squeeze", speedParameters = { ("squeeze", "speed") } };
+                var bottle = Cube("Bottle", Node("shala006", g.transform), Vector3.zero);
+                bottle.AddComponent<IndicationUISetController>();
+                var squeeze = bottle.AddComponent<SlideInputReceiver>();
+                EngineHost.AddPersistentListener(squeeze.onDragInputReceivedCallBack, bottle.AddComponent<ShaLaController>().OnShaLaSliderInputReceived);
+            });
+            EngineHost.RegisterPrefab("Kitchen/SuShiRollStage/plate", g =>
+            {
+                g.AddComponent<BoxCollider>();
+                g.AddComponent<LDFWTweenRotation>();
+            });
+            var room = new GameObject("Room").transform;
+            Node("CuttingBoardStageController", room);
+            var main = Node("SuShiRoll", room).gameObject.AddComponent<SuShiRollMainController>();
+            main.zoomOutCamera = main.zoomInCamera = ZoomCamera();
+            main.zoomOutCamera.transform.position = new Vector3(-10, 0, 0);
+            main.zoomOutCamera.transform.eulerAngles = new Vector3(0, 90, 0);
+            return main;
+        }
+
+        [Fact]
+        public void RollingSushiTakesEachIngredientOntoTheMatThenSaucingRollingPlatingAndThreeCuts()
+        {
+            var main = SushiBench();
+            int completed = 0;
+            main.StartStage(DishesType.shousi, 0, () => completed++);
+            GameObject Mat() => GameObject.Find("Container").transform.Find("shousilian").gameObject;
+            foreach (var plate in new[] { "HaiTai(Clone)", "MiFan(Clone)" })
+            {
+                EngineHost.RunFrames(100);
+                EngineHost.Drag(GameObject.Find(plate), Mat());
+            }
+            EngineHost.RunFrames(20);
+            Vector2 at = EngineHost.ScreenPointOf(GameObject.Find("Area"));
+            EngineHost.Drag(at, at + new Vector2(300, 0), 70);
+            EngineHost.RunFrames(100);
+            EngineHost.Drag(GameObject.Find("Cucumber"), Mat());
+            EngineHost.RunFrames(40);
+            for (int i = 0; i < 3; i++)
+            {
+                EngineHost.RunFrames(60);
+                var bottle = GameObject.Find("Bottle");
+                EngineHost.Drag(bottle, EngineHost.ScreenPointOf(bottle) + new Vector2(0, 100));
+            }
+            EngineHost.RunFrames(60);
+            at = EngineHost.ScreenPointOf(GameObject.Find("RollArea"));
+            EngineHost.Drag(at, at + new Vector2(100, 100));
+            EngineHost.RunFrames(200);
+            EngineHost.Drag(GameObject.Find("DragUI"), GameObject.Find("plate(Clone)"));
+            EngineHost.RunFrames(60);
+            for (int i = 0; i < 3; i++)
+            {
+                at = EngineHost.ScreenPointOf(GameObject.Find("Canvas"));
+                EngineHost.Drag(at, at + new Vector2(-100, -100));
+                EngineHost.RunFrames(20);
+            }
+            Assert.True(EngineHost.RunUntil(() => completed == 1, 150));
             Assert.Empty(EngineHost.Errors);
         }
 

@@ -1,8 +1,9 @@
 // Stand-in of UnityEngine.Animator: parameters by name hash and one current state per layer, without clips.
-// Play/CrossFade switch the state at once; a state's normalizedTime runs by Time.deltaTime * speed each frame the
-// animator is enabled (every state lasts 1 s). Each frame the controller's clip events whose time the state passed
-// are sent to the animator's object, and its first transition whose conditions hold is taken. Behaviours listed on
-// the controller get OnStateExit/OnStateEnter at each switch and OnStateUpdate each frame.
+// Play/CrossFade switch the state at once; a state's normalizedTime runs by Time.deltaTime * speed (times the
+// state's speed parameter, if the controller names one) each frame the animator is enabled (every state lasts 1 s).
+// Each frame the controller's clip events whose time the state passed are sent to the animator's object, and its
+// first transition whose conditions hold is taken. Behaviours listed on the controller get OnStateExit/OnStateEnter
+// at each switch and OnStateUpdate each frame.
 using System.Collections.Generic;
 using System.Text;
 
@@ -97,10 +98,12 @@ namespace UnityEngine
             foreach (var layer in new List<int>(States.Keys))
             {
                 var s = States[layer];
-                float from = s.t;
-                States[layer] = s = (s.name, s.path, s.t + Time.deltaTime * _speed);
-                if (_controller == null) continue;
                 var info = Info(s);
+                float from = s.t, k = _speed;
+                foreach (var p in _controller?.speedParameters ?? new()) if (info.IsName(p.state)) k *= Get<float>(StringToHash(p.parameter));
+                States[layer] = s = (s.name, s.path, s.t + Time.deltaTime * k);
+                if (_controller == null) continue;
+                info = Info(s);
                 foreach (var e in _controller.events.ToArray())
                     if (info.IsName(e.state) && from <= e.time && e.time < s.t) gameObject.SendMessage(e.function);
                 foreach (var tr in _controller.transitions)
