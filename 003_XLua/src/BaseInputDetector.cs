@@ -7,15 +7,7 @@ using UnityEngine.EventSystems;
 /// </summary>
 public class BaseInputDetector : MonoBehaviour, IPointerClickHandler, IPointerDownHandler, IPointerUpHandler, IDragHandler, IPointerEnterHandler, IPointerExitHandler
 {
-    protected void Awake()
-    {
-        // Colliders get pointer events only through a camera with a PhysicsRaycaster.
-        Camera cam = Camera.main;
-        if (!(transform is RectTransform) && cam != null && cam.GetComponent<PhysicsRaycaster>() == null)
-        {
-            cam.gameObject.AddComponent<PhysicsRaycaster>();
-        }
-    }
+    protected void Awake() { }
 
     public virtual void OnPointerClick(PointerEventData eventData) { }
 

@@ -11,9 +11,8 @@ public class Coins : IAPeriod
     public override void Begin(string[] s)
     {
         delayClick = false;
-        // s[0], when given, must hold an integer; a non-numeric value throws here.
-        if (s != null)
-            Price = int.Parse(s[0]);
+        // s[0] must hold an integer; a missing or non-numeric value throws here.
+        Price = int.Parse(s[0]);
         LifeTime = delayTime;
         this.InvokeWaitForSeconds(() =>
         {
@@ -48,7 +47,7 @@ public class Coins : IAPeriod
     }
     public void Notify()
     {
-        _complete?.Invoke();
+        _complete();
         this.InvokeWaitForSeconds(delegate
         {
             CanvasManager.Instance.ShowNums(Price, true);

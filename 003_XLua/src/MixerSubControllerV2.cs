@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.EventSystems;
 
 /// <summary>
 /// 搅拌机阶段: 把食材拖进碗, 倒入粉类/酱料, 放下机头, 按住电源键搅拌 mixingTime 秒.
@@ -37,11 +36,6 @@ public class MixerSubControllerV2 : CookingStageBaseController
     public override void ResetStage()
     {
         mainCameraController = MixerCameraController.instance;
-        // 食材和倒料的拖拽靠物理射线收到指针事件
-        if (mainCameraController.GetComponent<PhysicsRaycaster>() == null)
-        {
-            mainCameraController.gameObject.AddComponent<PhysicsRaycaster>();
-        }
         modelController.SwitchToStirHead();
         base.ResetStage();
     }

@@ -556,7 +556,7 @@ namespace Game.Tests
         [Fact]
         public void MixingPutsTheFillingInPoursTheFlourAndRunsWhileThePowerButtonIsHeld()
         {
-            MainCamera();
+            MainCamera().gameObject.AddComponent<PhysicsRaycaster>();
             var main = KitchenScene.Mixer(Vector3.zero);
             int completed = 0;
             main.StartStage(DishesType.yerongqiu, 0, () => completed++);
@@ -596,7 +596,7 @@ namespace Game.Tests
         [Fact]
         public void MixerFillingMissedOffTheBowlGoesBackAndFlourPoursOnlyOnASwipeItsWay()
         {
-            MainCamera();
+            MainCamera().gameObject.AddComponent<PhysicsRaycaster>();
             KitchenScene.Mixer(Vector3.zero).StartStage(DishesType.yerongqiu, 0, null);
             EngineHost.RunFrames(5);
             var filling = GameObject.Find("Filling");

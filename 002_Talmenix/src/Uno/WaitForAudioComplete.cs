@@ -1,22 +1,9 @@
-using UnityEngine;
-
 namespace Talmenix.Uno
 {
     /// <summary>
-    /// 在协程中等待音频播放结束并被释放
+    /// 协程中等待音频播放结束的类型；这里只有XLua桥接的签名用到它的名字
     /// </summary>
-    public class WaitForAudioComplete : CustomYieldInstruction
+    public class WaitForAudioComplete
     {
-        private AudioData _data;
-
-        public WaitForAudioComplete(AudioData data)
-        {
-            _data = data;
-        }
-
-        public override bool keepWaiting
-        {
-            get { return !_data.IsEmpty; }
-        }
     }
 }

@@ -1,22 +1,9 @@
-using UnityEngine;
-
 namespace Talmenix.Uno
 {
     /// <summary>
-    /// 在协程中等待异步加载的音频得到Source（或被释放）
+    /// 协程中等待异步加载的音频得到Source的类型；这里只有XLua桥接的签名用到它的名字
     /// </summary>
-    public class WaitForAudioLoaded : CustomYieldInstruction
+    public class WaitForAudioLoaded
     {
-        private AudioData _data;
-
-        public WaitForAudioLoaded(AudioData data)
-        {
-            _data = data;
-        }
-
-        public override bool keepWaiting
-        {
-            get { return _data.Source == null && !_data.IsEmpty; }
-        }
     }
 }
