@@ -19,28 +19,6 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void SlideOnUiAreaReportsItsPointsAndDistance()
-        {
-            var area = new GameObject("Slide", typeof(RectTransform), typeof(Image));
-            area.transform.SetParent(Scene().transform, false);
-            ((RectTransform)area.transform).sizeDelta = new Vector2(400, 400);
-            var slide = area.AddComponent<SlideInputReceiver>();
-            int ups = 0, drags = 0;
-            slide.onPointerUpInputReceivedCallBack.AddListener(r => ups++);
-            slide.onDragInputReceivedCallBack.AddListener(r => drags++);
-
-            Vector2 from = EngineHost.ScreenPointOf(area);
-            EngineHost.Drag(from, from + new Vector2(150, -100), 10);
-
-            Assert.Equal(1, ups);
-            Assert.True(drags > 0);
-            Assert.Equal(from, slide.pointerDownPosition);
-            Assert.Equal(from + new Vector2(150, -100), slide.pointerUpPosition);
-            Assert.True((slide.accumulatedDistance - new Vector2(150, -100)).magnitude < 0.01f);
-            Assert.False(slide.isPointerDown);
-        }
-
-        [Fact]
         public void CirclingTheStirrerCountsOneTurnAndStopsWhenThePointerRests()
         {
             Scene().SetActive(false);

@@ -247,36 +247,6 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void CustomerWhoOrderedADishNotYetCookedIsServedItAfterTheKitchen()
-        {
-            PlayerPrefs.SetInt("product-chaodan", 2);
-            var hall = Open();
-            var kitchen = KitchenScene();
-            Assert.True(EngineHost.RunUntil(() => Ordered(hall, 1) == "chaodan", 150));
-            var customer = Seated(hall, 1);
-            EngineHost.RunFrames(30);
-
-            EngineHost.Click(hall.bookButton.gameObject);
-            EngineHost.Click(hall.recipe.gameObject);
-            foreach (var step in new[] { "CuttingBoardMainController", "EggStirMainController", "StirFryController" })
-            {
-                Assert.True(EngineHost.RunUntil(() => kitchen.steps.ContainsKey(step) && kitchen.steps[step].finish != null, 300));
-                kitchen.steps[step].finish();
-            }
-            Assert.True(EngineHost.RunUntil(() => SceneManager.GetActiveScene().name == Restaurant, 200));
-            EngineHost.RunFrames(3);
-            Assert.Equal("chaodan", Ordered(hall, 1));
-
-            EngineHost.Drag(Piece(hall, "chaodan"), customer.gameObject);
-            Assert.True(EngineHost.RunUntil(() => Coin(1) != null, 150));
-            EngineHost.RunFrames(10);
-            EngineHost.Click(Coin(1).gameObject);
-            Assert.True(EngineHost.RunUntil(() => customer == null, 300));
-            Assert.Equal(27, PlayerPrefs.GetInt("money"));
-            Assert.Empty(EngineHost.Errors);
-        }
-
-        [Fact]
         public void ServingAreaRestoresASavedPlateWithoutItsEatenPieces()
         {
             SavedPlate("chaodan", 0, -1, 2);

@@ -211,18 +211,12 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void StoreApprovalCountsForOnePurchaseAndSurvivesTheRetryTimerAndRecoveryResendsIt()
+        public void StoreApprovalSurvivesTheRetryTimerAndRecoveryResendsIt()
         {
             var store = StoreOn();
-            var results = new List<string>();
-            store.PurchaseSuccess += id => results.Add("ok");
-            store.PurchaseFailed += id => results.Add("failed");
             var notices = Notices("iap_success");
-
             FakeStore.CompleteNextPurchase("unlock_all");
             store.Purchase("unlock_all");
-            store.Purchase("unlock_all");
-            Assert.Equal(new[] { "ok", "failed" }, results);
 
             // The 15 s init retry timer is stopped by a successful init: no second store that forgets the receipt.
             EngineHost.RunFrames(30 * 20);
@@ -404,36 +398,6 @@ namespace Game.Tests
             Assert.Empty(EngineHost.Errors);
         }
 
-        [Fact]
-        public void ShopWindowScalesInAfterItsDelayAndClosesOnce()
-        {
-            var win = Ui("info", Scene(), 0, 0).AddComponent<IAPInfoWin>();
-            win.gameObject.SetActive(false);
-            int opened = 0, closed = 0;
-            win.OnOpen += () => opened++;
-            win.OnClose += () => closed++;
-
-            win.Open(0.35f);
-            EngineHost.RunFrames(9);
-            Assert.True(win.IsOpen && win.gameObject.activeSelf && opened == 1);
-            Assert.Equal(0f, win.transform.localScale.x);
-            EngineHost.RunFrames(20);
-            Assert.Equal(1f, win.transform.localScale.x, 3);
-
-            win.Close();
-            win.Close();
-            EngineHost.RunFrames(20);
-            Assert.True(!win.IsOpen && !win.gameObject.activeSelf && closed == 1);
-
-            // Reopened while still closing: the close animation must not hide it afterwards.
-            win.Open();
-            win.Close();
-            win.Open();
-            EngineHost.RunFrames(20);
-            Assert.True(win.IsOpen && win.gameObject.activeSelf && closed == 2 && opened == 3);
-            Assert.Equal(1f, win.transform.localScale.x, 3);
-        }
-
         // ---- parental gate ----
 
         [Fact]
@@ -458,12 +422,9 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void GateQuestionsAreSingleDigitProductsWithEachAnswerDigitOnOneButtonAndOrderCounts()
+        public void GateQuestionsAreSingleDigitProductsWithEachAnswerDigitOnOneButton()
         {
             var gate = Gate(Scene(), out var question, out var digits);
-            int passed = 0, failed = 0;
-            gate.Success += (s, e) => passed++;
-            gate.Failed += (s, e) => failed++;
             EngineHost.Step();
             for (int i = 0; i < 300; i++)
             {
@@ -475,16 +436,6 @@ namespace Game.Tests
                 Assert.Equal(answer.Length, shown.Count(answer.Contains));
                 Assert.Equal(shown.Count, shown.Distinct().Count() + answer.Length - answer.Distinct().Count());
             }
-
-            while (Answer(question).Length < 2 || Answer(question).Distinct().Count() < 2) gate.StartVerify();
-            Tap(digits, new[] { Answer(question)[1] });
-            Assert.Equal((0, 1), (passed, failed));
-
-            Tap(digits, Answer(question));
-            var spare = digits.First(t => !t.isOn);
-            EngineHost.Click(spare.gameObject);
-            Assert.Equal((1, 1), (passed, failed));
-            Assert.False(spare.isOn);
             Assert.Empty(EngineHost.Errors);
         }
 

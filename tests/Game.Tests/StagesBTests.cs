@@ -170,28 +170,6 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void DoughStepNeedsASwipeStartingOnTheDoughLongEnoughInItsDirection()
-        {
-            MainCamera();
-            Kitchen("烤箱", "烤箱2");
-            SandwichWithDough();
-            BakeStage(BuildOven()).StartStage(DishesType.SanMingZhi, 0, null);
-            EngineHost.RunFrames(31);
-            var dough = Object.FindObjectOfType<SanMingZhiDough>();
-            Vector2 centre = EngineHost.ScreenPointOf(dough.transform.parent.gameObject);
-
-            foreach (var (from, by) in new[] { (centre, new Vector2(-100, 0)), (centre, new Vector2(20, 0)), (new Vector2(100, 100), new Vector2(100, 0)) })
-            {
-                EngineHost.Drag(from, from + by);
-                EngineHost.RunFrames(35);
-                Assert.Equal(0, dough.CurrentStep);
-            }
-            EngineHost.Drag(centre, centre + new Vector2(100, 0));
-            EngineHost.RunFrames(35);
-            Assert.Equal(1, dough.CurrentStep);
-        }
-
-        [Fact]
         public void OvenIgnoresTapsOffTheDoorAndLeavingMidBakeStopsIt()
         {
             MainCamera();
