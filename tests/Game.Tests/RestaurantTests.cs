@@ -12,7 +12,7 @@ namespace Game.Tests
         const string Restaurant = "餐厅", Kitchen = "厨房";
 
         // The start's restaurant with the guide done, its recipe book offering chaodan for 10.
-        static Hall Open(int money = 20, float wait = 40, float coinLife = 10)
+        internal static Hall Open(int money = 20, float wait = 40, float coinLife = 10)
         {
             foreach (var key in new[] { Guild.Finsh, Guild.FirstVeg, Guild.Recipe }) PlayerPrefs.SetInt(key.ToString(), 1);
             PlayerPrefs.SetInt("money", money);

@@ -231,11 +231,9 @@ namespace Game.Tests
 
         // ---- unlock all, version 1 ----
 
-        [Fact]
-        public void UnlockAllScreenBuysOnlyAfterAFullHoldAndAnApprovedPayment()
+        // The unlock-all screen as its prefab holds it: detail window, hold-to-confirm window, info line.
+        static IAPController UnlockScreen(Transform canvas)
         {
-            var canvas = Scene();
-            var store = StoreOn();
             var root = Ui("iap_canvas", canvas, 0, 0);
             root.SetActive(false);
             var ctrl = root.AddComponent<IAPController>();
@@ -253,6 +251,16 @@ namespace Game.Tests
             var info = Ui<Text>("info", root.transform, 0, 300);
             ctrl.info = info.gameObject.AddComponent<IAPInfo>();
             root.SetActive(true);
+            return ctrl;
+        }
+
+        [Fact]
+        public void UnlockAllScreenBuysOnlyAfterAFullHoldAndAnApprovedPayment()
+        {
+            var canvas = Scene();
+            var store = StoreOn();
+            var ctrl = UnlockScreen(canvas);
+            var (detail, confirm, info) = (ctrl.detailWin, ctrl.confirmWin, ctrl.info.GetComponent<Text>());
             EngineHost.RunFrames(20);
 
             Assert.True(detail.IsOpen);
@@ -544,6 +552,58 @@ namespace Game.Tests
             Assert.True(Playing("1020"));
             Assert.Equal(1, PlayerPrefs.GetInt("tyletter_hide"));
             Assert.Empty(EngineHost.Errors);
+        }
+
+        [Fact]
+        public void PricedDishOpensOnlyAfterAnApprovedUnlockAllThroughTheLetterAndTheBookAndStaysOpen()
+        {
+            var hall = RestaurantTests.Open();
+            var canvas = hall.book.transform.parent;
+            StoreOn();
+            new GameObject("ThankYouLetterBackgroundProcess").AddComponent<ThankYouLetterBackgroundProcess>();
+            EngineHost.RegisterPrefab("book_of_unlock", g =>
+            {
+                g.AddComponent<RectTransform>();
+                g.AddComponent<Canvas>().renderMode = RenderMode.ScreenSpaceOverlay;
+                var bouar = g.AddComponent<BookOfUnlockAllRecipe>();
+                Set(bouar, "overlay", Ui("overlay", g.transform, 0, 0, typeof(Image)));
+                Set(bouar, "book", Ui("book", g.transform, 0, 0, typeof(Image)));
+            });
+            bool Locked()
+            {
+                EngineHost.Click(hall.bookButton.gameObject);
+                bool locked = hall.recipe.lockMark.activeSelf;
+                hall.book.GetComponent<RecipeBook>().Close();
+                return locked;
+            }
+            Assert.True(Locked());
+
+            var hold = UnlockScreen(canvas).confirmWin.confirmButton.gameObject;
+            EngineHost.RunFrames(20);
+            EngineHost.Click(canvas.Find("iap_canvas/detail/big_buy").gameObject);
+            EngineHost.RunFrames(20);
+            Hold(hold, 95);
+            Assert.True(Locked());
+            FakeStore.CompleteNextPurchase("unlock_all");
+            Hold(hold, 95);
+
+            var letter = Letter(canvas, Ui("tyletter_entrance", canvas, -500, -300, typeof(Animator)), out _, out var ok, out _);
+            letter.Open();
+            EngineHost.RunFrames(20);
+            EngineHost.Click(ok.gameObject);
+            Assert.True(EngineHost.RunUntil(() => hall.book.activeSelf, 300));
+            Assert.False(hall.recipe.lockMark.activeSelf);
+            EngineHost.Click(hall.recipe.gameObject);
+            EngineHost.RunFrames(3);
+            Assert.Equal("chaodan", PlayerPrefs.GetString("VegName"));
+            Assert.Equal(20, PlayerPrefs.GetInt("money"));
+            Assert.Empty(EngineHost.Errors);
+
+            // The next start of the game: no store this time, the unlock read from the saved prefs.
+            EngineHost.Reset();
+            SetStatic(typeof(IAPServiceManager), "current", null);
+            hall = RestaurantTests.Open();
+            Assert.False(Locked());
         }
 
         // ---- cross-promotion show ----
