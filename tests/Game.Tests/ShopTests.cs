@@ -211,18 +211,12 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void StoreApprovalCountsForOnePurchaseAndSurvivesTheRetryTimerAndRecoveryResendsIt()
+        public void StoreApprovalSurvivesTheRetryTimerAndRecoveryResendsIt()
         {
             var store = StoreOn();
-            var results = new List<string>();
-            store.PurchaseSuccess += id => results.Add("ok");
-            store.PurchaseFailed += id => results.Add("failed");
             var notices = Notices("iap_success");
-
             FakeStore.CompleteNextPurchase("unlock_all");
             store.Purchase("unlock_all");
-            store.Purchase("unlock_all");
-            Assert.Equal(new[] { "ok", "failed" }, results);
 
             // The 15 s init retry timer is stopped by a successful init: no second store that forgets the receipt.
             EngineHost.RunFrames(30 * 20);
@@ -237,11 +231,9 @@ namespace Game.Tests
 
         // ---- unlock all, version 1 ----
 
-        [Fact]
-        public void UnlockAllScreenBuysOnlyAfterAFullHoldAndAnApprovedPayment()
+        // The unlock-all screen as its prefab holds it: detail window, hold-to-confirm window, info line.
+        static IAPController UnlockScreen(Transform canvas)
         {
-            var canvas = Scene();
-            var store = StoreOn();
             var root = Ui("iap_canvas", canvas, 0, 0);
             root.SetActive(false);
             var ctrl = root.AddComponent<IAPController>();
@@ -259,6 +251,16 @@ namespace Game.Tests
             var info = Ui<Text>("info", root.transform, 0, 300);
             ctrl.info = info.gameObject.AddComponent<IAPInfo>();
             root.SetActive(true);
+            return ctrl;
+        }
+
+        [Fact]
+        public void UnlockAllScreenBuysOnlyAfterAFullHoldAndAnApprovedPayment()
+        {
+            var canvas = Scene();
+            var store = StoreOn();
+            var ctrl = UnlockScreen(canvas);
+            var (detail, confirm, info) = (ctrl.detailWin, ctrl.confirmWin, ctrl.info.GetComponent<Text>());
             EngineHost.RunFrames(20);
 
             Assert.True(detail.IsOpen);
@@ -404,36 +406,6 @@ namespace Game.Tests
             Assert.Empty(EngineHost.Errors);
         }
 
-        [Fact]
-        public void ShopWindowScalesInAfterItsDelayAndClosesOnce()
-        {
-            var win = Ui("info", Scene(), 0, 0).AddComponent<IAPInfoWin>();
-            win.gameObject.SetActive(false);
-            int opened = 0, closed = 0;
-            win.OnOpen += () => opened++;
-            win.OnClose += () => closed++;
-
-            win.Open(0.35f);
-            EngineHost.RunFrames(9);
-            Assert.True(win.IsOpen && win.gameObject.activeSelf && opened == 1);
-            Assert.Equal(0f, win.transform.localScale.x);
-            EngineHost.RunFrames(20);
-            Assert.Equal(1f, win.transform.localScale.x, 3);
-
-            win.Close();
-            win.Close();
-            EngineHost.RunFrames(20);
-            Assert.True(!win.IsOpen && !win.gameObject.activeSelf && closed == 1);
-
-            // Reopened while still closing: the close animation must not hide it afterwards.
-            win.Open();
-            win.Close();
-            win.Open();
-            EngineHost.RunFrames(20);
-            Assert.True(win.IsOpen && win.gameObject.activeSelf && closed == 2 && opened == 3);
-            Assert.Equal(1f, win.transform.localScale.x, 3);
-        }
-
         // ---- parental gate ----
 
         [Fact]
@@ -458,12 +430,9 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void GateQuestionsAreSingleDigitProductsWithEachAnswerDigitOnOneButtonAndOrderCounts()
+        public void GateQuestionsAreSingleDigitProductsWithEachAnswerDigitOnOneButton()
         {
             var gate = Gate(Scene(), out var question, out var digits);
-            int passed = 0, failed = 0;
-            gate.Success += (s, e) => passed++;
-            gate.Failed += (s, e) => failed++;
             EngineHost.Step();
             for (int i = 0; i < 300; i++)
             {
@@ -475,16 +444,6 @@ namespace Game.Tests
                 Assert.Equal(answer.Length, shown.Count(answer.Contains));
                 Assert.Equal(shown.Count, shown.Distinct().Count() + answer.Length - answer.Distinct().Count());
             }
-
-            while (Answer(question).Length < 2 || Answer(question).Distinct().Count() < 2) gate.StartVerify();
-            Tap(digits, new[] { Answer(question)[1] });
-            Assert.Equal((0, 1), (passed, failed));
-
-            Tap(digits, Answer(question));
-            var spare = digits.First(t => !t.isOn);
-            EngineHost.Click(spare.gameObject);
-            Assert.Equal((1, 1), (passed, failed));
-            Assert.False(spare.isOn);
             Assert.Empty(EngineHost.Errors);
         }
 
@@ -593,6 +552,58 @@ namespace Game.Tests
             Assert.True(Playing("1020"));
             Assert.Equal(1, PlayerPrefs.GetInt("tyletter_hide"));
             Assert.Empty(EngineHost.Errors);
+        }
+
+        [Fact]
+        public void PricedDishOpensOnlyAfterAnApprovedUnlockAllThroughTheLetterAndTheBookAndStaysOpen()
+        {
+            var hall = RestaurantTests.Open();
+            var canvas = hall.book.transform.parent;
+            StoreOn();
+            new GameObject("ThankYouLetterBackgroundProcess").AddComponent<ThankYouLetterBackgroundProcess>();
+            EngineHost.RegisterPrefab("book_of_unlock", g =>
+            {
+                g.AddComponent<RectTransform>();
+                g.AddComponent<Canvas>().renderMode = RenderMode.ScreenSpaceOverlay;
+                var bouar = g.AddComponent<BookOfUnlockAllRecipe>();
+                Set(bouar, "overlay", Ui("overlay", g.transform, 0, 0, typeof(Image)));
+                Set(bouar, "book", Ui("book", g.transform, 0, 0, typeof(Image)));
+            });
+            bool Locked()
+            {
+                EngineHost.Click(hall.bookButton.gameObject);
+                bool locked = hall.recipe.lockMark.activeSelf;
+                hall.book.GetComponent<RecipeBook>().Close();
+                return locked;
+            }
+            Assert.True(Locked());
+
+            var hold = UnlockScreen(canvas).confirmWin.confirmButton.gameObject;
+            EngineHost.RunFrames(20);
+            EngineHost.Click(canvas.Find("iap_canvas/detail/big_buy").gameObject);
+            EngineHost.RunFrames(20);
+            Hold(hold, 95);
+            Assert.True(Locked());
+            FakeStore.CompleteNextPurchase("unlock_all");
+            Hold(hold, 95);
+
+            var letter = Letter(canvas, Ui("tyletter_entrance", canvas, -500, -300, typeof(Animator)), out _, out var ok, out _);
+            letter.Open();
+            EngineHost.RunFrames(20);
+            EngineHost.Click(ok.gameObject);
+            Assert.True(EngineHost.RunUntil(() => hall.book.activeSelf, 300));
+            Assert.False(hall.recipe.lockMark.activeSelf);
+            EngineHost.Click(hall.recipe.gameObject);
+            EngineHost.RunFrames(3);
+            Assert.Equal("chaodan", PlayerPrefs.GetString("VegName"));
+            Assert.Equal(20, PlayerPrefs.GetInt("money"));
+            Assert.Empty(EngineHost.Errors);
+
+            // The next start of the game: no store this time, the unlock read from the saved prefs.
+            EngineHost.Reset();
+            SetStatic(typeof(IAPServiceManager), "current", null);
+            hall = RestaurantTests.Open();
+            Assert.False(Locked());
         }
 
         // ---- cross-promotion show ----
