@@ -177,9 +177,10 @@ public static class RestaurantScene
         // The UI, drawn through the main camera just in front of it: money counter, book button, recipe book with the
         // dish on its only page.
         var canvas = Root("Canvas", typeof(RectTransform), typeof(Canvas), typeof(GraphicRaycaster));
-        canvas.GetComponent<Canvas>().renderMode = RenderMode.ScreenSpaceCamera;
-        canvas.GetComponent<Canvas>().worldCamera = camera.GetComponent<Camera>();
-        canvas.GetComponent<Canvas>().planeDistance = 1;
+        var screen = canvas.GetComponent<Canvas>();
+        screen.renderMode = RenderMode.ScreenSpaceCamera;
+        screen.worldCamera = camera.GetComponent<Camera>();
+        screen.planeDistance = 1;
         var ui = Root("UI");
         var canvasManager = ui.AddComponent<CanvasManager>();
         hall.money = canvasManager.txt_Money = Ui("Money", canvas.transform, new Vector2(-500, 300), typeof(Text)).AddComponent<ShowMoney>();

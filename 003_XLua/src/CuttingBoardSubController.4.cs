@@ -340,10 +340,11 @@ public partial class CuttingBoardSubController : CookingStageBaseController
 		ingredientComponentParent.localPosition = Vector3.zero;
 		ingredientComponentParent.localScale = Vector3.one;
 		// Each piece dropped on the container's collider moves into the container's plate.
+		Collider containerCollider = ingredientContainer.Find("Colliders").GetComponentInChildren<Collider>();
 		foreach (Transform part in ingredientComponentParent)
 		{
 			IngredientDragDropArea area = part.gameObject.AddComponent<IngredientDragDropArea>();
-			area.targetRegion = ingredientContainer.Find("Colliders").GetComponentInChildren<Collider>();
+			area.targetRegion = containerCollider;
 			area.OnDrop += (sender, e) => area.transform.SetParent(ingredientContainerPlate);
 		}
 		float _timer = 0;

@@ -100,7 +100,8 @@ namespace UnityEngine
                 var s = States[layer];
                 var info = Info(s);
                 float from = s.t, k = _speed;
-                foreach (var p in _controller?.speedParameters ?? new()) if (info.IsName(p.state)) k *= Get<float>(StringToHash(p.parameter));
+                if (_controller != null)
+                    foreach (var p in _controller.speedParameters) if (info.IsName(p.state)) k *= Get<float>(StringToHash(p.parameter));
                 States[layer] = s = (s.name, s.path, s.t + Time.deltaTime * k);
                 if (_controller == null) continue;
                 info = Info(s);

@@ -6,9 +6,7 @@ namespace UnityEngine
     public static partial class EngineHost
     {
         /// Adds call (a public method of a UnityEngine.Object) as a persistent listener, as the inspector does.
-        public static void AddPersistentListener(UnityEventBase e, UnityAction call) =>
-            e.m_PersistentCalls.Add(new PersistentCall { target = (Object)call.Target, methodName = call.Method.Name });
-        public static void AddPersistentListener<T0>(UnityEvent<T0> e, UnityAction<T0> call) =>
+        public static void AddPersistentListener(UnityEventBase e, System.Delegate call) =>
             e.m_PersistentCalls.Add(new PersistentCall { target = (Object)call.Target, methodName = call.Method.Name });
     }
 }
