@@ -1,6 +1,6 @@
 // Stand-in of the studio's resource-address service (TalmenixSigner's get_file_url and domain addresses), a program of its
 // own: an HTTP listener that answers every request with {"data":[{"url":"<its address>file?<the body it was sent>"}]}.
-// Started by hand with `dotnet run --project stubs/ResourceAddressService` at RESOURCE_SERVICE_ADDRESS (host:port, default
+// Started by hand with `dotnet run --project stubs/ResourceAddressService` at RESOURCE_SERVICE_ADDRESS (ip:port, default
 // 127.0.0.1:8765), and by the tests in their own process on a free loopback port. The AppSettings keys res_real_url,
 // domain_url, standby_domain_url and domain_json_url are pointed at its Url.
 using System;
@@ -23,7 +23,7 @@ public sealed class ResourceAddressService : IDisposable
         Thread.Sleep(Timeout.Infinite);
     }
 
-    // address: host:port; port 0 takes a free one.
+    // address: ip:port; port 0 takes a free one.
     public ResourceAddressService(string address = "127.0.0.1:0")
     {
         var end = IPEndPoint.Parse(address);
