@@ -11,13 +11,13 @@ namespace Talmenix
         /// </summary>
         public static void CopyFrom(this RectTransform rectTransform, RectTransform other)
         {
-            rectTransform.pivot = other.pivot;
             rectTransform.anchoredPosition = other.anchoredPosition;
             rectTransform.anchoredPosition3D = other.anchoredPosition3D;
             rectTransform.anchorMax = other.anchorMax;
             rectTransform.anchorMin = other.anchorMin;
             rectTransform.offsetMax = other.offsetMax;
             rectTransform.offsetMin = other.offsetMin;
+            rectTransform.pivot = other.pivot;
             rectTransform.localScale = other.localScale;
             rectTransform.sizeDelta = other.sizeDelta;
         }

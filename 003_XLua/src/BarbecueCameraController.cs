@@ -11,7 +11,7 @@ protected new    void Awake()
     {
         if (instance!=null)
         {
-            Destroy(instance);
+            Destroy(instance.gameObject);
         }
         instance = this;
 

@@ -28,7 +28,9 @@ public class BarbecueStageRotateToothpick : BaseInputDetector
         base.Awake();
 
         // UGUI 适配
-        var box1 = gameObject.AddComponent<BoxCollider>();
+        gameObject.AddComponent<BoxCollider>();
+
+        var box1 = GetComponent<BoxCollider>();
 
         // Doubling the collider width gives the swipe more room to register entry and exit.
         box1.size = new Vector3(box1.size.x * 2, box1.size.y, box1.size.z);

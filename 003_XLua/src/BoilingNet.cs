@@ -207,7 +207,6 @@ public class BoilingNet : MonoBehaviour
             }
             else if (Input.GetMouseButtonUp(0) && pullUpMouseDown)
             {
-                pullUpMouseDown = false;
                 Vector3 pos = Input.mousePosition;
                 // Needs an upward move greater than 10% of screen height; e.g. on a 1080px screen,
                 // more than 108px.

@@ -86,7 +86,6 @@ public class BoilingPotStirer : MonoBehaviour
         }
         else if(Input.GetMouseButtonUp(0))
         {
-            isMouseDown = false;
             stick.enabled = false;
         }
     }

@@ -53,12 +53,12 @@ public class BookButton : MonoBehaviour
     /// </summary>
     public void FlipROver()
     {
-        // Turns forward only from Left, and the new state is Right.
+        // Turns forward only from Left, and the new state is Middle.
         if (FlipState == RePlaceBState.Left)
         {
             bookButAnim.SetTrigger("正翻");
             HidePropButList();
-            FlipState = RePlaceBState.Right;
+            FlipState = RePlaceBState.Middle;
             DOVirtual.DelayedCall(0.7f, () =>
                 {
                     AppearPropButList();

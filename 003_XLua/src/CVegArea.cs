@@ -47,7 +47,6 @@ public class CVegArea : AbstractBase
                 PlayerPrefs.DeleteKey(_id + key.Key);
                 for (int j = 0; j < 1; j++)
                     PlayerPrefs.DeleteKey(_id + key.Key + j);
-                DataMessage._cookiesList.Add(new Data { Key = key.Key, Value = key.Value });
                 XmlOperator.createXmlCookies();
                 GlobalIns.matchList.RemoveName(key.Key);
                 break;

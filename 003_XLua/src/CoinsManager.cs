@@ -52,7 +52,8 @@ public class CoinsManager : KSingleton<CoinsManager>
                 Vector3 coinWorldViewport = Camera.main.WorldToViewportPoint(coinTransform.position);
                 Vector3 pos1 = new Vector3(aimpos.x, aimpos.y, coinWorldViewport.z);
                 Vector3 pos = Camera.main.ViewportToWorldPoint(pos1);
-           coinTransform.DOMove(pos,durTime);
+           // Moves this manager's own transform, not coinTransform.
+           transform.DOMove(pos,durTime);
         }
     }
 }

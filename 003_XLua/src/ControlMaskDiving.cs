@@ -1,4 +1,5 @@
 using DG.Tweening;
+using MVC;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

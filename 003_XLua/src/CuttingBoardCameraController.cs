@@ -9,7 +9,7 @@ public class CuttingBoardCameraController : CookingStageCameraBaseController {
     {
         // The newest instance wins and destroys the previous camera's whole GameObject.
         if (instance != null)
-            Destroy(instance);
+            Destroy(instance.gameObject);
         instance = this;
 
         base.Awake();

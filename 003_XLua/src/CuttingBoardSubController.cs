@@ -73,7 +73,7 @@ public partial class CuttingBoardSubController : CookingStageBaseController
             if (stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenPosition") != null)
             {
                 obj1.gameObject.AddComponent<ZALVENIATweenPosition>().Init(
-                                                                obj1.localPosition,
+                                                                obj0.localPosition,
                                                                 CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value),
                                                                 float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value),
                                                                 float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value));
@@ -83,23 +83,23 @@ public partial class CuttingBoardSubController : CookingStageBaseController
             if (stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation") != null)
             {
                 obj1.gameObject.AddComponent<ZALVENIATweenRotation>().Init(
-                                                                obj1.localEulerAngles,
+                                                                obj0.localEulerAngles,
                                                                 CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value),
                                                                 float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value),
                                                                 float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value));
 
-                delay2 = Mathf.Max(delay2, float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value));
+                delay2 = Mathf.Max(delay1, float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value));
             }
 
             if (stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale") != null)
             {
                 obj1.gameObject.AddComponent<ZALVENIATweenScale>().Init(
-                                                                obj1.localScale,
+                                                                obj0.localScale,
                                                                 CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value),
                                                                 float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value),
                                                                 float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value));
 
-                delay2 = Mathf.Max(delay2, float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value));
+                delay2 = Mathf.Max(delay1, float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value));
             }
         }
         // Waits for the longer of the two groups' tween times; the "delay" values are not
@@ -123,7 +123,7 @@ public partial class CuttingBoardSubController : CookingStageBaseController
         // Reads "Last" without a check, so a step used here must have a "Last" node.
         if (stepNode.SelectSingleNode("Last").Attributes["setAsCurrentIngredient"] != null)
         {
-            currentIngredient = obj1;
+            currentIngredient = obj0;
             currentShatterTool = obj1.GetComponent<ShatterTool>();
         }
 
@@ -219,7 +219,7 @@ public partial class CuttingBoardSubController : CookingStageBaseController
                 float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value),
                 float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value));
 
-            delay01 = Mathf.Max(delay01, float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value));
+            delay01 = Mathf.Max(delay00, float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value));
         }
         if (stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale") != null)
         {
@@ -229,7 +229,7 @@ public partial class CuttingBoardSubController : CookingStageBaseController
                 float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value),
                 float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value));
 
-            delay01 = Mathf.Max(delay01, float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value));
+            delay01 = Mathf.Max(delay00, float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value));
         }
 
         // Wait for the longest tween "time" only; the "delay" attribute is not added here, unlike

@@ -16,7 +16,7 @@ public class EggStirCameraController : CookingStageCameraBaseController
 	protected void Awake()
 	{
 		if(instance != null)
-		Destroy(instance);
+		Destroy(instance.gameObject);
 
 		instance = this;
 

@@ -46,7 +46,6 @@ public class FVegArea : AbstractBase
                 PlayerPrefs.DeleteKey(_id + key.Key);
                 for (int j = 0; j < 1; j++)
                     PlayerPrefs.DeleteKey(_id + key.Key + j);
-                DataMessage._foreignList.Add(new Data { Key = key.Key, Value = key.Value });
                 XmlOperator.createXmlForFood();
                 GlobalIns.matchList.RemoveName(key.Key);
                 break;

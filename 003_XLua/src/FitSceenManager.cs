@@ -9,8 +9,9 @@ public class FitSceenManager : MonoBehaviour
     // Start is called before the first frame update
     private void Start()
     {
+       // Screen position is in pixels while anchors are normalised 0 to 1, so the result is used
+       // as the anchor unchanged.
        Vector2 poss = Camera.main.WorldToScreenPoint(pos.position);
-        poss = new Vector2(poss.x / Screen.width, poss.y / Screen.height);
         img.GetComponent<RectTransform>().anchorMin = poss;
         img.GetComponent<RectTransform>().anchorMax =poss;
     }

@@ -8,7 +8,7 @@ public class FryerStageCameraController : CookingStageCameraBaseController {
         // A newer camera controller replaces the old one by destroying its object.
         if (instance != null)
         {
-            Destroy(instance);
+            Destroy(instance.gameObject);
         }
 
         instance = this;

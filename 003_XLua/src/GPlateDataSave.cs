@@ -108,7 +108,9 @@ public class GPlateDataSave : MonoBehaviour, IData
                     var value = PlayerPrefs.GetInt(name + i.ToString() + VegType.tianpin.ToString());
                     temp.Add(value);
 
-                    _cookiesList.Add(new Data() { Key = name, Value = temp });
+                    // The entry's key is this object's name, not the configured name that matched,
+                    // so saving writes under this object's name.
+                    _cookiesList.Add(new Data() { Key = gameObject.name, Value = temp });
                     PlayerPrefs.DeleteKey(name + i.ToString() + VegType.tianpin.ToString());
                 }
             }
@@ -118,7 +120,8 @@ public class GPlateDataSave : MonoBehaviour, IData
         {
             foreach (string name in KeyConfigureManager.Instance.GetTypeName(1))
             {
-                // One list gathers up to three slot values for a Chinese dish.
+                // One list gathers up to three slot values for a Chinese dish; every found slot
+                // adds another entry that points at this same list.
                 var temp = new List<int>();
 
                 for (int j = 0; j < 3; j++)
@@ -127,11 +130,11 @@ public class GPlateDataSave : MonoBehaviour, IData
                     {
                         var value = PlayerPrefs.GetInt(name + i.ToString() + VegType.zhongguocai.ToString() + j);
                         temp.Add(value);
+
+                        _chinaList.Add(new Data() { Key = gameObject.name, Value = temp });
                         PlayerPrefs.DeleteKey(name + i.ToString() + VegType.zhongguocai.ToString() + j);
                     }
                 }
-                if (temp.Count > 0)
-                    _chinaList.Add(new Data() { Key = name, Value = temp });
             }
         }
 
@@ -146,7 +149,7 @@ public class GPlateDataSave : MonoBehaviour, IData
                     var value = PlayerPrefs.GetInt(name + i.ToString() + VegType.waiguocai.ToString());
                     temp.Add(value);
 
-                    _foreignList.Add(new Data() { Key = name, Value = temp });
+                    _foreignList.Add(new Data() { Key = gameObject.name, Value = temp });
                     PlayerPrefs.DeleteKey(name + i.ToString() + VegType.waiguocai.ToString());
                 }
             }

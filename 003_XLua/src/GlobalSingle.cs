@@ -43,10 +43,10 @@ public class GlobalSingle<T> : MonoBehaviour where T : MonoBehaviour
     {
         private set
         {
-            // A second non-null instance destroys the newcomer's GameObject, and the stored
-            // reference stays the first one.
+            // A second non-null instance destroys the newcomer's GameObject? No: it destroys the
+            // existing one's, and the stored reference stays the old value.
             if (_instance != null && value != null)
-                Destroy(value.gameObject);
+                Destroy(_instance.gameObject);
             else
             {
                 _instance = value;

@@ -55,7 +55,7 @@ public class PlayerPrefsDataManage
     }
     public void DeleteKey(string key)
     {
-        for (int i = keyList.Count - 1; i >= 0; i--)
+        for (int i = 0; i < keyList.Count; i++)
         {
             Debug.Log(keyList.Count);
             if (keyList[i] == key)

@@ -123,7 +123,7 @@ public class KuanfenParentController : MonoBehaviour
         float temp = relativeOriPos.x / transform.GetComponent<BoxCollider>().size.x;
         Debug.Log("temp = " + temp);
         childBenderScript.bendAxisFlag = new Vector3(0, 1, 0);
-        childBenderScript.bendReferencePoint.x = temp;
+        childBenderScript.bendReferencePoint.y = temp;
         childBenderScript.BendImmediately();
     }
 

@@ -33,7 +33,7 @@ public class MaPoDouFu : MonoBehaviour,IstirFryInterface, IParentToPan
             {
                 shake.SwitchIngredientRandomForce(fireButton.IsFireOn);
             }
-            else shake.SwitchIngredientRandomForce(true);
+            shake.SwitchIngredientRandomForce(true);
             child.parent = foodIndex.foodParent;
             // Places each piece 0.2 units above the pan's food parent.
             child.position = new Vector3(foodIndex.foodParent.position.x, foodIndex.foodParent.position.y + 0.2f, foodIndex.foodParent.position.z);

@@ -15,7 +15,7 @@ public class MixerCameraController : CookingStageCameraBaseController
         // and this one becomes the static instance.
         if (instance != null)
         {
-            Destroy(instance);
+            Destroy(instance.gameObject);
         }
         instance = this;
         base.Awake();

@@ -9,7 +9,7 @@ public class NoodlePressCameraController : CookingStageCameraBaseController
         // A newer camera controller replaces the old one, destroying the old one's whole object.
         if (instance != null)
         {
-            Destroy(instance);
+            Destroy(instance.gameObject);
         }
         instance = this;
 

@@ -10,7 +10,7 @@ public class PotCameraController : CookingStageCameraBaseController
 		{
 			// A newer camera controller replaces the old one by destroying the previous instance's
 			// whole object.
-			Object.Destroy(instance);
+			Object.Destroy(instance.gameObject);
 		}
 		instance = this;
 		base.Awake();

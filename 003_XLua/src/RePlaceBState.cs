@@ -4,5 +4,6 @@
 public enum RePlaceBState
 {
     Left,
+    Middle,
     Right
 }

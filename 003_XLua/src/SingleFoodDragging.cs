@@ -102,7 +102,6 @@ public class SingleFoodDragging : PlaneDragging, ICondiment, IBowlFiller
             {
                 onComplete();
             }
-            else
             (transform.DOMove(fillPosition.position, tweenDuration, false))
                 .OnComplete(delegate
                 {

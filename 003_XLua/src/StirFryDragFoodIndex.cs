@@ -138,8 +138,8 @@ public class StirFryDragFoodIndex : MonoBehaviour, IstirFryInterface
 
         stirFryController.foodCooking.StopFoodCooking();
         timer.Pause();
-        index++;
         item.StartSteps(InitFood);
+        index++;
 
     }
 

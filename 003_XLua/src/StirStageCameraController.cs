@@ -9,7 +9,7 @@ public class StirStageCameraController : CookingStageCameraBaseController
         // GameObject.
         if (instance != null)
         {
-            Destroy(instance);
+            Destroy(instance.gameObject);
         }
         instance = this;
         base.Awake();

@@ -12,7 +12,7 @@ public class SuShiRollCameraController : CookingStageCameraBaseController
         //clear and re-assemble instance
         if (instance != null)
         {
-            Destroy(instance);
+            Destroy(instance.gameObject);
         }
         instance = this;
 

@@ -22,7 +22,7 @@ public class ToothPickCameraController :CookingStageCameraBaseController
         if (instance != null)
         {
             //销毁相机
-            GameObject.Destroy(instance);
+            GameObject.Destroy(instance.gameObject);
         }
         //设置牙签相机的单例对象
         instance = this;

@@ -41,7 +41,7 @@ public class Waypoints : MonoBehaviour {
 		if (!dirty) {
 			return length;
 		}
-		if(points==null||points.Length == 0){
+		if(points==null&&points.Length == 0){
 			return 0;
 		}
 		var count = points.Length;

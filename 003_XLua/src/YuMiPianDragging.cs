@@ -90,6 +90,10 @@ public class YuMiPianDragging : PlaneDragging, ICondiment, IBowlFiller
                 }
             };
 
+            if (tweenDuration <= 0f)
+            {
+                o();
+            }
             o();
         }
     }

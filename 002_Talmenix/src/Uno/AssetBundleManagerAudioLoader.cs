@@ -88,10 +88,8 @@ namespace Talmenix.Uno
                 }
 
                 //获取目标AssetBundle的数据
-                if (LazyEasyAccess<AudioManifestManagerV2>.Ins.Mainfest == null)
-                    LazyEasyAccess<AudioManifestManagerV2>.Ins.LoadAudioManifest();
                 AudioManifestData aData = LazyEasyAccess<AudioManifestManagerV2>.Ins.Mainfest
-                    ?.GetManifestByCodeName(aCodeName);
+                    .GetManifestByCodeName(aCodeName);
                 if (aData != null)
                 {
                     // aAssetName is not null-checked, so a successful parse must always produce an

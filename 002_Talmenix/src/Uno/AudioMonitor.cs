@@ -94,9 +94,9 @@ namespace Talmenix.Uno
                     // Data is checked again because the completion callback may have cleared it.
                     Data.DisposeAudio();
 
-                }
+                    Data = null;
 
-                Data = null;
+                }
 
             }
 

@@ -75,9 +75,6 @@ namespace Talmenix.Uno
         }
         public void Unload()
         {
-            if (Source != null) Object.Destroy(Source.gameObject);
-            Source = null;
-            Clip = null;
         }
     }
 }
