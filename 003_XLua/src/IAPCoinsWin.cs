@@ -70,8 +70,8 @@ public class IAPCoinsWin : IAPWin, IIAPProductSelector
 			{
 				Button buyBtn = temp.GetComponent<Button>();
 				Text buyBtnText = temp.GetComponentInChildren<Text>();
-				// Added on the first Open only: the rename below hides the button from
-				// Find("buy_btn") on later Opens.
+				// A new ButtonEvent and handler are added on every Open, and the name suffix grows
+				// each time.
 				ButtonEvent buyBtnEvent = buyBtn.gameObject.AddComponent <ButtonEvent>();
 				buyBtnEvent.Click += this.BuyButton_OnClick;
 				// The product id is carried in the object name after ":", for example

@@ -23,11 +23,18 @@ public class PFStore
         this.dataList = dataList;
     }
     /// <summary>
-    /// Reads the saved value (INIT_MONEY when there is no "money" key), adds num and writes it back;
-    /// num can be negative.
+    /// With no saved "money" key, the balance is set to INIT_MONEY and num is ignored, so the first
+    /// call never adds. Each later call reads the saved value, adds num and writes it back; num can
+    /// be negative.
     /// </summary>
     public int ChangeMoney(int num = INIT_MONEY)
     {
+        if (!PlayerPrefs.HasKey("money"))
+        {
+            Money = INIT_MONEY;
+            PlayerPrefs.SetInt("money", Money);
+            return Money;
+        }
         Money = PlayerPrefs.GetInt("money", INIT_MONEY);
         Money = Money + num;
         PlayerPrefs.SetInt("money", Money);

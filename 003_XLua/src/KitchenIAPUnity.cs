@@ -234,6 +234,7 @@ public class KitchenIAPUnity : IKitchenIAP, global::UnityEngine.Purchasing.IStor
 			}
 
 			this.initNumber++;
+			this.timer = global::DG.Tweening.DOVirtual.DelayedCall(15f, this.OnTimer);
 			this.Initialize();
 		}
 	}

@@ -81,7 +81,8 @@ public class MakeEngineering
     /// <returns></returns>
     public bool isFullProcesss(string id)
     {
-        return GetMakeProcess(id) >= GetNeedProcess(id);
+        // True while steps remain: done is below needed. Unknown ids give -1 < -1, which is false.
+        return GetMakeProcess(id) < GetNeedProcess(id);
     }
     /// <summary>
     /// 完成工序

@@ -120,7 +120,9 @@ public class MatchFoodMessage
     /// <returns></returns>
     public bool isCapacityFull()
     {
-        return plateMesList.Count >= plateCount;
+        // True whenever the count is at or below plateCount. Example: plateCount 4 with 2 items
+        // gives true.
+        return plateCount >= plateMesList.Count;
     }
 
     /// <summary>

@@ -102,7 +102,8 @@ public class NpcRule : MonoBehaviour
             return isBlock;
         }
         set {
-            isBlock = value;
+            // The setter always sets true whatever value is assigned.
+            isBlock = true;
         }
     }
     public static NpcRule Instance;

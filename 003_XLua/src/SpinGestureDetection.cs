@@ -96,7 +96,7 @@ public class SpinGestureDetection : MonoBehaviour
         angle = Mathf.Atan2(f.y, f.x) * Mathf.Rad2Deg;
 
         lastAngle = angle;
-        initZ = CurrentAxisAngle();
+        initZ = transform.rotation.eulerAngles.z;
 
         if (doSpinScale)
         {
@@ -163,7 +163,7 @@ public class SpinGestureDetection : MonoBehaviour
         {
             // Resets the angle when the finger moves too close to the pivot of the gizmo so you can't go further in the current rotation direction without lifting the finger and starting a new gesture
             angle = Mathf.Atan2(f.y, f.x) * Mathf.Rad2Deg;
-            initZ = CurrentAxisAngle();
+            initZ = transform.rotation.eulerAngles.z;
             return;
         }
 
@@ -217,7 +217,7 @@ public class SpinGestureDetection : MonoBehaviour
                 // Moving backwards re-anchors the gesture at the current angle, so the next
                 // forward move doesn't jump back.
                 angle = a;
-                initZ = CurrentAxisAngle();
+                initZ = transform.rotation.eulerAngles.z;
                 if (Rotates != null)
                 {
                     Rotates(this, new SpinEventArgs(a - lastAngle));
@@ -232,13 +232,6 @@ public class SpinGestureDetection : MonoBehaviour
         {
             OnPointerUp(null);
         }
-    }
-
-    // The angle ApplyRotation writes: the chosen axis of the local or world rotation.
-    private float CurrentAxisAngle()
-    {
-        Vector3 euler = doLocalRotation ? transform.localRotation.eulerAngles : transform.rotation.eulerAngles;
-        return rotationAxis == Axis.X ? euler.x : rotationAxis == Axis.Y ? euler.y : euler.z;
     }
 
     private void ApplyRotation(float finalAngle)

@@ -37,7 +37,6 @@ public class StirFryShakeTour : MonoBehaviour,IstirFryInterface
     /// The on complete (shake over callback).
     /// </summary>
     private Action onComplete = null;
-    private Action onPanRoll;
 
     /// <summary>
     /// Pending timeout; killed when the wok flip arrives or the object is destroyed, so the timeout
@@ -134,9 +133,8 @@ public class StirFryShakeTour : MonoBehaviour,IstirFryInterface
         }
         
         //收到翻锅成功消息 算完成
-        GNotify.GAME.Watch("stf_pan_roll", onPanRoll = () =>
+        GNotify.GAME.Watch("stf_pan_roll", () =>
         {
-            GNotify.GAME.Unwatch("stf_pan_roll", onPanRoll);
             // A wok flip completes the step, and the timeout is then killed.
             onComplete();
             delayCallTween?.Kill();
@@ -148,13 +146,13 @@ public class StirFryShakeTour : MonoBehaviour,IstirFryInterface
         {
             // Without a flip the step still completes, so the player is never stuck here.
             onComplete();
-            GNotify.GAME.Unwatch("stf_pan_roll", onPanRoll);
+            GNotify.GAME.Unwatch("stf_pan_roll", onComplete);
         });
 	}
     private void OnDestroy()
     {
         // Stops a pending timeout from firing after this object is gone.
         delayCallTween?.Kill();
-        GNotify.GAME.Unwatch("stf_pan_roll", onPanRoll);
+        GNotify.GAME.Unwatch("stf_pan_roll", onComplete);
     }
 }

@@ -400,11 +400,11 @@ public class StirStageSubMainController : CookingStageBaseController
             }
             if (beginNode.SelectSingleNode("ZALVENIATweenScale") != null)
             {
-                mixerModel.AddToPourTweenList(ingredientObject.gameObject.AddComponent<ZALVENIATweenScale>().InitAutoDestroyComponent(ingredientObject.localScale, CommonFunctions.ParseToVector3(beginNode.SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value), (float.Parse(beginNode.SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value)), (float.Parse(beginNode.SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value)), false));
+                mixerModel.AddToPourTweenList(ingredientObject.gameObject.AddComponent<ZALVENIATweenPosition>().InitAutoDestroyComponent(ingredientObject.localPosition, CommonFunctions.ParseToVector3(beginNode.SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value), (float.Parse(beginNode.SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value)), (float.Parse(beginNode.SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value)), false));
             }
             if (beginNode.SelectSingleNode("ZALVENIATweenRotation") != null)
             {
-                mixerModel.AddToPourTweenList(ingredientObject.gameObject.AddComponent<ZALVENIATweenRotation>().InitAutoDestroyComponent(ingredientObject.localEulerAngles, CommonFunctions.ParseToVector3(beginNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value), (float.Parse(beginNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value)), (float.Parse(beginNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value)), false));
+                mixerModel.AddToPourTweenList(ingredientObject.gameObject.AddComponent<ZALVENIATweenPosition>().InitAutoDestroyComponent(ingredientObject.localPosition, CommonFunctions.ParseToVector3(beginNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value), (float.Parse(beginNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value)), (float.Parse(beginNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value)), false));
             }
         }
 
@@ -469,11 +469,11 @@ public class StirStageSubMainController : CookingStageBaseController
                     }
                     if (resultEnd.SelectSingleNode("ZALVENIATweenScale") != null)
                     {
-                        resultObject.gameObject.AddComponent<ZALVENIATweenScale>().InitAutoDestroyComponent(resultObject.localScale, CommonFunctions.ParseToVector3((resultEnd.SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value)), (float.Parse(resultEnd.SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value)), (float.Parse(resultEnd.SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value)), false);
+                        resultObject.gameObject.AddComponent<ZALVENIATweenScale>().InitAutoDestroyComponent(ingredientObject.localPosition, CommonFunctions.ParseToVector3((resultEnd.SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value)), (float.Parse(resultEnd.SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value)), (float.Parse(resultEnd.SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value)), false);
                     }
                     if (resultEnd.SelectSingleNode("ZALVENIATweenRotation") != null)
                     {
-                        resultObject.gameObject.AddComponent<ZALVENIATweenRotation>().InitAutoDestroyComponent(resultObject.localEulerAngles, CommonFunctions.ParseToVector3((resultEnd.SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value)), (float.Parse(resultEnd.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value)), (float.Parse(resultEnd.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value)), false);
+                        resultObject.gameObject.AddComponent<ZALVENIATweenRotation>().InitAutoDestroyComponent(ingredientObject.localPosition, CommonFunctions.ParseToVector3((resultEnd.SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value)), (float.Parse(resultEnd.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value)), (float.Parse(resultEnd.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value)), false);
                     }
                 }
             }

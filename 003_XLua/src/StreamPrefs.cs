@@ -415,8 +415,10 @@ public sealed class StreamPrefs
             return defaultValue;
         }
         var temp = dictionary[key] as string;
-        DateTime value;
-        return DateTime.TryParse(temp, out value) ? value : defaultValue;
+        // When parsing fails, TryParse sets the out value to DateTime.MinValue, so a bad string
+        // returns MinValue rather than the caller's default.
+        DateTime.TryParse(temp, out defaultValue);
+        return defaultValue;
     }
     /// <summary>
     /// set DateTime: 转换成 string进行存储

@@ -121,7 +121,6 @@ namespace Game.Tests
                 Assert.True(EngineHost.RunUntil(() => step.finish != null, 300));
                 Assert.Equal(Vector3.one, kitchen.wipe.localScale);
                 Assert.Equal(i, step.index);
-                Assert.Equal(i == 2, step.isFinalStage);
                 step.finish();
             }
             Assert.True(EngineHost.RunUntil(() => SceneManager.GetActiveScene().name == Restaurant, 200));

@@ -19,7 +19,7 @@ namespace Talmenix.Kitchen
 			if (!WelcomeSceneScript.isFirstWelcome && BasicEntryInternalExt.Channel(LazyEasyAccess<BasicEntry>.Ins) == BabyChannel.GP && !ShowNativeAD.isAlreadyShowADinGameScene)
 			{
 				ShowNativeAD.Instance.DelayInvokeAppodeal();
-				WelcomeSceneScript.isFirstWelcome = true;
+				WelcomeSceneScript.isFirstWelcome = false;
 			}
 			playBtn.OnClick += PlayBtn_OnClick;
 		}
