@@ -3,7 +3,8 @@ using UnityEngine.EventSystems;
 
 /// <summary>
 /// Turns a press on its object and the pointer's circling around the object's screen centre into
-/// spin angles (degrees, counter-clockwise positive), reported every frame while pressed.
+/// spin angles (degrees, counter-clockwise positive), reported each pressed frame the pointer turned
+/// and on the first frame it rests (a 0), so a still hold reports no spin.
 /// </summary>
 public class SpinInputReceiver : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
 {
@@ -11,6 +12,7 @@ public class SpinInputReceiver : MonoBehaviour, IPointerDownHandler, IPointerUpH
     private Camera eventCamera;
     private float lastPointerAngle;
     private float accumulatedSpinAngle;
+    private float previousSpinAngle;
 
     protected void Awake() { }
 
@@ -32,7 +34,9 @@ public class SpinInputReceiver : MonoBehaviour, IPointerDownHandler, IPointerUpH
         float lastSpinAngle = Mathf.DeltaAngle(lastPointerAngle, angle);
         lastPointerAngle = angle;
         accumulatedSpinAngle += lastSpinAngle;
-        OnSpinInputReceived(lastSpinAngle, accumulatedSpinAngle);
+        if (lastSpinAngle != 0f || previousSpinAngle != 0f)
+            OnSpinInputReceived(lastSpinAngle, accumulatedSpinAngle);
+        previousSpinAngle = lastSpinAngle;
     }
 
     public void OnPointerDown(PointerEventData eventData)
@@ -40,7 +44,7 @@ public class SpinInputReceiver : MonoBehaviour, IPointerDownHandler, IPointerUpH
         eventCamera = eventData.pressEventCamera;
         isPointerDown = true;
         lastPointerAngle = PointerAngle(eventData.position);
-        accumulatedSpinAngle = 0f;
+        accumulatedSpinAngle = previousSpinAngle = 0f;
         OnPointerInputReceived(true);
     }
 

@@ -994,7 +994,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void PressingNoodlesV1RunsThePressWhileThePointerHoldsItsInputUntilTheClipEnds()
+        public void PressingNoodlesV1RunsThePressWhileThePointerTurnsRoundTheCrankUntilTheClipEnds()
         {
             MainCamera();
             EngineHost.RegisterPrefab("Kitchen/NoodlePressStage/SubController", g =>
@@ -1024,10 +1024,10 @@ namespace Game.Tests
             Assert.Equal(0, completed);
 
             var hint = GameObject.Find("Hint");
-            EngineHost.Drag(hint, hint, 20);
+            EngineHost.Drag(hint, hint, 40);
             EngineHost.RunFrames(30);
-            Assert.Equal(0, completed);
-            EngineHost.Drag(hint, hint, 20);
+            Assert.True(hint.activeInHierarchy);
+            Crank(EngineHost.ScreenPointOf(hint), 20, 1);
             Assert.True(EngineHost.RunUntil(() => completed == 1, 100));
             Assert.Empty(EngineHost.Errors);
         }
