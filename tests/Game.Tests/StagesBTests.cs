@@ -1166,7 +1166,7 @@ namespace Game.Tests
         }
 
         // The freezer: its plate (below, sliding out towards the camera) carries the mango mousse, its spin
-        // knob sits at the centre.
+        // knob sits at the centre; its controller enters the running state on the running bool.
         static FreezingStageController Freezer()
         {
             MainCamera();
@@ -1175,6 +1175,7 @@ namespace Game.Tests
                 g.AddComponent<MangGuoMuSiFreezeProgress>().fluid = Cube("Fluid", g.transform, Vector3.zero).GetComponent<MeshRenderer>());
             var room = new GameObject("Room").transform;
             var box = new GameObject("Freezer", typeof(Animator));
+            box.GetComponent<Animator>().runtimeAnimatorController = new RuntimeAnimatorController { transitions = { ("开门", "running", "running", 0f) } };
             box.transform.SetParent(room);
             box.SetActive(false);
             var freezer = box.AddComponent<Freezer>();
@@ -1190,7 +1191,9 @@ namespace Game.Tests
             Wire(freezer, "spinTour", spinHint.AddComponent<TourObj>());
             spinHint.GetComponent<TourObj>().targetObj = new GameObject("Hand");
             Wire(freezer, "spinDetector", knob);
-            Wire(freezer, "indicator", new GameObject("Needle").AddComponent<FreezerIndicator>());
+            var needle = new GameObject("Needle").AddComponent<FreezerIndicator>();
+            Wire(needle, "maxRot", 60f);
+            Wire(freezer, "indicator", needle);
             Wire(freezer, "animLerpSpeed", 5f);
             Wire(freezer, "animSlowDownDelay", 0.5f);
             foreach (var fx in new[] { "runningFx", "openFx", "freezeFx" })
@@ -1224,6 +1227,8 @@ namespace Game.Tests
 
             Crank(EngineHost.ScreenPointOf(GameObject.Find("Knob")), 20, 2);
             Assert.Equal(1f, stage.freezer.Progress);
+            Assert.Equal(60f, GameObject.Find("Needle").transform.eulerAngles.x, 3);
+            Assert.False(GameObject.Find("Knob").GetComponent<SpinGestureDetection>().enabled);
             Assert.True(EngineHost.RunUntil(() => completed == 1, 300));
             Assert.Equal(-1f, plate.transform.localPosition.z, 3);
             Assert.Null(GameObject.Find("Fluid"));

@@ -2,8 +2,8 @@
 // Play/CrossFade switch the state at once; a state's normalizedTime runs by Time.deltaTime * speed (times the
 // state's speed parameter, if the controller names one) each frame the animator is enabled (every state lasts 1 s).
 // Each frame the controller's clip events whose time the state passed are sent to the animator's object, and its
-// first transition whose conditions hold is taken. Behaviours listed on the controller get OnStateExit/OnStateEnter
-// at each switch and OnStateUpdate each frame.
+// first transition whose conditions hold is taken, consuming a trigger it tests (a bool stays set). Behaviours listed
+// on the controller get OnStateExit/OnStateEnter at each switch and OnStateUpdate each frame.
 using System.Collections.Generic;
 using System.Text;
 
@@ -15,6 +15,7 @@ namespace UnityEngine
         float _speed = 1f;
         [System.NonSerialized] Dictionary<int, object> _params;
         [System.NonSerialized] Dictionary<int, (int name, int path, float t)> _states;
+        [System.NonSerialized] HashSet<int> _triggers;
 
         Dictionary<int, object> Params => _params ??= new Dictionary<int, object>();
         Dictionary<int, (int name, int path, float t)> States => _states ??= new Dictionary<int, (int, int, float)>();
@@ -22,7 +23,7 @@ namespace UnityEngine
         public RuntimeAnimatorController runtimeAnimatorController
         {
             get => _controller;
-            set { _controller = value; _params = null; _states = null; }
+            set { _controller = value; _params = null; _states = null; _triggers = null; }
         }
 
         public float speed { get => _speed; set => _speed = value; }
@@ -40,7 +41,7 @@ namespace UnityEngine
 
         T Get<T>(int id) => Params.TryGetValue(id, out var v) && v is T t ? t : default;
         public void SetTrigger(string name) => SetTrigger(StringToHash(name));
-        public void SetTrigger(int id) => Params[id] = true;
+        public void SetTrigger(int id) { Params[id] = true; (_triggers ??= new HashSet<int>()).Add(id); }
         public void ResetTrigger(string name) => ResetTrigger(StringToHash(name));
         public void ResetTrigger(int id) => Params[id] = false;
         public void SetBool(string name, bool value) => Params[StringToHash(name)] = value;
@@ -110,7 +111,7 @@ namespace UnityEngine
                 foreach (var tr in _controller.transitions)
                     if ((tr.from == "" || info.IsName(tr.from)) && (tr.trigger == "" || Get<bool>(StringToHash(tr.trigger))) && s.t >= tr.exitTime)
                     {
-                        if (tr.trigger != "") ResetTrigger(tr.trigger);
+                        if (_triggers != null && _triggers.Remove(StringToHash(tr.trigger))) ResetTrigger(tr.trigger);
                         Switch(tr.to, 0, layer, 0f);
                         break;
                     }
