@@ -1,6 +1,7 @@
 // Stand-in of XLua's ObjectTranslator: moves values between C# and Lua. A C# object reaches Lua as a userdata
 // holding its slot in this translator; its fields, properties and methods are reached by reflection, and a
-// System.Type also gives its static members and constructors.
+// System.Type also gives its static members and constructors. Reflection objects (MemberInfo, Type included)
+// show none of their own members, so Lua reaches only what the public members give.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -171,7 +172,7 @@ namespace XLua
         {
             object o = Get(l, 1);
             if (o is IList list && l.IsInteger(2)) Push(l, list[(int)l.ToInteger(2)]);
-            else if (!(o is Type t && PushMember(l, null, t, l.ToString(2, false), true)) && !PushMember(l, o, o.GetType(), l.ToString(2, false), false)) l.PushNil();
+            else if (!(o is Type t && PushMember(l, null, t, l.ToString(2, false), true)) && (o is MemberInfo || !PushMember(l, o, o.GetType(), l.ToString(2, false), false))) l.PushNil();
             return 1;
         }
 

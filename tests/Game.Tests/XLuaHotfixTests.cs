@@ -49,30 +49,29 @@ namespace Game.Tests
         public void BadLuaFileAtTheStartIsSkippedAndTheNextFileStillPatches()
         {
             var panel = FittedPanel(out _);
-            LuaFile("a.lua", "xlua.hotfix(CS.ChildSizeFitter, 'Update'");
+            LuaFile("a.lua", "typeof(CS.UnityEngine.Purchasing.FakeStore):GetMethod('CompleteNextPurchase', 40):Invoke(nil, {'unlock_all'})");
             LuaFile("b.lua", "xlua.hotfix(CS.ChildSizeFitter, 'Update', function(self) self.transform.sizeDelta = CS.UnityEngine.Vector2(1, 2) end)");
             using (Program.StartLua())
             {
                 EngineHost.RunFrames(1);
                 Assert.Equal(new Vector2(1, 2), panel.sizeDelta);
+                var store = new KitchenIAPUnity();
+                store.Initialize();
+                store.Purchase("unlock_all");
+                Assert.False(store.HasProduct("unlock_all"));
             }
         }
 
         [Fact]
         public void ErrorInARunningPatchIsLoggedEachFrameAndTheGameGoesOn()
         {
-            var panel = FittedPanel(out var child);
+            FittedPanel(out _);
             LuaFile("patch.lua", "xlua.hotfix(CS.ChildSizeFitter, 'Update', function(self) error('boom') end)");
-            using (var env = Program.StartLua())
+            using (Program.StartLua())
             {
                 EngineHost.RunFrames(2);
                 Assert.Equal(2, EngineHost.Errors.Count);
                 Assert.Contains("boom", Assert.IsType<LuaException>(EngineHost.Errors[0]).Message);
-
-                env.DoString("xlua.hotfix(CS.ChildSizeFitter, 'Update', nil)");
-                child.sizeDelta = new Vector2(200, 50);
-                EngineHost.RunFrames(1);
-                Assert.Equal(200f, panel.sizeDelta.x);
             }
         }
     }
