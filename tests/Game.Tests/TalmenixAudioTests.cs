@@ -39,7 +39,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void LocalizedDatasetGivesTheClipOfTheCurrentLanguage()
+        public void LocalizedDatasetGivesTheClipOfTheCurrentLanguageElseTheFirst()
         {
             EngineHost.SetSystemLanguage(SystemLanguage.Chinese);
             AudioMaster.LocalizedKey = LazyEasyAccess<BasicEntry>.Ins;
@@ -48,6 +48,8 @@ namespace Game.Tests
             set.dataset = new[] { "en", "zh" }.Select(lang => new AudioDataDetailCollection
                 { lang = lang, clips = new[] { new AudioDataDetail { key = "00002", val = Resources.Load<AudioClip>("audio/voice/" + lang + "/00002") } } }).ToArray();
             Assert.Same(Resources.Load<AudioClip>("audio/voice/zh/00002"), set.GetClip("00002"));
+            EngineHost.SetSystemLanguage(SystemLanguage.Japanese);
+            Assert.Same(Resources.Load<AudioClip>("audio/voice/en/00002"), set.GetClip("00002"));
         }
 
         [Fact]

@@ -22,7 +22,7 @@ namespace Talmenix.Uno
 
         /// <summary>
         /// A plain dataset reads its first collection, a localized one the collection of the current
-        /// language (AudioMaster.LocalizedKey); an empty dataset array throws.
+        /// language (AudioMaster.LocalizedKey), else its first; an empty dataset array throws.
         /// </summary>
         public AudioClip GetClip(string key)
         {
@@ -35,7 +35,7 @@ namespace Talmenix.Uno
             else
             {
                 //是多语言表情
-                AudioDataDetailCollection current = Array.Find(dataset, d => d.lang == AudioMaster.LocalizedKey.GetKey());
+                AudioDataDetailCollection current = Array.Find(dataset, d => d.lang == AudioMaster.LocalizedKey.GetKey()) ?? dataset[0];
                 return GetClipFromAudioDataField(current, key);
             }
         }
