@@ -12,6 +12,7 @@ public class CanvasManager : KSingleton<CanvasManager>
     public GameObject mask;
 
     static UnityAction onfunc;
+    int payLocks;
 
     protected override void Awake()
     {
@@ -93,7 +94,7 @@ public class CanvasManager : KSingleton<CanvasManager>
     public void LockBtnInPay(Args data)
     {
         int isLock = int.Parse(data.sender as string);
-        btn_CookBook.IsPlayMoney = isLock == 1 ? true : false;
+        btn_CookBook.IsPlayMoney = (payLocks += isLock == 1 ? 1 : -1) > 0;
     }
     /// <summary>
     /// 显示遮罩

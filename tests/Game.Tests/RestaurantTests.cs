@@ -155,6 +155,8 @@ namespace Game.Tests
             Assert.Equal(wanted, Ordered(hall, 0));
             Assert.Equal(2, PlayerPrefs.GetInt("product-" + other));
 
+            // A second customer is let in while both dishes are on offer (with one dish left, one seat at a time).
+            Assert.True(EngineHost.RunUntil(() => Seated(hall, 1) != null, 400));
             var right = Piece(hall, wanted);
             int id = right.GetComponent<PropAtrribute>().ID;
             EngineHost.Drag(right, customer.gameObject);
@@ -169,6 +171,18 @@ namespace Game.Tests
             Assert.Equal(wanted == "chaodan" ? 7 : 5, Coin(0).Price);
             EngineHost.Click(hall.bookButton.gameObject);
             Assert.False(hall.book.activeSelf);
+
+            Assert.True(EngineHost.RunUntil(() => Ordered(hall, 1) != null, 600));
+            EngineHost.Drag(Piece(hall, Ordered(hall, 1)), Seated(hall, 1).gameObject);
+            Assert.True(EngineHost.RunUntil(() => Coin(1) != null, 120));
+            EngineHost.Click(Coin(0).gameObject);
+            EngineHost.RunFrames(63);
+            EngineHost.Click(hall.bookButton.gameObject);
+            Assert.False(hall.book.activeSelf);
+            EngineHost.Click(Coin(1).gameObject);
+            EngineHost.RunFrames(63);
+            EngineHost.Click(hall.bookButton.gameObject);
+            Assert.True(hall.book.activeSelf);
             Assert.Empty(EngineHost.Errors);
         }
 
