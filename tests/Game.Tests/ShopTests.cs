@@ -6,6 +6,7 @@ using DraveTia.Event;
 using Talmenix.BabyModule;
 using Talmenix.Uno;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using UnityEngine.Purchasing;
 using UnityEngine.UI;
@@ -132,14 +133,6 @@ namespace Game.Tests
 
         static bool Playing(string voice) => UnityEngine.Object.FindObjectsOfType<AudioSource>().Any(s => s.isPlaying && s.clip != null && s.clip.name.EndsWith(voice));
 
-        // What the game's pointer trigger on the confirm button forwards (the prefab's EventTrigger entries).
-        class HoldTrigger : EventTrigger
-        {
-            public IAPConfirmWin win;
-            public override void OnPointerDown(PointerEventData e) => win.OnFingerDown();
-            public override void OnPointerUp(PointerEventData e) => win.OnFingerUp();
-        }
-
         static void Hold(GameObject target, int frames)
         {
             EngineHost.SetMousePosition(EngineHost.ScreenPointOf(target));
@@ -231,7 +224,8 @@ namespace Game.Tests
 
         // ---- unlock all, version 1 ----
 
-        // The unlock-all screen as its prefab holds it: detail window, hold-to-confirm window, info line.
+        // The unlock-all screen as its prefab holds it: detail window, hold-to-confirm window (its button's EventTrigger
+        // entries: pointer down and up to OnFingerDown and OnFingerUp), info line.
         static IAPController UnlockScreen(Transform canvas)
         {
             var root = Ui("iap_canvas", canvas, 0, 0);
@@ -247,7 +241,13 @@ namespace Game.Tests
             confirm.label = Ui<Text>("label", confirm.transform, 0, 150);
             confirm.confirmButton = Ui<Button>("hold", confirm.transform, 0, -150);
             confirm.confirmButton.image = confirm.confirmButton.GetComponent<Image>();
-            confirm.confirmButton.gameObject.AddComponent<HoldTrigger>().win = confirm;
+            var hold = confirm.confirmButton.gameObject.AddComponent<EventTrigger>();
+            foreach (var (id, call) in new[] { (EventTriggerType.PointerDown, (UnityAction)confirm.OnFingerDown), (EventTriggerType.PointerUp, confirm.OnFingerUp) })
+            {
+                var entry = new EventTrigger.Entry { eventID = id };
+                EngineHost.AddPersistentListener(entry.callback, call);
+                hold.triggers.Add(entry);
+            }
             var info = Ui<Text>("info", root.transform, 0, 300);
             ctrl.info = info.gameObject.AddComponent<IAPInfo>();
             root.SetActive(true);
