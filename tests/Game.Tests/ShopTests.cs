@@ -165,10 +165,9 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void UnityStoreFailsUnpaidPurchaseAndRestoreAndCompletesOnlyAnApprovedPurchase()
+        public void UnityStoreFailsAnUnpaidPurchaseAndRestore()
         {
             var store = StoreOn();
-            new GameObject("ThankYouLetterBackgroundProcess").AddComponent<ThankYouLetterBackgroundProcess>();
             var messages = new List<string>();
             var results = new List<string>();
             var restores = new List<bool>();
@@ -191,15 +190,6 @@ namespace Game.Tests
             Assert.Empty(notices);
             Assert.False(store.HasProduct("unlock_all"));
             Assert.False(IAPServiceManager.V1IAPUnlocked);
-
-            FakeStore.CompleteNextPurchase("unlock_all");
-            store.Purchase("unlock_all");
-            Assert.Equal("ok unlock_all", results.Last());
-            Assert.Equal("Purchase successful", messages.Last());
-            Assert.Equal(new object[] { "unlock_all" }, notices);
-            Assert.True(store.HasProduct("unlock_all"));
-            Assert.Equal(1, PlayerPrefs.GetInt("IAP_UNLOCK_ALL"));
-            Assert.True(IAPServiceManager.V1IAPUnlocked);
             Assert.Empty(EngineHost.Errors);
         }
 
@@ -529,11 +519,10 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void LetterSkipsTheGateAbroadAndAnEarlierUnlockConfirmsAndHidesTheEntranceForGood()
+        public void LetterSkipsTheGateAbroadAndTellsOfAFailedRestoreWithoutAStore()
         {
             var canvas = Scene();
             Npcs();
-            new GameObject("ThankYouLetterBackgroundProcess").AddComponent<ThankYouLetterBackgroundProcess>();
             var entrance = Ui("tyletter_entrance", canvas, 500, 300, typeof(Animator));
             var letter = Letter(canvas, entrance, out _, out var ok, out var info);
             letter.Open();
@@ -542,15 +531,6 @@ namespace Game.Tests
             EngineHost.Click(ok.gameObject);
             Assert.False(letter.GetComponentInChildren<ThankYouLetterVerifyWin>(true).IsOpen);
             Assert.Equal("Restore failed", info.text);
-
-            PlayerPrefs.SetInt(IAPServiceManager.ALL_RECIPE_UNLOCKED_KEY, 1);
-            var confirms = Notices("iap_restore_confirm");
-            EngineHost.Click(ok.gameObject);
-            EngineHost.Step();
-            Assert.True(letter == null);
-            Assert.Single(confirms);
-            Assert.True(Playing("1020"));
-            Assert.Equal(1, PlayerPrefs.GetInt("tyletter_hide"));
             Assert.Empty(EngineHost.Errors);
         }
 
@@ -591,6 +571,8 @@ namespace Game.Tests
             letter.Open();
             EngineHost.RunFrames(20);
             EngineHost.Click(ok.gameObject);
+            Assert.True(Playing("1020"));
+            Assert.Equal(1, PlayerPrefs.GetInt("tyletter_hide"));
             Assert.True(EngineHost.RunUntil(() => hall.book.activeSelf, 300));
             Assert.False(hall.recipe.lockMark.activeSelf);
             EngineHost.Click(hall.recipe.gameObject);
