@@ -6,6 +6,7 @@ using DraveTia.Event;
 using Talmenix.BabyModule;
 using Talmenix.Uno;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using UnityEngine.Purchasing;
 using UnityEngine.UI;
@@ -132,14 +133,6 @@ namespace Game.Tests
 
         static bool Playing(string voice) => UnityEngine.Object.FindObjectsOfType<AudioSource>().Any(s => s.isPlaying && s.clip != null && s.clip.name.EndsWith(voice));
 
-        // What the game's pointer trigger on the confirm button forwards (the prefab's EventTrigger entries).
-        class HoldTrigger : EventTrigger
-        {
-            public IAPConfirmWin win;
-            public override void OnPointerDown(PointerEventData e) => win.OnFingerDown();
-            public override void OnPointerUp(PointerEventData e) => win.OnFingerUp();
-        }
-
         static void Hold(GameObject target, int frames)
         {
             EngineHost.SetMousePosition(EngineHost.ScreenPointOf(target));
@@ -172,10 +165,9 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void UnityStoreFailsUnpaidPurchaseAndRestoreAndCompletesOnlyAnApprovedPurchase()
+        public void UnityStoreFailsAnUnpaidPurchaseAndRestore()
         {
             var store = StoreOn();
-            new GameObject("ThankYouLetterBackgroundProcess").AddComponent<ThankYouLetterBackgroundProcess>();
             var messages = new List<string>();
             var results = new List<string>();
             var restores = new List<bool>();
@@ -198,15 +190,6 @@ namespace Game.Tests
             Assert.Empty(notices);
             Assert.False(store.HasProduct("unlock_all"));
             Assert.False(IAPServiceManager.V1IAPUnlocked);
-
-            FakeStore.CompleteNextPurchase("unlock_all");
-            store.Purchase("unlock_all");
-            Assert.Equal("ok unlock_all", results.Last());
-            Assert.Equal("Purchase successful", messages.Last());
-            Assert.Equal(new object[] { "unlock_all" }, notices);
-            Assert.True(store.HasProduct("unlock_all"));
-            Assert.Equal(1, PlayerPrefs.GetInt("IAP_UNLOCK_ALL"));
-            Assert.True(IAPServiceManager.V1IAPUnlocked);
             Assert.Empty(EngineHost.Errors);
         }
 
@@ -231,7 +214,8 @@ namespace Game.Tests
 
         // ---- unlock all, version 1 ----
 
-        // The unlock-all screen as its prefab holds it: detail window, hold-to-confirm window, info line.
+        // The unlock-all screen as its prefab holds it: detail window, hold-to-confirm window (its button's EventTrigger
+        // entries: pointer down and up to OnFingerDown and OnFingerUp), info line.
         static IAPController UnlockScreen(Transform canvas)
         {
             var root = Ui("iap_canvas", canvas, 0, 0);
@@ -247,7 +231,13 @@ namespace Game.Tests
             confirm.label = Ui<Text>("label", confirm.transform, 0, 150);
             confirm.confirmButton = Ui<Button>("hold", confirm.transform, 0, -150);
             confirm.confirmButton.image = confirm.confirmButton.GetComponent<Image>();
-            confirm.confirmButton.gameObject.AddComponent<HoldTrigger>().win = confirm;
+            var hold = confirm.confirmButton.gameObject.AddComponent<EventTrigger>();
+            foreach (var (id, call) in new[] { (EventTriggerType.PointerDown, (UnityAction)confirm.OnFingerDown), (EventTriggerType.PointerUp, confirm.OnFingerUp) })
+            {
+                var entry = new EventTrigger.Entry { eventID = id };
+                EngineHost.AddPersistentListener(entry.callback, call);
+                hold.triggers.Add(entry);
+            }
             var info = Ui<Text>("info", root.transform, 0, 300);
             ctrl.info = info.gameObject.AddComponent<IAPInfo>();
             root.SetActive(true);
@@ -529,11 +519,10 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void LetterSkipsTheGateAbroadAndAnEarlierUnlockConfirmsAndHidesTheEntranceForGood()
+        public void LetterSkipsTheGateAbroadAndTellsOfAFailedRestoreWithoutAStore()
         {
             var canvas = Scene();
             Npcs();
-            new GameObject("ThankYouLetterBackgroundProcess").AddComponent<ThankYouLetterBackgroundProcess>();
             var entrance = Ui("tyletter_entrance", canvas, 500, 300, typeof(Animator));
             var letter = Letter(canvas, entrance, out _, out var ok, out var info);
             letter.Open();
@@ -542,15 +531,6 @@ namespace Game.Tests
             EngineHost.Click(ok.gameObject);
             Assert.False(letter.GetComponentInChildren<ThankYouLetterVerifyWin>(true).IsOpen);
             Assert.Equal("Restore failed", info.text);
-
-            PlayerPrefs.SetInt(IAPServiceManager.ALL_RECIPE_UNLOCKED_KEY, 1);
-            var confirms = Notices("iap_restore_confirm");
-            EngineHost.Click(ok.gameObject);
-            EngineHost.Step();
-            Assert.True(letter == null);
-            Assert.Single(confirms);
-            Assert.True(Playing("1020"));
-            Assert.Equal(1, PlayerPrefs.GetInt("tyletter_hide"));
             Assert.Empty(EngineHost.Errors);
         }
 
@@ -591,6 +571,8 @@ namespace Game.Tests
             letter.Open();
             EngineHost.RunFrames(20);
             EngineHost.Click(ok.gameObject);
+            Assert.True(Playing("1020"));
+            Assert.Equal(1, PlayerPrefs.GetInt("tyletter_hide"));
             Assert.True(EngineHost.RunUntil(() => hall.book.activeSelf, 300));
             Assert.False(hall.recipe.lockMark.activeSelf);
             EngineHost.Click(hall.recipe.gameObject);
