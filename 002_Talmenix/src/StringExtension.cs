@@ -55,7 +55,7 @@ namespace Talmenix
             for (int i = 0; i < value.Length; i++)
             {
                 result += value[i];
-                if (value[i] != separator && (i == 0 || value[i - 1] != separator) && (i == value.Length - 1 || value[i + 1] != separator))
+                if (value[i] != separator && (i == value.Length - 1 || value[i + 1] != separator))
                 {
                     if(i!=value.Length-1)
                         result += separator;
