@@ -208,6 +208,8 @@ namespace Talmenix.Uno.AssetBundleManager
                         UnityEngine.Debug.LogError("资源地址解析出错：JSONNode解析出错");
                     }
                     truePath = url.Value;
+                    streamReader.Close();
+                    httpWebResponse.Close();
                 }
                 else
                 {
