@@ -264,6 +264,13 @@ namespace Talmenix.Uno
             bool isMutiple = options.PlayMode == AudioPlayMode.Multiple
                              || options.PlayMode == AudioPlayMode.MultipleIgnoreSameKey;
 
+            if (clip == null)
+            {
+                if (data != null)
+                    DisposeAudio(data);
+                return AudioData.Empty;
+            }
+
             // 更改AudioClip名字为Key，unload的时候方便用名字进行查找
             clip.name = options.Key;
 
