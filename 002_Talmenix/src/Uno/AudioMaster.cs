@@ -116,9 +116,9 @@ namespace Talmenix.Uno
 
             get { return _pool; }
 
-            // Every assignment, whatever the value, leaves the pool null, so new channels and
-            // preloaded sources are never pooled.
-            set { _pool = null; }
+            // The assigned pool is used by channels created afterwards and by preloaded
+            // sources.
+            set { _pool = value; }
 
 
 
