@@ -16,6 +16,9 @@ namespace Talmenix.Uno
 
         private AudioData _data;
 
+        // Set once Complete has fired for the current play, so it fires once per play.
+        private bool _completed;
+
 
 
         public AudioData Data
@@ -35,6 +38,8 @@ namespace Talmenix.Uno
 
 
                 _data = value;
+
+                _completed = false;
 
             }
 
@@ -79,6 +84,12 @@ namespace Talmenix.Uno
 
             {
 
+                if (_completed)
+
+                    return;
+
+                _completed = true;
+
                 // OnComplete
 
                 Data.Complete.Invoke();
@@ -97,6 +108,14 @@ namespace Talmenix.Uno
                     Data = null;
 
                 }
+
+            }
+
+            else
+
+            {
+
+                _completed = false;
 
             }
 
