@@ -28,7 +28,7 @@ public class BakeBoxDoor : MonoBehaviour
 
     public void OpenDoorImmediate()
     {
-        transform.RotateAround(point.position, point.position - pointNext, -90);
+        transform.RotateAround(point.position, point.position - pointNext, 90);
     }
 
     public void OpenDoor()
