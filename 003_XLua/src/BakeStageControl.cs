@@ -52,7 +52,7 @@ public class BakeStageControl : MonoBehaviour, CookingStageInterface
 	{
 		// Looked up on every progress event; the ingredient prefab may carry no IBakeProgress, in
 		// which case the progress is ignored.
-		var bp = ingredient.GetComponent<IBakeProgress>();
+		var bp = ingredient != null ? ingredient.GetComponent<IBakeProgress>() : null;
 		if (bp != null)
 		{
 			bp.BakeProgress(e.progress);
@@ -76,7 +76,7 @@ public class BakeStageControl : MonoBehaviour, CookingStageInterface
 	{
 		oven.Open(true);
 		//放入材料到烤箱
-		var p = BakeProcessBase.FindByPlace(ingredient, BakeProcessBase.ProcessPlace.Pre);
+		var p = ingredient != null ? BakeProcessBase.FindByPlace(ingredient, BakeProcessBase.ProcessPlace.Pre) : null;
 		if (p != null)
 		{
 			p.StartProcess();
@@ -93,7 +93,7 @@ public class BakeStageControl : MonoBehaviour, CookingStageInterface
 
 	IEnumerator StageOverCoroutine()
 	{
-		var op = BakeProcessBase.FindByPlace(ingredient, BakeProcessBase.ProcessPlace.Post);
+		var op = ingredient != null ? BakeProcessBase.FindByPlace(ingredient, BakeProcessBase.ProcessPlace.Post) : null;
 		if (op != null)
 		{
 			op.StartProcess();
