@@ -329,12 +329,15 @@ public class BarbecueStageSubController : CookingStageBaseController {
         ProgressBar.Instance.SetSpeed(1);
         this.isBeingBarbecued = true;
         // The parent is cleared before Destroy. Destroy takes effect only at the end of the frame,
-        // so without this childCount would never drop and the loop would never end. The plate
-        // joins condimentParent only in CondimentStep, so it is not destroyed here.
+        // so without this childCount would never drop and the loop would never end. On a replay
+        // the plate is still under condimentParent from CondimentStep, so it is detached but not
+        // destroyed here.
         while (condimentParent.childCount > 0) {
             Transform child = condimentParent.GetChild(0);
             child.parent = null;
-            Destroy(child.gameObject);
+            if (child != condimentPlate) {
+                Destroy(child.gameObject);
+            }
         }
     }
 
