@@ -68,6 +68,9 @@ public class BezierControl : MonoBehaviour
 	private IEnumerator LDoMoveByBezierS()
 	{
 		float index = 0f;
+		int id = this.id;
+		int charId = this.charId;
+		Action complete = _complete;
 		target1[id].position = bezier[charId].bze[id].GetVector(0f);
 		target1[id].gameObject.SetActive(true);
 		// The tween writes index, which the loop reads each frame. Id 10 lets DOTween.Kill(10)
@@ -85,12 +88,15 @@ public class BezierControl : MonoBehaviour
 		// Cleared before the callback so OnEnable does not replay a finished walk and a walk
 		// started from _complete is not lost.
 		Coroutines = null;
-		_complete();
+		complete();
 	}
 
 	private IEnumerator EDoMoveByBeziers()
 	{
 		float index = 1f;
+		int id = this.id;
+		int charId = this.charId;
+		Action complete = _complete;
 		target[id].position = bezier[charId].bze[id].GetVector(1f);
 		target[id].gameObject.SetActive(true);
 		DOTween.To(n => index = n, 1f, 0f, 3f).SetEase(Ease.Linear).SetId(10);
@@ -103,7 +109,7 @@ public class BezierControl : MonoBehaviour
 		}
 
 		Coroutines = null;
-		_complete();
+		complete();
 		SoundData.StopFootStepSound(charId);
 	}
 }
