@@ -34,6 +34,7 @@ public class BoilingPot : MonoBehaviour
     [XLua.BlackList]
     public void Stir(Transform trans)
     {
+        StirProgress = 0;
         tour.StartTour();
         // Progress is forced to exactly 1 on completion, so callers comparing StirProgress == 1
         // see a clean end value.
