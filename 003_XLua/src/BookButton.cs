@@ -53,12 +53,12 @@ public class BookButton : MonoBehaviour
     /// </summary>
     public void FlipROver()
     {
-        // Turns forward only from Left, and the new state is Middle.
+        // Turns forward only from Left, and the new state is Right.
         if (FlipState == RePlaceBState.Left)
         {
             bookButAnim.SetTrigger("正翻");
             HidePropButList();
-            FlipState = RePlaceBState.Middle;
+            FlipState = RePlaceBState.Right;
             DOVirtual.DelayedCall(0.7f, () =>
                 {
                     AppearPropButList();

@@ -4,6 +4,5 @@
 public enum RePlaceBState
 {
     Left,
-    Middle,
     Right
 }
