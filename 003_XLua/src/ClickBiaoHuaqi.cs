@@ -109,7 +109,7 @@ public class ClickBiaoHuaqi : MonoBehaviour, IBeginDragHandler, IDragHandler, IE
                 // 0..15; with strength 23 the finish threshold is 23 / 5 * 0.4 = 1.84.
                 now = Mathf.Clamp(now, 0, 0.15f) * 100;
 
-                if (now >= strength / 5 * 0.4f)
+                if (!isPlayEnd && now >= strength / 5 * 0.4f)
                 {
                     isPlayEnd = true;
                     // The collider is disabled so no new drag starts while the finish plays out in
