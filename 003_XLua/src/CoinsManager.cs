@@ -52,8 +52,8 @@ public class CoinsManager : KSingleton<CoinsManager>
                 Vector3 coinWorldViewport = Camera.main.WorldToViewportPoint(coinTransform.position);
                 Vector3 pos1 = new Vector3(aimpos.x, aimpos.y, coinWorldViewport.z);
                 Vector3 pos = Camera.main.ViewportToWorldPoint(pos1);
-           // Moves this manager's own transform, not coinTransform.
-           transform.DOMove(pos,durTime);
+           // Moves coinTransform to the target.
+           coinTransform.DOMove(pos,durTime);
         }
     }
 }
