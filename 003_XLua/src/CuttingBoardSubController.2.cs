@@ -424,13 +424,13 @@ public partial class CuttingBoardSubController : CookingStageBaseController
         {
             for (int i = 0; i < sampleSteps; i++)
             {
-                // The knife goes to the centre of the x and z ranges and steps through the y range
-                // from min upward. With 10 steps, i / 10 runs 0, 0.1 … 0.9, so the top of the
-                // range is never reached.
+                // The knife goes to the centre of the x and y ranges and steps through the z range
+                // from min toward max. With 10 steps, i / 10 runs 0, 0.1 … 0.9, so the far end of
+                // the range is never reached.
                 knifeTargetLocation = new Vector3((boundTop.x + boundTop.y) / 2,
-                    (boundMid.x + boundMid.y) / 2,
-                    Mathf.Lerp(boundBottom.x, boundBottom.y, i / sampleSteps));
-                // Tip and end are moved to span the full x range at the current height, so
+                    (boundBottom.x + boundBottom.y) / 2,
+                    Mathf.Lerp(boundMid.x, boundMid.y, i / sampleSteps));
+                // Tip and end are moved to span the full x range at the knife's height and depth, so
                 // ChopIngredient and CutIngredient code that reads them sees a line across the
                 // whole ingredient.
                 ingredientTipTransform.position = new Vector3(boundTop.x, knifeTargetLocation.y, knifeTargetLocation.z);
@@ -464,8 +464,8 @@ public partial class CuttingBoardSubController : CookingStageBaseController
         for (int i = 0; i < dropSteps; i++)
         {
             knifeTargetLocation = new Vector3((boundTop.x + boundTop.y) / 2,
-                (boundMid.x + boundMid.y) / 2,
-                Mathf.Lerp(boundBottom.x, boundBottom.y, i / dropSteps));
+                (boundBottom.x + boundBottom.y) / 2,
+                Mathf.Lerp(boundMid.x, boundMid.y, i / dropSteps));
             ingredientTipTransform.position = new Vector3(boundTop.x, knifeTargetLocation.y, knifeTargetLocation.z);
             ingredientEndTransform.position = new Vector3(boundTop.y, knifeTargetLocation.y, knifeTargetLocation.z);
             chopTool.transform.position = knifeTargetLocation + new Vector3(-0.122f, 0.14f, 0);
