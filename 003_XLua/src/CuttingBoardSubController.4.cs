@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
 using System.Xml;
+using System.Globalization;
 using DraveTia;
 
 public partial class CuttingBoardSubController : CookingStageBaseController
@@ -31,13 +32,13 @@ public partial class CuttingBoardSubController : CookingStageBaseController
 			brushTool.gameObject.AddComponent<LDFWTweenPosition>().InitAutoDestroyComponent(
 				CommonFunctions.ParseToVector3(node_Step_BianShi.SelectSingleNode("Tool").SelectSingleNode("LDFWTweenPosition").Attributes["from"].Value),
 				CommonFunctions.ParseToVector3(node_Step_BianShi.SelectSingleNode("Tool").SelectSingleNode("LDFWTweenPosition").Attributes["to"].Value),
-				float.Parse(node_Step_BianShi.SelectSingleNode("Tool").SelectSingleNode("LDFWTweenPosition").Attributes["time"].Value),
-				float.Parse(node_Step_BianShi.SelectSingleNode("Tool").SelectSingleNode("LDFWTweenPosition").Attributes["delay"].Value),true);
+				float.Parse(node_Step_BianShi.SelectSingleNode("Tool").SelectSingleNode("LDFWTweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture),
+				float.Parse(node_Step_BianShi.SelectSingleNode("Tool").SelectSingleNode("LDFWTweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture),true);
 			// The tool sound plays once 20% of the tool's entry tween has elapsed. The wait that
 			// follows adds another 90%, so input starts just after the tween ends.
-			yield return new WaitForSeconds(float.Parse(node_Step_BianShi.SelectSingleNode("Tool").SelectSingleNode("LDFWTweenPosition").Attributes["time"].Value)*0.2f);
+			yield return new WaitForSeconds(float.Parse(node_Step_BianShi.SelectSingleNode("Tool").SelectSingleNode("LDFWTweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture)*0.2f);
 			AudioManager.Play("audio/sfx/CJ03_01", AudioPlayMode.Multiple);
-			yield return new WaitForSeconds(float.Parse(node_Step_BianShi.SelectSingleNode("Tool").SelectSingleNode("LDFWTweenPosition").Attributes["time"].Value)*0.9f);
+			yield return new WaitForSeconds(float.Parse(node_Step_BianShi.SelectSingleNode("Tool").SelectSingleNode("LDFWTweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture)*0.9f);
 		}
 		
 		//如果检测到鼠标从上滑下来
@@ -47,7 +48,7 @@ public partial class CuttingBoardSubController : CookingStageBaseController
 		// The swipe is treated as already starting at the top, so the first downward swipe counts
 		// without a prior upward move.
 		controller.isTopReached = true;
-		controller.h = float.Parse(node_Step_BianShi.Attributes["h"].Value);
+		controller.h = float.Parse(node_Step_BianShi.Attributes["h"].Value, CultureInfo.InvariantCulture);
 		uiController.SwitchAllUICollection(false);
 		uiController.SwitchUICollection("BrushStep");
 		indicationUISetController = CuttingBoardStageUIMainController.instance.brushUIInputReceiver.transform.parent.GetComponent<IndicationUISetController>();
@@ -104,6 +105,9 @@ public partial class CuttingBoardSubController : CookingStageBaseController
 				if (ingredients==null)
 				{
 					Debug.Log("list is null");
+					controller.isCut = false;
+					uiController.SwitchUICollection("BrushStep");
+					continue;
 				}
 				
 				foreach (GameObject ing in ingredients)
@@ -124,7 +128,7 @@ public partial class CuttingBoardSubController : CookingStageBaseController
 				//新的切片
 				currentIngredient = ingredients[ingredients.Length - 1].transform;
 				controller = currentIngredient.gameObject.GetComponent<BrushInputController>();
-				controller.h = float.Parse(node_Step_BianShi.Attributes["h"].Value);
+				controller.h = float.Parse(node_Step_BianShi.Attributes["h"].Value, CultureInfo.InvariantCulture);
 				// The split piece is put back where the previous ingredient was, so the next swipe
 				// starts from the same spot.
 				ingredients[ingredients.Length - 1].transform.localPosition = originalPosition;
