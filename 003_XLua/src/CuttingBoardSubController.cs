@@ -88,7 +88,7 @@ public partial class CuttingBoardSubController : CookingStageBaseController
                                                                 float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value),
                                                                 float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value));
 
-                delay2 = Mathf.Max(delay1, float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value));
+                delay2 = Mathf.Max(delay2, float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value));
             }
 
             if (stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale") != null)
@@ -99,7 +99,7 @@ public partial class CuttingBoardSubController : CookingStageBaseController
                                                                 float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value),
                                                                 float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value));
 
-                delay2 = Mathf.Max(delay1, float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value));
+                delay2 = Mathf.Max(delay2, float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value));
             }
         }
         // Waits for the longer of the two groups' tween times; the "delay" values are not
@@ -219,7 +219,7 @@ public partial class CuttingBoardSubController : CookingStageBaseController
                 float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value),
                 float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value));
 
-            delay01 = Mathf.Max(delay00, float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value));
+            delay01 = Mathf.Max(delay01, float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value));
         }
         if (stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale") != null)
         {
@@ -229,7 +229,7 @@ public partial class CuttingBoardSubController : CookingStageBaseController
                 float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value),
                 float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value));
 
-            delay01 = Mathf.Max(delay00, float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value));
+            delay01 = Mathf.Max(delay01, float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value));
         }
 
         // Wait for the longest tween "time" only; the "delay" attribute is not added here, unlike
@@ -289,9 +289,9 @@ public partial class CuttingBoardSubController : CookingStageBaseController
             Destroy(obj01.GetComponent<ZALVENIATweenScale>());
         }
 
-        // Only the attribute's presence matters; its value is never read. This line needs a
-        // "First" node even when the First block above was skipped.
-        if (stepNode.SelectSingleNode("First").Attributes["setAsCurrentIngredient"] != null)
+        // Only the attribute's presence matters; its value is never read. A step without a
+        // "First" node skips this.
+        if (stepNode.SelectSingleNode("First") != null && stepNode.SelectSingleNode("First").Attributes["setAsCurrentIngredient"] != null)
         {
             currentIngredient = obj00;
             // The shatter target is taken from the same object that becomes the current
