@@ -12,6 +12,7 @@ public class DoughIngredientContainer : MonoBehaviour
     public string soundKey;
     private Vector3 origin;
     private Tween shakeTween;
+    private Tween moveTween;
 
     private void Awake()
     {
@@ -29,7 +30,11 @@ public class DoughIngredientContainer : MonoBehaviour
         // Snapping to the offset position first makes the slide start from the hidden spot even if
         // a previous move was still running.
         base.transform.position = this.origin + this.startOffset;
-        base.transform.DOMove(this.origin, 0.5f, false).OnComplete<Tweener>(delegate {
+        if (this.moveTween != null)
+        {
+            this.moveTween.Kill(false);
+        }
+        this.moveTween = base.transform.DOMove(this.origin, 0.5f, false).OnComplete<Tweener>(delegate {
             this.MovementCompleted = true;
         });
         if (!string.IsNullOrEmpty(this.soundKey))
@@ -45,7 +50,11 @@ public class DoughIngredientContainer : MonoBehaviour
         // tray is fully out.
         this.MovementCompleted = false;
         base.transform.position = this.origin;
-        base.transform.DOMove(this.origin + this.startOffset, 0.5f, false).OnComplete<Tweener>(delegate {
+        if (this.moveTween != null)
+        {
+            this.moveTween.Kill(false);
+        }
+        this.moveTween = base.transform.DOMove(this.origin + this.startOffset, 0.5f, false).OnComplete<Tweener>(delegate {
             this.MovementCompleted = true;
             this.IsOut = true;
         });
