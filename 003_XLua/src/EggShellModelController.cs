@@ -30,6 +30,7 @@ public class EggShellModelController : MonoBehaviour {
     {
         animator.SetTrigger("Reset");
         tapCount = 0;
+        isEggAnimationFinished = false;
 
         indicationUISetController.UpdateIndex(0);
         indicationUISetController.SwitchIndicationUISetController(true);
