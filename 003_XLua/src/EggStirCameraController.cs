@@ -8,7 +8,7 @@ using DG.Tweening;
 public class EggStirCameraController : CookingStageCameraBaseController
 {
 	/// <summary>
-	/// The newest instance wins: an earlier controller's whole GameObject is destroyed when another
+	/// The newest instance wins: an earlier controller component is destroyed when another
 	/// one wakes.
 	/// </summary>
 	public static EggStirCameraController instance;
@@ -16,7 +16,7 @@ public class EggStirCameraController : CookingStageCameraBaseController
 	protected void Awake()
 	{
 		if(instance != null)
-		Destroy(instance.gameObject);
+		Destroy(instance);
 
 		instance = this;
 
