@@ -9,9 +9,9 @@ public class FitSceenManager : MonoBehaviour
     // Start is called before the first frame update
     private void Start()
     {
-       // Screen position is in pixels while anchors are normalised 0 to 1, so the result is used
+       // Viewport position is normalised 0 to 1 like anchors, so the result is used
        // as the anchor unchanged.
-       Vector2 poss = Camera.main.WorldToScreenPoint(pos.position);
+       Vector2 poss = Camera.main.WorldToViewportPoint(pos.position);
         img.GetComponent<RectTransform>().anchorMin = poss;
         img.GetComponent<RectTransform>().anchorMax =poss;
     }
