@@ -5,10 +5,10 @@ public class FryerStageCameraController : CookingStageCameraBaseController {
 
     protected void Awake()
     {
-        // A newer camera controller replaces the old one by destroying its object.
+        // A newer camera controller replaces the old one by destroying that component.
         if (instance != null)
         {
-            Destroy(instance.gameObject);
+            Destroy(instance);
         }
 
         instance = this;
