@@ -229,6 +229,7 @@ public class FryerStageSubController : CookingStageBaseController
 
         XmlNode _stepData = this.dishProcedureData.SelectSingleNode("Step" + this.currentStepIndex);
         this.fryTime = float.Parse(_stepData.Attributes["time"].Value);
+        this.currentTime = 0f;
 
         ProgressBar.Instance.StartMove(generalParent.Find("ProgressBarPosition").position, fryTime, 1, mainCameraController.mCamera);
 
@@ -367,6 +368,7 @@ public class FryerStageSubController : CookingStageBaseController
                 // not fall off the plate.
                 currentIngredient.GetComponent<Rigidbody>().isKinematic = true;
 				currentIngredient.position = ingredientOriginalPosition;
+				isDraggingIngredient = false;
 			}
 		}
 	}
