@@ -52,6 +52,8 @@ public class GPlateDataSave : MonoBehaviour, IData
 
     public Message message;
 
+    private bool _started;
+
     /// <summary>
     /// Reads each category's saved count, or writes a zero count when the key is absent so later
     /// reads find it.
@@ -108,9 +110,9 @@ public class GPlateDataSave : MonoBehaviour, IData
                     var value = PlayerPrefs.GetInt(name + i.ToString() + VegType.tianpin.ToString());
                     temp.Add(value);
 
-                    // The entry's key is this object's name, not the configured name that matched,
-                    // so saving writes under this object's name.
-                    _cookiesList.Add(new Data() { Key = gameObject.name, Value = temp });
+                    // The entry's key is the configured name that matched, so saving writes under
+                    // the same name that loading looks for.
+                    _cookiesList.Add(new Data() { Key = name, Value = temp });
                     PlayerPrefs.DeleteKey(name + i.ToString() + VegType.tianpin.ToString());
                 }
             }
@@ -120,8 +122,8 @@ public class GPlateDataSave : MonoBehaviour, IData
         {
             foreach (string name in KeyConfigureManager.Instance.GetTypeName(1))
             {
-                // One list gathers up to three slot values for a Chinese dish; every found slot
-                // adds another entry that points at this same list.
+                // One list gathers up to three slot values for a Chinese dish and is added as a
+                // single entry.
                 var temp = new List<int>();
 
                 for (int j = 0; j < 3; j++)
@@ -131,9 +133,13 @@ public class GPlateDataSave : MonoBehaviour, IData
                         var value = PlayerPrefs.GetInt(name + i.ToString() + VegType.zhongguocai.ToString() + j);
                         temp.Add(value);
 
-                        _chinaList.Add(new Data() { Key = gameObject.name, Value = temp });
                         PlayerPrefs.DeleteKey(name + i.ToString() + VegType.zhongguocai.ToString() + j);
                     }
+                }
+
+                if (temp.Count > 0)
+                {
+                    _chinaList.Add(new Data() { Key = name, Value = temp });
                 }
             }
         }
@@ -149,7 +155,7 @@ public class GPlateDataSave : MonoBehaviour, IData
                     var value = PlayerPrefs.GetInt(name + i.ToString() + VegType.waiguocai.ToString());
                     temp.Add(value);
 
-                    _foreignList.Add(new Data() { Key = gameObject.name, Value = temp });
+                    _foreignList.Add(new Data() { Key = name, Value = temp });
                     PlayerPrefs.DeleteKey(name + i.ToString() + VegType.waiguocai.ToString());
                 }
             }
@@ -219,6 +225,15 @@ public class GPlateDataSave : MonoBehaviour, IData
     protected void Start()
     {
         OnLoadBaseData();
+        _started = true;
+    }
+
+    protected void OnEnable()
+    {
+        if (_started)
+        {
+            OnLoadBaseData();
+        }
     }
 
     /// <summary>
