@@ -168,7 +168,7 @@ public class GProgressManager : KSingleton<GProgressManager>
 
                 var step = stepCollection.GetStepFromId(item.stepIdList[processId]);
                 var stepProcess = step.GetComponent<CookingStageInterface>();
-                stepProcess.isFinalStage = item.dishType == vegType;
+                stepProcess.isFinalStage = processId == item.stepIdList.Length - 1;
                 stepProcess.StartStage(vegType, processId, SNextStage);
 
                 lastProcess = stepProcess;
