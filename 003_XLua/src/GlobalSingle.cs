@@ -43,10 +43,10 @@ public class GlobalSingle<T> : MonoBehaviour where T : MonoBehaviour
     {
         private set
         {
-            // A second non-null instance destroys the newcomer's GameObject? No: it destroys the
-            // existing one's, and the stored reference stays the old value.
+            // A second non-null instance destroys the newcomer's GameObject, and the stored
+            // reference stays the old value.
             if (_instance != null && value != null)
-                Destroy(_instance.gameObject);
+                Destroy(value.gameObject);
             else
             {
                 _instance = value;
@@ -67,5 +67,5 @@ public class GlobalSingle<T> : MonoBehaviour where T : MonoBehaviour
     }
 
     protected virtual void Awake() { Instance = this as T; }
-    protected virtual void OnDestroy() { Instance = null; }
+    protected virtual void OnDestroy() { if (_instance == this) Instance = null; }
 }
