@@ -95,8 +95,9 @@ public class PFStore
             }
 
         }
-        // Throws when no recipe item is both unlocked-or-affordable and unmatched, because
-        // Range(0, 0) returns 0 and possess[0] does not exist.
+        // Returns null when no recipe item is both unlocked-or-affordable and unmatched.
+        if (possess.Count == 0)
+            return key;
         key = possess[UnityEngine.Random.Range(0, possess.Count)];
         return key;
     }
