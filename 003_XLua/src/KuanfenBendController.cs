@@ -206,10 +206,10 @@ public class KuanfenBendController : BendObject
                 temp_z = originalVertices[j].z + references_z;
                 temp_rotation = xAxisBendRotationCurve.Evaluate(temp_z / meshDimension.z + 0.5f) * 90.0f * bendAxisFlag.x;
                 temp2.x = temp.x;
-                // Rotates in the XY plane by temp_rotation but writes the result into Z and Y,
-                // while X keeps its old value.
-                temp2.z = temp.x * Mathf.Cos(temp_rotation * Mathf.Deg2Rad) - temp.y * Mathf.Sin(temp_rotation * Mathf.Deg2Rad);
-                temp2.y = temp.y * Mathf.Cos(temp_rotation * Mathf.Deg2Rad) + temp.x * Mathf.Sin(temp_rotation * Mathf.Deg2Rad);
+                // Rotates in the YZ plane by temp_rotation (about the X axis), so X keeps its old
+                // value.
+                temp2.z = temp.z * Mathf.Cos(temp_rotation * Mathf.Deg2Rad) - temp.y * Mathf.Sin(temp_rotation * Mathf.Deg2Rad);
+                temp2.y = temp.y * Mathf.Cos(temp_rotation * Mathf.Deg2Rad) + temp.z * Mathf.Sin(temp_rotation * Mathf.Deg2Rad);
                 temp = temp2;
             }
             if (bendAxisFlag.y != 0)
