@@ -65,9 +65,12 @@ public class KuanfenParentController : MonoBehaviour
                 rigidbody.AddForce(tempVectorForDistanceFromCenter * -forceMagnifier);
             }
 
-            // Raw Euler difference, so it is not wrapped: target 10 and current 350 give -340
-            // rather than +20, and the torque spins the long way round.
-            tempVectorFromEulerAnglesToRotation = targetRotation - transform.eulerAngles;
+            // Wrapped Euler difference per axis: target 10 and current 350 give +20 rather than
+            // -340, so the torque turns the short way round.
+            tempVectorFromEulerAnglesToRotation = new Vector3(
+                Mathf.DeltaAngle(transform.eulerAngles.x, targetRotation.x),
+                Mathf.DeltaAngle(transform.eulerAngles.y, targetRotation.y),
+                Mathf.DeltaAngle(transform.eulerAngles.z, targetRotation.z));
             // A zero flag component disables torque on that axis; any non-zero value enables it.
             if (targetRotationFlag.x == 0)
             {
@@ -141,22 +144,22 @@ public class KuanfenParentController : MonoBehaviour
 
         Vector3 tempVec = Vector3.zero;
 
-        // Undoes the rotations one axis at a time, z, then y, then x, each by the angle as
-        // written; reordering them gives a different local offset.
-        tempVec.x = relativeOriPos.x * Mathf.Cos(transform.rotation.eulerAngles.z * Mathf.Deg2Rad) - relativeOriPos.y * Mathf.Sin(transform.rotation.eulerAngles.z * Mathf.Deg2Rad);
-        tempVec.y = relativeOriPos.x * Mathf.Sin(transform.rotation.eulerAngles.z * Mathf.Deg2Rad) + relativeOriPos.y * Mathf.Cos(transform.rotation.eulerAngles.z * Mathf.Deg2Rad);
-        tempVec.z = relativeOriPos.z;
-
-
-        relativeOriPos = tempVec;
-        tempVec.x = relativeOriPos.x * Mathf.Cos(transform.rotation.eulerAngles.y * Mathf.Deg2Rad) + relativeOriPos.z * Mathf.Sin(transform.rotation.eulerAngles.y * Mathf.Deg2Rad);
+        // Undoes the rotations one axis at a time, y, then x, then z, each by the negated angle;
+        // reordering them gives a different local offset.
+        tempVec.x = relativeOriPos.x * Mathf.Cos(transform.rotation.eulerAngles.y * Mathf.Deg2Rad) - relativeOriPos.z * Mathf.Sin(transform.rotation.eulerAngles.y * Mathf.Deg2Rad);
         tempVec.y = relativeOriPos.y;
-        tempVec.z = -relativeOriPos.x * Mathf.Sin(transform.rotation.eulerAngles.y * Mathf.Deg2Rad) + relativeOriPos.z * Mathf.Cos(transform.rotation.eulerAngles.y * Mathf.Deg2Rad);
+        tempVec.z = relativeOriPos.x * Mathf.Sin(transform.rotation.eulerAngles.y * Mathf.Deg2Rad) + relativeOriPos.z * Mathf.Cos(transform.rotation.eulerAngles.y * Mathf.Deg2Rad);
+
 
         relativeOriPos = tempVec;
         tempVec.x = relativeOriPos.x;
-        tempVec.y = relativeOriPos.y * Mathf.Cos(transform.rotation.eulerAngles.x * Mathf.Deg2Rad) - relativeOriPos.z * Mathf.Sin(transform.rotation.eulerAngles.x * Mathf.Deg2Rad);
-        tempVec.z = relativeOriPos.y * Mathf.Sin(transform.rotation.eulerAngles.x * Mathf.Deg2Rad) + relativeOriPos.z * Mathf.Cos(transform.rotation.eulerAngles.x * Mathf.Deg2Rad);
+        tempVec.y = relativeOriPos.y * Mathf.Cos(transform.rotation.eulerAngles.x * Mathf.Deg2Rad) + relativeOriPos.z * Mathf.Sin(transform.rotation.eulerAngles.x * Mathf.Deg2Rad);
+        tempVec.z = -relativeOriPos.y * Mathf.Sin(transform.rotation.eulerAngles.x * Mathf.Deg2Rad) + relativeOriPos.z * Mathf.Cos(transform.rotation.eulerAngles.x * Mathf.Deg2Rad);
+
+        relativeOriPos = tempVec;
+        tempVec.x = relativeOriPos.x * Mathf.Cos(transform.rotation.eulerAngles.z * Mathf.Deg2Rad) + relativeOriPos.y * Mathf.Sin(transform.rotation.eulerAngles.z * Mathf.Deg2Rad);
+        tempVec.y = -relativeOriPos.x * Mathf.Sin(transform.rotation.eulerAngles.z * Mathf.Deg2Rad) + relativeOriPos.y * Mathf.Cos(transform.rotation.eulerAngles.z * Mathf.Deg2Rad);
+        tempVec.z = relativeOriPos.z;
 
         relativeOriPos = tempVec;
 
