@@ -53,7 +53,7 @@ public class KuanfenRollAndStir : MonoBehaviour, IIngredientRollable, IStirfryUn
                         break;
                     }
                 }
-            }else
+            }else if( isDragging )
             {
                 // The offset is in viewport units. Scaling x by the aspect makes sideways and
                 // vertical drags weigh the same.
