@@ -120,9 +120,9 @@ public class MatchFoodMessage
     /// <returns></returns>
     public bool isCapacityFull()
     {
-        // True whenever the count is at or below plateCount. Example: plateCount 4 with 2 items
-        // gives true.
-        return plateCount >= plateMesList.Count;
+        // True once the count reaches plateCount. Example: plateCount 4 with 2 items
+        // gives false.
+        return plateMesList.Count >= plateCount;
     }
 
     /// <summary>
