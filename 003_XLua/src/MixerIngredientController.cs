@@ -83,7 +83,7 @@ public class MixerIngredientController : MonoBehaviour, IPointerDownHandler, IPo
                 targetCollider.enabled = false;
                 // Children with a Rigidbody fall into the bowl under physics; children without one
                 // are moved far away and detached from the parent.
-                for (int i = 0; i < selfIngredientParent.childCount; i++)
+                for (int i = selfIngredientParent.childCount - 1; i >= 0; i--)
                 {
                     trans = selfIngredientParent.GetChild(i);
                     if (trans.GetComponent<Rigidbody>() != null)
