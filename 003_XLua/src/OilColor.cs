@@ -94,7 +94,7 @@ public class OilColor : MonoBehaviour
 					aud.Play();
 				}
 			}
-			else if (alpha <= 0 && !isFireOn)
+			else if (alpha <= 0)
 			{
 				particles.Stop();
                 if (aud.isPlaying)
@@ -123,7 +123,7 @@ public class OilColor : MonoBehaviour
 					aud.Play();
 				}
 			}
-			else if (alpha <= 0 && !isFireOn)
+			else if (alpha <= 0)
 			{
 				particles.Stop();
 				if (aud.isPlaying)
