@@ -111,6 +111,8 @@ public class RandomObjectOnMeshGenerator : MonoBehaviour
                 // Each batch samples axis angles only within its own slice, so the objects spread
                 // around the axis one slice per frame.
                 var raycastHit = GetPointOnMesh(axisTheta, axisTheta + thetaSliceSize, startingPlaneMinTheta, startingPlaneMaxTheta);
+                if (raycastHit.collider == null)
+                    continue;
 
                 var obj = Instantiate(generateTarget.gameObject);
                 // Numbers clones in sequence across all slices, e.g. slice 2, object 5 with 30 per
