@@ -100,13 +100,17 @@ public class SingleFoodDragging : PlaneDragging, ICondiment, IBowlFiller
             };
             if (tweenDuration <= 0f)
             {
+                transform.position = fillPosition.position;
                 onComplete();
             }
-            (transform.DOMove(fillPosition.position, tweenDuration, false))
-                .OnComplete(delegate
-                {
-                    onComplete();
-                });
+            else
+            {
+                (transform.DOMove(fillPosition.position, tweenDuration, false))
+                    .OnComplete(delegate
+                    {
+                        onComplete();
+                    });
+            }
             // With keepExact, the piece also tweens to the fill point's rotation and local scale
             // over the same duration, replacing any dropScale.
             if (keepExact)
