@@ -96,7 +96,7 @@ public class SpinGestureDetection : MonoBehaviour
         angle = Mathf.Atan2(f.y, f.x) * Mathf.Rad2Deg;
 
         lastAngle = angle;
-        initZ = transform.rotation.eulerAngles.z;
+        initZ = CurrentAxisAngle();
 
         if (doSpinScale)
         {
@@ -163,7 +163,7 @@ public class SpinGestureDetection : MonoBehaviour
         {
             // Resets the angle when the finger moves too close to the pivot of the gizmo so you can't go further in the current rotation direction without lifting the finger and starting a new gesture
             angle = Mathf.Atan2(f.y, f.x) * Mathf.Rad2Deg;
-            initZ = transform.rotation.eulerAngles.z;
+            initZ = CurrentAxisAngle();
             return;
         }
 
@@ -206,7 +206,7 @@ public class SpinGestureDetection : MonoBehaviour
 
                 if (Rotates != null)
                 {
-                    Rotates(this, new SpinEventArgs(a - lastAngle));
+                    Rotates(this, new SpinEventArgs(b - lastAngle));
                 }
             }
         }
@@ -217,10 +217,10 @@ public class SpinGestureDetection : MonoBehaviour
                 // Moving backwards re-anchors the gesture at the current angle, so the next
                 // forward move doesn't jump back.
                 angle = a;
-                initZ = transform.rotation.eulerAngles.z;
+                initZ = CurrentAxisAngle();
                 if (Rotates != null)
                 {
-                    Rotates(this, new SpinEventArgs(a - lastAngle));
+                    Rotates(this, new SpinEventArgs(b - lastAngle));
                 }
             }
         }
@@ -258,6 +258,20 @@ public class SpinGestureDetection : MonoBehaviour
             transform.localRotation = quaternion;
         else
             transform.rotation = quaternion;
+    }
+
+    private float CurrentAxisAngle()
+    {
+        Vector3 e = doLocalRotation ? transform.localRotation.eulerAngles : transform.rotation.eulerAngles;
+        switch (rotationAxis)
+        {
+            case Axis.X:
+                return e.x;
+            case Axis.Y:
+                return e.y;
+            default:
+                return e.z;
+        }
     }
 }
 
