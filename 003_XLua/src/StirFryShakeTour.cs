@@ -45,6 +45,11 @@ public class StirFryShakeTour : MonoBehaviour,IstirFryInterface
     private Tween delayCallTween;
 
     /// <summary>
+    /// The wok flip listener, kept so the same delegate can be removed.
+    /// </summary>
+    private Action panRollHandler;
+
+    /// <summary>
     /// Start method is called when the scene starts
     /// </summary>
     private void Start()
@@ -133,26 +138,28 @@ public class StirFryShakeTour : MonoBehaviour,IstirFryInterface
         }
         
         //收到翻锅成功消息 算完成
-        GNotify.GAME.Watch("stf_pan_roll", () =>
+        panRollHandler = () =>
         {
+            GNotify.GAME.Unwatch("stf_pan_roll", panRollHandler);
             // A wok flip completes the step, and the timeout is then killed.
             onComplete();
             delayCallTween?.Kill();
 
             KAnalysis.CollectByIdWithAge("qmct044");
-        });
+        };
+        GNotify.GAME.Watch("stf_pan_roll", panRollHandler);
         //异常情况 超时时
         delayCallTween = DOVirtual.DelayedCall(useTIme, () =>
         {
             // Without a flip the step still completes, so the player is never stuck here.
             onComplete();
-            GNotify.GAME.Unwatch("stf_pan_roll", onComplete);
+            GNotify.GAME.Unwatch("stf_pan_roll", panRollHandler);
         });
 	}
     private void OnDestroy()
     {
         // Stops a pending timeout from firing after this object is gone.
         delayCallTween?.Kill();
-        GNotify.GAME.Unwatch("stf_pan_roll", onComplete);
+        GNotify.GAME.Unwatch("stf_pan_roll", panRollHandler);
     }
 }
