@@ -5,14 +5,14 @@ public class SuShiRollCameraController : CookingStageCameraBaseController
     public static SuShiRollCameraController instance;
 
     /// <summary>
-    /// Only the latest instance is kept: an older one's whole GameObject is destroyed.
+    /// Only the latest instance is kept: an older one's component is destroyed.
     /// </summary>
     protected void Awake()
     {
         //clear and re-assemble instance
         if (instance != null)
         {
-            Destroy(instance.gameObject);
+            Destroy(instance);
         }
         instance = this;
 
@@ -25,7 +25,7 @@ public class SuShiRollCameraController : CookingStageCameraBaseController
         }
 
         transform.localPosition = new Vector3(1.007f, 1.681f, 0.682f);
-        transform.localScale = new Vector3(60, 90, 0);
+        transform.localEulerAngles = new Vector3(60, 90, 0);
         mCamera.fieldOfView = 24;
     }
 
