@@ -2,6 +2,7 @@ using DG.Tweening;
 using DraveTia;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -442,9 +443,9 @@ public class SuShiRollSubController : CookingStageBaseController {
 
 
     private IEnumerator WaitStep() {
-        // The time is in seconds. float.Parse reads it with the current culture's number format.
+        // The time is in seconds. float.Parse reads it with the invariant culture's number format.
         yield return new WaitForSeconds(
-            float.Parse(dishProcedureData.SelectSingleNode("Step" + currentStepIndex).Attributes["time"].Value)
+            float.Parse(dishProcedureData.SelectSingleNode("Step" + currentStepIndex).Attributes["time"].Value, CultureInfo.InvariantCulture)
             );
     }
 }
