@@ -9,10 +9,13 @@ public class ThankYouLetterInfoWin : IAPWin {
 
 	public void SetInfo (string info){
 		BabyArabianTextSupport tempBTS;
-		// For Arabic, text goes through an added BabyArabianTextSupport; this branch is taken only
-		// while the label has none, so later calls write infoText.text directly.
-		if (Talmenix.Uno.LazyEasyAccess<Talmenix.Uno.BasicEntry>.Ins.GetLanguage () == "ar" && this.infoText.gameObject.GetComponent<BabyArabianTextSupport>() == null) {
-			tempBTS = this.infoText.gameObject.AddComponent<BabyArabianTextSupport>();
+		// For Arabic, text goes through the label's BabyArabianTextSupport, added when it has none;
+		// other languages write infoText.text directly.
+		if (Talmenix.Uno.LazyEasyAccess<Talmenix.Uno.BasicEntry>.Ins.GetLanguage () == "ar") {
+			tempBTS = this.infoText.gameObject.GetComponent<BabyArabianTextSupport>();
+			if (tempBTS == null) {
+				tempBTS = this.infoText.gameObject.AddComponent<BabyArabianTextSupport>();
+			}
 			tempBTS.text = info;
 		}else{
 			this.infoText.text = info;
