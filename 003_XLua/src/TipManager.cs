@@ -163,7 +163,7 @@ public class Tips : KSingleton<Tips>
     [Tooltip("下层手指指引")]
     public Transform GhandGuild;
 
-    private List<KeyValues> _listName;
+    private List<KeyValues> _listName = new List<KeyValues>();
 
     protected override void Awake()
     {
@@ -199,8 +199,8 @@ public class Tips : KSingleton<Tips>
         int times = -1)
     {
         UhandGuild.gameObject.SetActive(false);
-        UhandGuild.localPosition = aimTF.position;
-        UhandGuild.localRotation = aimTF.rotation;
+        UhandGuild.position = aimTF.position;
+        UhandGuild.rotation = aimTF.rotation;
         UhandGuild.localScale = aimTF.localScale;
         ControlMaskDiving.Instance.MaskVector2Pos(mask);
         this.InvokeWaitForSeconds(() =>
