@@ -27,6 +27,7 @@ public class TransformationBend : MonoBehaviour
 	{
 
 		bendObj = GetComponent<BendObject>();
+		lastPosition = transform.position;
 	}
 
 
