@@ -27,8 +27,8 @@ public class Waypoints : MonoBehaviour {
 		points = new Vector3[resolution];
 		for (int i = 0; i < resolution; i++) {
 
-			// t runs from 0 to (resolution-1)/resolution; with 30 the last sample is at 29/30.
-			var point = curve.GetVector(i/(float)resolution);
+			// t runs from 0 to 1; with 30 the last sample is at 29/29.
+			var point = curve.GetVector(resolution > 1 ? i/(float)(resolution - 1) : 0f);
 
 			points[i] = point;
 		}
