@@ -93,6 +93,7 @@ public class YuMiPianDragging : PlaneDragging, ICondiment, IBowlFiller
             if (tweenDuration <= 0f)
             {
                 o();
+                return;
             }
             o();
         }
