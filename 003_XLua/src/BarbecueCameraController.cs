@@ -5,13 +5,13 @@ public class BarbecueCameraController : CookingStageCameraBaseController
     public static BarbecueCameraController instance;
 
 /// <summary>
-/// The newest instance wins: an older camera controller's whole GameObject is destroyed.
+/// The newest instance wins: an older camera controller component is destroyed.
 /// </summary>
 protected new    void Awake()
     {
         if (instance!=null)
         {
-            Destroy(instance.gameObject);
+            Destroy(instance);
         }
         instance = this;
 

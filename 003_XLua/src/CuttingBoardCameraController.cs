@@ -7,9 +7,9 @@ public class CuttingBoardCameraController : CookingStageCameraBaseController {
 
     protected void Awake()
     {
-        // The newest instance wins and destroys the previous camera's whole GameObject.
+        // The newest instance wins and destroys the previous camera controller component.
         if (instance != null)
-            Destroy(instance.gameObject);
+            Destroy(instance);
         instance = this;
 
         base.Awake();
@@ -19,7 +19,7 @@ public class CuttingBoardCameraController : CookingStageCameraBaseController {
             this.gameObject.AddComponent<UnityEngine.EventSystems.PhysicsRaycaster>();  //添加该组件
         }
         this.transform.localPosition = new Vector3(1.007f, 1.681f, 0.682f);
-        this.transform.localScale = new Vector3(60, 90, 0);
+        this.transform.localEulerAngles = new Vector3(60, 90, 0);
         this.mCamera.fieldOfView = 24;
     }
 }

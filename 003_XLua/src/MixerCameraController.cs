@@ -11,11 +11,11 @@ public class MixerCameraController : CookingStageCameraBaseController
     // Use this for initialization
     protected void Awake()
     {
-        // A newer controller replaces an existing one: the old instance's GameObject is destroyed
+        // A newer controller replaces an existing one: the old instance component is destroyed
         // and this one becomes the static instance.
         if (instance != null)
         {
-            Destroy(instance.gameObject);
+            Destroy(instance);
         }
         instance = this;
         base.Awake();

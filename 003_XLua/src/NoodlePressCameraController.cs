@@ -6,10 +6,10 @@ public class NoodlePressCameraController : CookingStageCameraBaseController
 
     protected void Awake()
     {
-        // A newer camera controller replaces the old one, destroying the old one's whole object.
+        // A newer camera controller replaces the old one, destroying the old component.
         if (instance != null)
         {
-            Destroy(instance.gameObject);
+            Destroy(instance);
         }
         instance = this;
 

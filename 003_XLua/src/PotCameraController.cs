@@ -9,8 +9,8 @@ public class PotCameraController : CookingStageCameraBaseController
 		if (instance != null)
 		{
 			// A newer camera controller replaces the old one by destroying the previous instance's
-			// whole object.
-			Object.Destroy(instance.gameObject);
+			// component.
+			Object.Destroy(instance);
 		}
 		instance = this;
 		base.Awake();

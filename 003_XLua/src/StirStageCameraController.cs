@@ -5,11 +5,10 @@ public class StirStageCameraController : CookingStageCameraBaseController
     public static StirStageCameraController instance;
     protected void Awake()
     {
-        // Only the latest camera controller survives; an older one is destroyed together with its
-        // GameObject.
+        // Only the latest camera controller survives; an older one's component is destroyed.
         if (instance != null)
         {
-            Destroy(instance.gameObject);
+            Destroy(instance);
         }
         instance = this;
         base.Awake();

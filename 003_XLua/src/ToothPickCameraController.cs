@@ -17,12 +17,12 @@ public class ToothPickCameraController :CookingStageCameraBaseController
     /// </summary>
     protected void Awake()
     {
-        // A newer camera replaces the old one: the previous instance's object is destroyed so
+        // A newer camera replaces the old one: the previous instance component is destroyed so
         // instance always points at the latest camera.
         if (instance != null)
         {
             //销毁相机
-            GameObject.Destroy(instance.gameObject);
+            GameObject.Destroy(instance);
         }
         //设置牙签相机的单例对象
         instance = this;
