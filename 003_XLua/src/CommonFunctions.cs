@@ -3,6 +3,7 @@ using UnityEngine;
 using System;
 using System.Xml;
 using DG.Tweening;
+using System.Globalization;
 
 public static  class CommonFunctions
 {
@@ -18,7 +19,7 @@ public static  class CommonFunctions
         Vector4 temp;
         try
         {
-            temp = new Vector4(float.Parse(splitResult[0]), float.Parse(splitResult[1]), float.Parse(splitResult[2]), float.Parse(splitResult[3]));
+            temp = new Vector4(float.Parse(splitResult[0], CultureInfo.InvariantCulture), float.Parse(splitResult[1], CultureInfo.InvariantCulture), float.Parse(splitResult[2], CultureInfo.InvariantCulture), float.Parse(splitResult[3], CultureInfo.InvariantCulture));
         }
         catch (Exception ex)
         {
@@ -38,7 +39,7 @@ public static  class CommonFunctions
         Vector3 temp;
         try
         {
-            temp = new Vector3(float.Parse(splitResult[0]), float.Parse(splitResult[1]), float.Parse(splitResult[2]));
+            temp = new Vector3(float.Parse(splitResult[0], CultureInfo.InvariantCulture), float.Parse(splitResult[1], CultureInfo.InvariantCulture), float.Parse(splitResult[2], CultureInfo.InvariantCulture));
         }
         catch (Exception ex)
         {
@@ -58,7 +59,7 @@ public static  class CommonFunctions
         Vector2 temp;
         try
         {
-            temp = new Vector2(float.Parse(splitResult[0]), float.Parse(splitResult[1]));
+            temp = new Vector2(float.Parse(splitResult[0], CultureInfo.InvariantCulture), float.Parse(splitResult[1], CultureInfo.InvariantCulture));
         }
         catch (Exception ex)
         {
@@ -163,8 +164,8 @@ public static  class CommonFunctions
             ZALVENIATweenPosition tweenPosition = go.AddComponent<ZALVENIATweenPosition>();
             tweenPosition.Init(ParseToVector3(parentNode.SelectSingleNode("ZALVENIATweenPosition").Attributes["from"].Value),
                                 ParseToVector3(parentNode.SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value),
-                                float.Parse(parentNode.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value),
-                                float.Parse(parentNode.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value), autoStart);
+                                float.Parse(parentNode.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                                float.Parse(parentNode.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture), autoStart);
         }
 
         if (parentNode.SelectSingleNode("ZALVENIATweenScale") != null)
@@ -172,8 +173,8 @@ public static  class CommonFunctions
             ZALVENIATweenScale tweenScale = go.AddComponent<ZALVENIATweenScale>();
             tweenScale.Init(ParseToVector3(parentNode.SelectSingleNode("ZALVENIATweenScale").Attributes["from"].Value),
                             ParseToVector3(parentNode.SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value),
-                            float.Parse(parentNode.SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value),
-                            float.Parse(parentNode.SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value), autoStart);
+                            float.Parse(parentNode.SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                            float.Parse(parentNode.SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture), autoStart);
         }
 
         if (parentNode.SelectSingleNode("ZALVENIATweenRotation") != null)
@@ -181,8 +182,8 @@ public static  class CommonFunctions
             ZALVENIATweenRotation tweenRotation = go.AddComponent<ZALVENIATweenRotation>();
             tweenRotation.Init(ParseToVector3(parentNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["from"].Value),
                                 ParseToVector3(parentNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value),
-                                float.Parse(parentNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value),
-                                float.Parse(parentNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value), autoStart);
+                                float.Parse(parentNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                                float.Parse(parentNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture), autoStart);
         }
 
         // Returns every tween component on the object, including ones added before this call.

@@ -6,6 +6,7 @@ using DG.Tweening;
 using UnityEngine.Events;
 using UnityEngine.SceneManagement;
 using UnityEngine.EventSystems;
+using System.Globalization;
 
 public partial class CuttingBoardSubController : CookingStageBaseController
 {
@@ -49,8 +50,8 @@ public partial class CuttingBoardSubController : CookingStageBaseController
                 subIngredientTransform.gameObject.AddComponent<ZALVENIATweenPosition>().InitAutoDestroyComponent(
                      CommonFunctions.ParseToVector3(subIngredient.SelectSingleNode("ZALVENIATweenPosition").Attributes["from"].Value), 	
                      CommonFunctions.ParseToVector3(subIngredient.SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value),
-                     float.Parse(subIngredient.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value),
-                     float.Parse(subIngredient.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value)
+                     float.Parse(subIngredient.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                     float.Parse(subIngredient.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture)
                  );
             }
             if (subIngredient.SelectSingleNode("ZALVENIATweenScale") != null)
@@ -58,8 +59,8 @@ public partial class CuttingBoardSubController : CookingStageBaseController
                 subIngredientTransform.gameObject.AddComponent<ZALVENIATweenScale>().InitAutoDestroyComponent(
                      CommonFunctions.ParseToVector3(subIngredient.SelectSingleNode("ZALVENIATweenScale").Attributes["from"].Value),
                      CommonFunctions.ParseToVector3(subIngredient.SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value),
-                     float.Parse(subIngredient.SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value),
-                     float.Parse(subIngredient.SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value)
+                     float.Parse(subIngredient.SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                     float.Parse(subIngredient.SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture)
                  );
             }
             if (subIngredient.SelectSingleNode("ZALVENIATweenRotation") != null)
@@ -67,8 +68,8 @@ public partial class CuttingBoardSubController : CookingStageBaseController
                 subIngredientTransform.gameObject.AddComponent<ZALVENIATweenRotation>().InitAutoDestroyComponent(
                      CommonFunctions.ParseToVector3(subIngredient.SelectSingleNode("ZALVENIATweenRotation").Attributes["from"].Value),
                      CommonFunctions.ParseToVector3(subIngredient.SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value),
-                     float.Parse(subIngredient.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value),
-                     float.Parse(subIngredient.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value)
+                     float.Parse(subIngredient.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                     float.Parse(subIngredient.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture)
                  );
             }
 

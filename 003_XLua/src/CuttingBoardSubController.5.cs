@@ -2,6 +2,7 @@ using System.Collections;
 using System.Xml;
 using DG.Tweening;
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// 砧板控制器
@@ -51,7 +52,7 @@ public partial class CuttingBoardSubController : CookingStageBaseController
     private IEnumerator StartCutIngredient()
     {
         // The step's time attribute is read in seconds and parsed with the current culture.
-        var waitTime = new WaitForSeconds(float.Parse(((XmlNode) ingredientData.SelectSingleNode("Step" + currentStepIndex).Attributes["time"]).Value));
+        var waitTime = new WaitForSeconds(float.Parse(((XmlNode) ingredientData.SelectSingleNode("Step" + currentStepIndex).Attributes["time"]).Value, CultureInfo.InvariantCulture));
         yield return waitTime;
     }
 

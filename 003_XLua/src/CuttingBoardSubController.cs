@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
 using UnityEngine;
+using System.Globalization;
 
 public partial class CuttingBoardSubController : CookingStageBaseController
 {
@@ -37,30 +38,30 @@ public partial class CuttingBoardSubController : CookingStageBaseController
             obj0.gameObject.AddComponent<ZALVENIATweenPosition>().Init(
                                                                 obj0.localPosition,
                                                                 CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value),
-                                                                float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value),
-                                                                float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value));
+                                                                float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                                                                float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture));
 
-            delay1 = float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value);
+            delay1 = float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture);
         }
         if (stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenRotation") != null)
         {
             obj0.gameObject.AddComponent<ZALVENIATweenRotation>().Init(
                                                                 obj0.localEulerAngles,
                                                                 CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value),
-                                                                float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value),
-                                                                float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value));
+                                                                float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                                                                float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture));
 
-            delay1 = Mathf.Max(delay1, float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value));
+            delay1 = Mathf.Max(delay1, float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture));
         }
         if (stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenScale") != null)
         {
             obj0.gameObject.AddComponent<ZALVENIATweenScale>().Init(
                                                                 obj0.localScale,
                                                                 CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value),
-                                                                float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value),
-                                                                float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value));
+                                                                float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                                                                float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture));
 
-            delay1 = Mathf.Max(delay1, float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value));
+            delay1 = Mathf.Max(delay1, float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture));
         }
 
         //Last
@@ -75,20 +76,20 @@ public partial class CuttingBoardSubController : CookingStageBaseController
                 obj1.gameObject.AddComponent<ZALVENIATweenPosition>().Init(
                                                                 obj0.localPosition,
                                                                 CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value),
-                                                                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value),
-                                                                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value));
+                                                                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                                                                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture));
 
-                delay2 = float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value);
+                delay2 = float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture);
             }
             if (stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation") != null)
             {
                 obj1.gameObject.AddComponent<ZALVENIATweenRotation>().Init(
                                                                 obj0.localEulerAngles,
                                                                 CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value),
-                                                                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value),
-                                                                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value));
+                                                                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                                                                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture));
 
-                delay2 = Mathf.Max(delay2, float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value));
+                delay2 = Mathf.Max(delay2, float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture));
             }
 
             if (stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale") != null)
@@ -96,10 +97,10 @@ public partial class CuttingBoardSubController : CookingStageBaseController
                 obj1.gameObject.AddComponent<ZALVENIATweenScale>().Init(
                                                                 obj0.localScale,
                                                                 CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value),
-                                                                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value),
-                                                                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value));
+                                                                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                                                                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture));
 
-                delay2 = Mathf.Max(delay2, float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value));
+                delay2 = Mathf.Max(delay2, float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture));
             }
         }
         // Waits for the longer of the two groups' tween times; the "delay" values are not
@@ -164,30 +165,30 @@ public partial class CuttingBoardSubController : CookingStageBaseController
                 obj00.gameObject.AddComponent<ZALVENIATweenPosition>().Init(
                                                                 obj00.localPosition,
                     CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value),
-                    float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value),
-                    float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value));
+                    float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                    float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture));
 
-                delay00 = float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value);
+                delay00 = float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture);
             }
             if (stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenRotation") != null)
             {
                 obj00.gameObject.AddComponent<ZALVENIATweenRotation>().Init(
                                                                 obj00.localEulerAngles,
                     CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value),
-                    float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value),
-                    float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value));
+                    float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                    float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture));
 
-                delay00 = Mathf.Max(delay00, float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value));
+                delay00 = Mathf.Max(delay00, float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture));
             }
             if (stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenScale") != null)
             {
                 obj00.gameObject.AddComponent<ZALVENIATweenScale>().Init(
                                                                 obj00.localScale,
                     CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value),
-                    float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value),
-                    float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value));
+                    float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                    float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture));
 
-                delay00 = Mathf.Max(delay00, float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value));
+                delay00 = Mathf.Max(delay00, float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture));
             }
         }
 
@@ -206,30 +207,30 @@ public partial class CuttingBoardSubController : CookingStageBaseController
             obj01.gameObject.AddComponent<ZALVENIATweenPosition>().Init(
                                                                 obj01.localPosition,
                 CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value),
-                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value),
-                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value));
+                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture));
 
-            delay01 = float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value);
+            delay01 = float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture);
         }
         if (stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation") != null)
         {
             obj01.gameObject.AddComponent<ZALVENIATweenRotation>().Init(
                                                                 obj01.localEulerAngles,
                 CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value),
-                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value),
-                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value));
+                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture));
 
-            delay01 = Mathf.Max(delay01, float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value));
+            delay01 = Mathf.Max(delay01, float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture));
         }
         if (stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale") != null)
         {
             obj01.gameObject.AddComponent<ZALVENIATweenScale>().Init(
                                                                 obj01.localScale,
                 CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value),
-                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value),
-                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value));
+                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture));
 
-            delay01 = Mathf.Max(delay01, float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value));
+            delay01 = Mathf.Max(delay01, float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture));
         }
 
         // Wait for the longest tween "time" only; the "delay" attribute is not added here, unlike
@@ -345,22 +346,22 @@ public partial class CuttingBoardSubController : CookingStageBaseController
             cachedObj.gameObject.AddComponent<ZALVENIATweenPosition>().Init(
                                                                 cachedObj.localPosition,
                 CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value),
-                float.Parse(stepNode.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value),
-                float.Parse(stepNode.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value));
+                float.Parse(stepNode.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                float.Parse(stepNode.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture));
 
             // Unlike the start routines, this wait includes the delay. For example, a time of 1
             // and a delay of 0.5 wait 1.5 s.
-            delay = Mathf.Max(delay, float.Parse(stepNode.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value) + float.Parse(stepNode.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value));
+            delay = Mathf.Max(delay, float.Parse(stepNode.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture) + float.Parse(stepNode.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture));
         }
         if (stepNode.SelectSingleNode("ZALVENIATweenRotation") != null)
         {
             cachedObj.gameObject.AddComponent<ZALVENIATweenRotation>().Init(
                                                                 cachedObj.localEulerAngles,
                 CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value),
-                float.Parse(stepNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value),
-                float.Parse(stepNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value));
+                float.Parse(stepNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                float.Parse(stepNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture));
 
-            delay = Mathf.Max(delay, float.Parse(stepNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value) + float.Parse(stepNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value));
+            delay = Mathf.Max(delay, float.Parse(stepNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture) + float.Parse(stepNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture));
         }
 
         yield return new WaitForSeconds(delay);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Xml;
 using UnityEngine;
 using DraveTia;
+using System.Globalization;
 
 public class FryerStageSubController : CookingStageBaseController
 {
@@ -228,7 +229,7 @@ public class FryerStageSubController : CookingStageBaseController
         indicationUISetController.DisplayIndicationUI();
 
         XmlNode _stepData = this.dishProcedureData.SelectSingleNode("Step" + this.currentStepIndex);
-        this.fryTime = float.Parse(_stepData.Attributes["time"].Value);
+        this.fryTime = float.Parse(_stepData.Attributes["time"].Value, CultureInfo.InvariantCulture);
         this.currentTime = 0f;
 
         ProgressBar.Instance.StartMove(generalParent.Find("ProgressBarPosition").position, fryTime, 1, mainCameraController.mCamera);
@@ -463,7 +464,7 @@ public class FryerStageSubController : CookingStageBaseController
 	/// </summary>
 	IEnumerator WaitForSeconds()
 	{
-		yield return new WaitForSeconds(float.Parse(dishProcedureData.SelectSingleNode("Step" + currentStepIndex).Attributes["time"].Value));
+		yield return new WaitForSeconds(float.Parse(dishProcedureData.SelectSingleNode("Step" + currentStepIndex).Attributes["time"].Value, CultureInfo.InvariantCulture));
 	}
 	#endregion
 

@@ -8,6 +8,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
 using UnityEngine;
+using System.Globalization;
 
 public class StirStageSubMainController : CookingStageBaseController
 {
@@ -396,15 +397,15 @@ public class StirStageSubMainController : CookingStageBaseController
         {
             if (beginNode.SelectSingleNode("ZALVENIATweenPosition") != null)
             {
-                mixerModel.AddToPourTweenList(ingredientObject.gameObject.AddComponent<ZALVENIATweenPosition>().InitAutoDestroyComponent(ingredientObject.localPosition, CommonFunctions.ParseToVector3(beginNode.SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value), (float.Parse(beginNode.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value)), (float.Parse(beginNode.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value)), false));
+                mixerModel.AddToPourTweenList(ingredientObject.gameObject.AddComponent<ZALVENIATweenPosition>().InitAutoDestroyComponent(ingredientObject.localPosition, CommonFunctions.ParseToVector3(beginNode.SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value), (float.Parse(beginNode.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(beginNode.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false));
             }
             if (beginNode.SelectSingleNode("ZALVENIATweenScale") != null)
             {
-                mixerModel.AddToPourTweenList(ingredientObject.gameObject.AddComponent<ZALVENIATweenPosition>().InitAutoDestroyComponent(ingredientObject.localPosition, CommonFunctions.ParseToVector3(beginNode.SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value), (float.Parse(beginNode.SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value)), (float.Parse(beginNode.SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value)), false));
+                mixerModel.AddToPourTweenList(ingredientObject.gameObject.AddComponent<ZALVENIATweenPosition>().InitAutoDestroyComponent(ingredientObject.localPosition, CommonFunctions.ParseToVector3(beginNode.SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value), (float.Parse(beginNode.SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(beginNode.SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false));
             }
             if (beginNode.SelectSingleNode("ZALVENIATweenRotation") != null)
             {
-                mixerModel.AddToPourTweenList(ingredientObject.gameObject.AddComponent<ZALVENIATweenPosition>().InitAutoDestroyComponent(ingredientObject.localPosition, CommonFunctions.ParseToVector3(beginNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value), (float.Parse(beginNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value)), (float.Parse(beginNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value)), false));
+                mixerModel.AddToPourTweenList(ingredientObject.gameObject.AddComponent<ZALVENIATweenPosition>().InitAutoDestroyComponent(ingredientObject.localPosition, CommonFunctions.ParseToVector3(beginNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value), (float.Parse(beginNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(beginNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false));
             }
         }
 
@@ -443,18 +444,18 @@ public class StirStageSubMainController : CookingStageBaseController
                     float maxResultBeginTime = 0f;
                     if (resultBegin.SelectSingleNode("ZALVENIATweenPosition") != null)
                     {
-                        resultObject.gameObject.AddComponent<ZALVENIATweenPosition>().InitAutoDestroyComponent(CommonFunctions.ParseToVector3(resultBegin.SelectSingleNode("ZALVENIATweenPosition").Attributes["from"].Value), CommonFunctions.ParseToVector3(resultBegin.SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value), (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value)), (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value)), true);
-                        maxResultBeginTime = Mathf.Max(maxResultBeginTime, (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value)) + (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value)));
+                        resultObject.gameObject.AddComponent<ZALVENIATweenPosition>().InitAutoDestroyComponent(CommonFunctions.ParseToVector3(resultBegin.SelectSingleNode("ZALVENIATweenPosition").Attributes["from"].Value), CommonFunctions.ParseToVector3(resultBegin.SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value), (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture)), true);
+                        maxResultBeginTime = Mathf.Max(maxResultBeginTime, (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture)) + (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture)));
                     }
                     if (resultBegin.SelectSingleNode("ZALVENIATweenScale") != null)
                     {
-                        resultObject.gameObject.AddComponent<ZALVENIATweenScale>().InitAutoDestroyComponent(CommonFunctions.ParseToVector3(resultBegin.SelectSingleNode("ZALVENIATweenScale").Attributes["from"].Value), CommonFunctions.ParseToVector3(resultBegin.SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value), (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value)), (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value)), true);
-                        maxResultBeginTime = Mathf.Max(maxResultBeginTime, (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value)) + (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value)));
+                        resultObject.gameObject.AddComponent<ZALVENIATweenScale>().InitAutoDestroyComponent(CommonFunctions.ParseToVector3(resultBegin.SelectSingleNode("ZALVENIATweenScale").Attributes["from"].Value), CommonFunctions.ParseToVector3(resultBegin.SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value), (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture)), true);
+                        maxResultBeginTime = Mathf.Max(maxResultBeginTime, (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture)) + (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture)));
                     }
                     if (resultBegin.SelectSingleNode("ZALVENIATweenRotation") != null)
                     {
-                        resultObject.gameObject.AddComponent<ZALVENIATweenRotation>().InitAutoDestroyComponent(CommonFunctions.ParseToVector3(resultBegin.SelectSingleNode("ZALVENIATweenRotation").Attributes["from"].Value), CommonFunctions.ParseToVector3(resultBegin.SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value), (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value)), (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value)), true);
-                        maxResultBeginTime = Mathf.Max(maxResultBeginTime, (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value)) + (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value)));
+                        resultObject.gameObject.AddComponent<ZALVENIATweenRotation>().InitAutoDestroyComponent(CommonFunctions.ParseToVector3(resultBegin.SelectSingleNode("ZALVENIATweenRotation").Attributes["from"].Value), CommonFunctions.ParseToVector3(resultBegin.SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value), (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture)), true);
+                        maxResultBeginTime = Mathf.Max(maxResultBeginTime, (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture)) + (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture)));
                     }
                     yield return new WaitForSeconds(maxResultBeginTime);
                 }
@@ -465,15 +466,15 @@ public class StirStageSubMainController : CookingStageBaseController
                 {
                     if (resultEnd.SelectSingleNode("ZALVENIATweenPosition") != null)
                     {
-                        resultObject.gameObject.AddComponent<ZALVENIATweenPosition>().InitAutoDestroyComponent(ingredientObject.localPosition, CommonFunctions.ParseToVector3((resultEnd.SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value)), (float.Parse(resultEnd.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value)), (float.Parse(resultEnd.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value)), false);
+                        resultObject.gameObject.AddComponent<ZALVENIATweenPosition>().InitAutoDestroyComponent(ingredientObject.localPosition, CommonFunctions.ParseToVector3((resultEnd.SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value)), (float.Parse(resultEnd.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(resultEnd.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false);
                     }
                     if (resultEnd.SelectSingleNode("ZALVENIATweenScale") != null)
                     {
-                        resultObject.gameObject.AddComponent<ZALVENIATweenScale>().InitAutoDestroyComponent(ingredientObject.localPosition, CommonFunctions.ParseToVector3((resultEnd.SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value)), (float.Parse(resultEnd.SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value)), (float.Parse(resultEnd.SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value)), false);
+                        resultObject.gameObject.AddComponent<ZALVENIATweenScale>().InitAutoDestroyComponent(ingredientObject.localPosition, CommonFunctions.ParseToVector3((resultEnd.SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value)), (float.Parse(resultEnd.SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(resultEnd.SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false);
                     }
                     if (resultEnd.SelectSingleNode("ZALVENIATweenRotation") != null)
                     {
-                        resultObject.gameObject.AddComponent<ZALVENIATweenRotation>().InitAutoDestroyComponent(ingredientObject.localPosition, CommonFunctions.ParseToVector3((resultEnd.SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value)), (float.Parse(resultEnd.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value)), (float.Parse(resultEnd.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value)), false);
+                        resultObject.gameObject.AddComponent<ZALVENIATweenRotation>().InitAutoDestroyComponent(ingredientObject.localPosition, CommonFunctions.ParseToVector3((resultEnd.SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value)), (float.Parse(resultEnd.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(resultEnd.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false);
                     }
                 }
             }
@@ -581,7 +582,7 @@ public class StirStageSubMainController : CookingStageBaseController
 
             if (temp.SelectSingleNode("Effect" + a).SelectSingleNode("ZALVENIATweenPosition") != null)
             {
-                effectTransform.gameObject.AddComponent<ZALVENIATweenPosition>().InitAutoDestroyComponent(CommonFunctions.ParseToVector3(temp.SelectSingleNode("Effect" + a).SelectSingleNode("ZALVENIATweenPosition").Attributes["from"].Value), CommonFunctions.ParseToVector3(temp.SelectSingleNode("Effect" + a).SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value), (float.Parse(temp.SelectSingleNode("Effect" + a).SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value)), (float.Parse(temp.SelectSingleNode("Effect" + a).SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value)), true);
+                effectTransform.gameObject.AddComponent<ZALVENIATweenPosition>().InitAutoDestroyComponent(CommonFunctions.ParseToVector3(temp.SelectSingleNode("Effect" + a).SelectSingleNode("ZALVENIATweenPosition").Attributes["from"].Value), CommonFunctions.ParseToVector3(temp.SelectSingleNode("Effect" + a).SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value), (float.Parse(temp.SelectSingleNode("Effect" + a).SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(temp.SelectSingleNode("Effect" + a).SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture)), true);
             }
         }
 
@@ -646,17 +647,17 @@ public class StirStageSubMainController : CookingStageBaseController
                 // logged, and the prefab still needs a CondimentV2Base below.
                 if (temp.Attributes["pourType"].Value == "Rotate")
                 {
-                    CommonFunctions.Reset(condimentGameObject.GetComponent<CondimentV2Rotate>(), condimentCollider, CommonFunctions.ParseToVector3(temp.Attributes["rotateAngles"].Value), float.Parse(temp.Attributes["zOffset"].Value), CommonFunctions.ParseToVector3(temp.Attributes["effectRotation"].Value), new Vector3(0f, 0.5f, 0f), 0.5f);
+                    CommonFunctions.Reset(condimentGameObject.GetComponent<CondimentV2Rotate>(), condimentCollider, CommonFunctions.ParseToVector3(temp.Attributes["rotateAngles"].Value), float.Parse(temp.Attributes["zOffset"].Value, CultureInfo.InvariantCulture), CommonFunctions.ParseToVector3(temp.Attributes["effectRotation"].Value), new Vector3(0f, 0.5f, 0f), 0.5f);
                 }
                 else if (temp.Attributes["pourType"].Value == "Animation")
                 {
-                    CommonFunctions.Reset(condimentGameObject.GetComponent<CondimentV2Animation>(), condimentCollider, float.Parse(temp.Attributes["zOffset"].Value), CommonFunctions.ParseToVector3(temp.Attributes["effectRotation"].Value), new Vector3(0f, 0.5f, 0f), 0.5f);
+                    CommonFunctions.Reset(condimentGameObject.GetComponent<CondimentV2Animation>(), condimentCollider, float.Parse(temp.Attributes["zOffset"].Value, CultureInfo.InvariantCulture), CommonFunctions.ParseToVector3(temp.Attributes["effectRotation"].Value), new Vector3(0f, 0.5f, 0f), 0.5f);
                 }
                 else if (temp.Attributes["pourType"].Value == "Tween")
                 {
                     CondimentTween condimentTween = condimentGameObject.GetComponent<CondimentTween>();
                     condimentTween.targetCollider = condimentCollider;
-                    condimentTween.zOffset = float.Parse(temp.Attributes["zOffset"].Value);
+                    condimentTween.zOffset = float.Parse(temp.Attributes["zOffset"].Value, CultureInfo.InvariantCulture);
                     condimentTween.flyOffVector = new Vector3(0f, 0.5f, 0f);
                     condimentTween.completeDuration = 0.5f;
                 }
@@ -684,15 +685,15 @@ public class StirStageSubMainController : CookingStageBaseController
 
                     if (effect0.SelectSingleNode("ZALVENIATweenPosition") != null)
                     {
-                        destroyEffect.gameObject.AddComponent<ZALVENIATweenPosition>().Init(CommonFunctions.ParseToVector3(effect0.SelectSingleNode("ZALVENIATweenPosition").Attributes["from"].Value), CommonFunctions.ParseToVector3(effect0.SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value), (float.Parse(effect0.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value)), (float.Parse(effect0.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value)), false);
+                        destroyEffect.gameObject.AddComponent<ZALVENIATweenPosition>().Init(CommonFunctions.ParseToVector3(effect0.SelectSingleNode("ZALVENIATweenPosition").Attributes["from"].Value), CommonFunctions.ParseToVector3(effect0.SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value), (float.Parse(effect0.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(effect0.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false);
                     }
                     if (effect0.SelectSingleNode("ZALVENIATweenScale") != null)
                     {
-                        destroyEffect.gameObject.AddComponent<ZALVENIATweenScale>().Init(CommonFunctions.ParseToVector3(effect0.SelectSingleNode("ZALVENIATweenScale").Attributes["from"].Value), CommonFunctions.ParseToVector3(effect0.SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value), (float.Parse(effect0.SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value)), (float.Parse(effect0.SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value)), false);
+                        destroyEffect.gameObject.AddComponent<ZALVENIATweenScale>().Init(CommonFunctions.ParseToVector3(effect0.SelectSingleNode("ZALVENIATweenScale").Attributes["from"].Value), CommonFunctions.ParseToVector3(effect0.SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value), (float.Parse(effect0.SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(effect0.SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false);
                     }
                     if (effect0.SelectSingleNode("ZALVENIATweenRotation") != null)
                     {
-                        destroyEffect.gameObject.AddComponent<ZALVENIATweenRotation>().Init(CommonFunctions.ParseToVector3(effect0.SelectSingleNode("ZALVENIATweenRotation").Attributes["from"].Value), CommonFunctions.ParseToVector3(effect0.SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value), (float.Parse(effect0.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value)), (float.Parse(effect0.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value)), false);
+                        destroyEffect.gameObject.AddComponent<ZALVENIATweenRotation>().Init(CommonFunctions.ParseToVector3(effect0.SelectSingleNode("ZALVENIATweenRotation").Attributes["from"].Value), CommonFunctions.ParseToVector3(effect0.SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value), (float.Parse(effect0.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(effect0.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false);
                     }
                 }
                 // The destroy effect's tweens are passed along so the loop below can drive them
@@ -794,7 +795,7 @@ public class StirStageSubMainController : CookingStageBaseController
 
         // 重置动画播放
         CondimentTween condimentTween = condimentTransform.GetComponent<CondimentTween>();
-        condimentTween.Reset(CondimentTween.SlideDirection.left, 2f, CommonFunctions.ParseToVector3(currentStep.Attributes["pourParticleRotation"].Value), (float.Parse(currentStep.Attributes["pourParticleDelay"].Value)), new Vector3(0f, 1.2f, 0f), currentStep.Attributes["sound"].Value);
+        condimentTween.Reset(CondimentTween.SlideDirection.left, 2f, CommonFunctions.ParseToVector3(currentStep.Attributes["pourParticleRotation"].Value), (float.Parse(currentStep.Attributes["pourParticleDelay"].Value, CultureInfo.InvariantCulture)), new Vector3(0f, 1.2f, 0f), currentStep.Attributes["sound"].Value);
 
         // The first child's children line up with Effect0, Effect1 and so on by index. Children
         // with no matching node keep their prefab placement.
@@ -973,7 +974,7 @@ public class StirStageSubMainController : CookingStageBaseController
         XmlNode currentStep = dishProcedureData.SelectSingleNode("Step" + currentStepIndex);
 
         // 炒饭过程需要的时间长度,和鸡蛋进度成线性关系
-        float actionDuration = float.Parse(currentStep.Attributes["degree"].Value);
+        float actionDuration = float.Parse(currentStep.Attributes["degree"].Value, CultureInfo.InvariantCulture);
 
         if (currentStep.SelectSingleNode("ZALVENIATweenRotation") != null)
         {
@@ -982,7 +983,7 @@ public class StirStageSubMainController : CookingStageBaseController
             if (containerIngredientParent.GetComponent<ZALVENIATweenRotation>() == null)
                 containerIngredientParent.gameObject.AddComponent<ZALVENIATweenRotation>();
 
-            containerIngredientParent.GetComponent<ZALVENIATweenRotation>().Init(CommonFunctions.ParseToVector3(currentStep.SelectSingleNode("ZALVENIATweenRotation").Attributes["from"].Value), CommonFunctions.ParseToVector3(currentStep.SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value), float.Parse(currentStep.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value), float.Parse(currentStep.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value), false);
+            containerIngredientParent.GetComponent<ZALVENIATweenRotation>().Init(CommonFunctions.ParseToVector3(currentStep.SelectSingleNode("ZALVENIATweenRotation").Attributes["from"].Value), CommonFunctions.ParseToVector3(currentStep.SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value), float.Parse(currentStep.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture), float.Parse(currentStep.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture), false);
 
             pourEffectList.Add(containerIngredientParent.GetComponent<ZALVENIATweenRotation>());
         }
@@ -992,7 +993,7 @@ public class StirStageSubMainController : CookingStageBaseController
             if (containerIngredientParent.GetComponent<ZALVENIATweenPosition>() == null)
                 containerIngredientParent.gameObject.AddComponent<ZALVENIATweenPosition>();
 
-            containerIngredientParent.GetComponent<ZALVENIATweenPosition>().Init(CommonFunctions.ParseToVector3(currentStep.SelectSingleNode("ZALVENIATweenPosition").Attributes["from"].Value), CommonFunctions.ParseToVector3(currentStep.SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value), float.Parse(currentStep.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value), float.Parse(currentStep.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value), false);
+            containerIngredientParent.GetComponent<ZALVENIATweenPosition>().Init(CommonFunctions.ParseToVector3(currentStep.SelectSingleNode("ZALVENIATweenPosition").Attributes["from"].Value), CommonFunctions.ParseToVector3(currentStep.SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value), float.Parse(currentStep.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture), float.Parse(currentStep.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture), false);
 
             pourEffectList.Add(containerIngredientParent.GetComponent<ZALVENIATweenPosition>());
         }
@@ -1002,7 +1003,7 @@ public class StirStageSubMainController : CookingStageBaseController
             if (containerIngredientParent.GetComponent<ZALVENIATweenScale>() == null)
                 containerIngredientParent.gameObject.AddComponent<ZALVENIATweenScale>();
 
-            containerIngredientParent.GetComponent<ZALVENIATweenScale>().Init(CommonFunctions.ParseToVector3(currentStep.SelectSingleNode("ZALVENIATweenScale").Attributes["from"].Value), CommonFunctions.ParseToVector3(currentStep.SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value), float.Parse(currentStep.SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value), float.Parse(currentStep.SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value), false);
+            containerIngredientParent.GetComponent<ZALVENIATweenScale>().Init(CommonFunctions.ParseToVector3(currentStep.SelectSingleNode("ZALVENIATweenScale").Attributes["from"].Value), CommonFunctions.ParseToVector3(currentStep.SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value), float.Parse(currentStep.SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture), float.Parse(currentStep.SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture), false);
 
             pourEffectList.Add(containerIngredientParent.GetComponent<ZALVENIATweenScale>());
         }
@@ -1040,7 +1041,7 @@ public class StirStageSubMainController : CookingStageBaseController
                 {
                     ZALVENIATweenPosition tempTween = tempGameObject.gameObject.AddComponent<ZALVENIATweenPosition>();
 
-                    tempTween.Init(CommonFunctions.ParseToVector3(temp.SelectSingleNode("ZALVENIATweenPosition").Attributes["from"].Value), CommonFunctions.ParseToVector3(temp.SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value), (float.Parse(temp.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value)), (float.Parse(temp.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value)), false);
+                    tempTween.Init(CommonFunctions.ParseToVector3(temp.SelectSingleNode("ZALVENIATweenPosition").Attributes["from"].Value), CommonFunctions.ParseToVector3(temp.SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value), (float.Parse(temp.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(temp.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false);
 
                     pourEffectList.Add(tempTween);
 
@@ -1051,7 +1052,7 @@ public class StirStageSubMainController : CookingStageBaseController
                 {
                     ZALVENIATweenRotation tempTween = tempGameObject.gameObject.AddComponent<ZALVENIATweenRotation>();
 
-                    tempTween.Init(CommonFunctions.ParseToVector3(temp.SelectSingleNode("ZALVENIATweenRotation").Attributes["from"].Value), CommonFunctions.ParseToVector3(temp.SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value), (float.Parse(temp.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value)), (float.Parse(temp.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value)), false);
+                    tempTween.Init(CommonFunctions.ParseToVector3(temp.SelectSingleNode("ZALVENIATweenRotation").Attributes["from"].Value), CommonFunctions.ParseToVector3(temp.SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value), (float.Parse(temp.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(temp.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false);
 
                     pourEffectList.Add(tempTween);
                 }
@@ -1059,18 +1060,18 @@ public class StirStageSubMainController : CookingStageBaseController
                 if (temp.SelectSingleNode("ZALVENIATweenScale") != null)
                 {
                     ZALVENIATweenScale tempTween = tempGameObject.gameObject.AddComponent<ZALVENIATweenScale>();
-                    tempTween.Init(CommonFunctions.ParseToVector3(temp.SelectSingleNode("ZALVENIATweenScale").Attributes["from"].Value), CommonFunctions.ParseToVector3(temp.SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value), (float.Parse(temp.SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value)), (float.Parse(temp.SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value)), false);
+                    tempTween.Init(CommonFunctions.ParseToVector3(temp.SelectSingleNode("ZALVENIATweenScale").Attributes["from"].Value), CommonFunctions.ParseToVector3(temp.SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value), (float.Parse(temp.SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(temp.SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false);
                     pourEffectList.Add(tempTween);
                 }
 
                 if (temp.SelectSingleNode("ZALVENIATweenColor") != null)
                 {
                     ZALVENIATweenColor tempTween = tempGameObject.gameObject.AddComponent<ZALVENIATweenColor>();
-                    tempTween.Init(CommonFunctions.ParseToVector3(temp.SelectSingleNode("ZALVENIATweenColor").Attributes["from"].Value), CommonFunctions.ParseToVector3(temp.SelectSingleNode("ZALVENIATweenColor").Attributes["to"].Value), (float.Parse(temp.SelectSingleNode("ZALVENIATweenColor").Attributes["time"].Value)), (float.Parse(temp.SelectSingleNode("ZALVENIATweenColor").Attributes["delay"].Value)), false);
+                    tempTween.Init(CommonFunctions.ParseToVector3(temp.SelectSingleNode("ZALVENIATweenColor").Attributes["from"].Value), CommonFunctions.ParseToVector3(temp.SelectSingleNode("ZALVENIATweenColor").Attributes["to"].Value), (float.Parse(temp.SelectSingleNode("ZALVENIATweenColor").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(temp.SelectSingleNode("ZALVENIATweenColor").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false);
                     pourEffectList.Add(tempTween);
 
-                    tempTween.alphaFromValue = float.Parse(temp.SelectSingleNode("ZALVENIATweenColor").Attributes["afrom"].Value);
-                    tempTween.alphaToValue = float.Parse(temp.SelectSingleNode("ZALVENIATweenColor").Attributes["ato"].Value);
+                    tempTween.alphaFromValue = float.Parse(temp.SelectSingleNode("ZALVENIATweenColor").Attributes["afrom"].Value, CultureInfo.InvariantCulture);
+                    tempTween.alphaToValue = float.Parse(temp.SelectSingleNode("ZALVENIATweenColor").Attributes["ato"].Value, CultureInfo.InvariantCulture);
                 }
 
                 // Yielding once per result spreads prefab loading over several frames instead of
@@ -1238,7 +1239,7 @@ public class StirStageSubMainController : CookingStageBaseController
         {
             // The tween is given true, so it plays at once. The step does not wait for it to
             // finish.
-            container.gameObject.AddComponent<ZALVENIATweenPosition>().InitAutoDestroyComponent(CommonFunctions.ParseToVector3(currentStep.SelectSingleNode("ZALVENIATweenPosition").Attributes["from"].Value), CommonFunctions.ParseToVector3(currentStep.SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value), (float.Parse(currentStep.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value)), (float.Parse(currentStep.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value)), true);
+            container.gameObject.AddComponent<ZALVENIATweenPosition>().InitAutoDestroyComponent(CommonFunctions.ParseToVector3(currentStep.SelectSingleNode("ZALVENIATweenPosition").Attributes["from"].Value), CommonFunctions.ParseToVector3(currentStep.SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value), (float.Parse(currentStep.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(currentStep.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture)), true);
             yield return null;
         }
     }
@@ -1312,7 +1313,7 @@ public class StirStageSubMainController : CookingStageBaseController
                 // 位置移动的动画
                 case "ZALVENIATweenPosition":
                     ZALVENIATweenPosition tweenPosition = tar.AddComponent<ZALVENIATweenPosition>();
-                    tweenPosition.Init(CommonFunctions.ParseToVector3(temp.Attributes["from"].Value), CommonFunctions.ParseToVector3(temp.Attributes["to"].Value), (float.Parse(temp.Attributes["time"].Value)), (float.Parse(temp.Attributes["delay"].Value)), false);
+                    tweenPosition.Init(CommonFunctions.ParseToVector3(temp.Attributes["from"].Value), CommonFunctions.ParseToVector3(temp.Attributes["to"].Value), (float.Parse(temp.Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(temp.Attributes["delay"].Value, CultureInfo.InvariantCulture)), false);
                     tweenList.Add(tweenPosition);
                     tweenPosition.Play();
                     break;
