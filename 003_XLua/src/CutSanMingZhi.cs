@@ -101,6 +101,7 @@ public class CutSanMingZhi : MonoBehaviour
         if (newIngredients == null)
         {
             Debug.Log("list is null");
+            return;
         }
         int z = 0;
         // Halves are renamed C1, C2… and put where the parent was so they appear in place.
@@ -161,6 +162,7 @@ public class CutSanMingZhi : MonoBehaviour
                 if (newIngredients == null)
                 {
                     Debug.Log("list is null");
+                    continue;
                 }
 
                 //把生成的物体赋值到左右两个父物体上

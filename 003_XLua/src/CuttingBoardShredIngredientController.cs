@@ -120,7 +120,7 @@ public class CuttingBoardShredIngredientController : MonoBehaviour, IPointerDown
 				Plane cutPlane = new Plane(cutPointParent.Find("CutPoint0").position, cutPointParent.Find("CutPoint2").position, 
 					cutPointParent.Find("CutPoint1").position);
 				GameObject[] splits = currentIngredient.GetComponent<ShatterTool>().SplitIngredient(new Plane[]{cutPlane});
-				if (splits.Length > 1)
+				if (splits != null && splits.Length > 1)
 				{
 					// Each stroke removes one (target+3)th of the original height, e.g. 0.6 tall
 					// with 3 slides drops 0.1. ingredientSize is read once in Reset, so this step
