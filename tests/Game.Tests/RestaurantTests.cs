@@ -239,6 +239,13 @@ namespace Game.Tests
             Assert.Equal(0, PlayerPrefs.GetInt("product-chaodan"));
             Assert.False(PlayerPrefs.HasKey("VegName"));
             Assert.Equal(Restaurant, SceneManager.GetActiveScene().name);
+
+            // The customer who comes in, with nothing on the counter nor in reach of the money, still orders and waits.
+            hall.book.GetComponent<RecipeBook>().Close();
+            Assert.True(EngineHost.RunUntil(() => Seated(hall, 1) != null, 60));
+            EngineHost.RunFrames(150);
+            Assert.Empty(EngineHost.Errors);
+            Assert.True(Card(hall, 1).gameObject.activeSelf);
         }
 
         [Fact]
