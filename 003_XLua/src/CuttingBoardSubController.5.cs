@@ -51,7 +51,7 @@ public partial class CuttingBoardSubController : CookingStageBaseController
     /// </summary>
     private IEnumerator StartCutIngredient()
     {
-        // The step's time attribute is read in seconds and parsed with the current culture.
+        // The step's time attribute is read in seconds and parsed with the invariant culture.
         var waitTime = new WaitForSeconds(float.Parse(((XmlNode) ingredientData.SelectSingleNode("Step" + currentStepIndex).Attributes["time"]).Value, CultureInfo.InvariantCulture));
         yield return waitTime;
     }
