@@ -9,8 +9,8 @@ public static  class CommonFunctions
 {
 	/// <summary>
 	/// Expects at least four comma-separated numbers; extra fields are ignored. Any parse or index
-	/// failure is logged and yields Vector4.zero instead of throwing. float.Parse uses the current
-	/// culture, so a decimal comma locale would misread values.
+	/// failure is logged and yields Vector4.zero instead of throwing. float.Parse uses the invariant
+	/// culture, so a decimal comma locale reads the values the same.
 	/// </summary>
 	public static Vector4 ParseToVector4(this string txt)
     {
