@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -490,6 +491,8 @@ namespace Game.Tests
             for (int k = 0; k < 5; k++)
                 EngineHost.Drag(GameObject.Find("CURRENTINGREDIENTCOMPONENT"), drop);
             Assert.Equal(5, basket.childCount);
+            for (int k = 0; k < 5; k++)
+                Assert.Equal(-0.04f + k * 0.02f, basket.GetChild(k).localPosition.x, 3);
             Assert.True(EngineHost.RunUntil(() => GameObject.Find("LowerBasket") != null, 150));
             Assert.Equal(-0.012f, basket.parent.localPosition.y, 3);
 
@@ -503,6 +506,16 @@ namespace Game.Tests
             Assert.True(EngineHost.RunUntil(() => completed == 1, 600));
             Assert.All(basket.GetComponentsInChildren<Rigidbody>(), r => Assert.True(r.isKinematic));
             Assert.Empty(EngineHost.Errors);
+        }
+
+        // A device whose locale writes decimals with a comma plays the fryer as the invariant culture does.
+        [Fact]
+        public void FryingSpringRollsPlaysTheSameUnderACommaDecimalLocale()
+        {
+            var was = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try { FryingSpringRollsTakesAllFiveIntoTheBasketLowersItOnTheButtonAndFriesUntilDone(); }
+            finally { CultureInfo.CurrentCulture = was; }
         }
 
         [Fact]
@@ -520,6 +533,9 @@ namespace Game.Tests
             Vector3 onPlate = roll.transform.position;
 
             EngineHost.Drag(roll, new Vector2(640, 600));
+            Assert.Equal(onPlate, roll.transform.position);
+            Assert.Equal(0, basket.childCount);
+            EngineHost.Drag(new Vector2(640, 600), EngineHost.ScreenPointOf(GameObject.Find("BasketDrop")));
             Assert.Equal(onPlate, roll.transform.position);
             Assert.Equal(0, basket.childCount);
             EngineHost.Drag(roll, GameObject.Find("BasketDrop"));
