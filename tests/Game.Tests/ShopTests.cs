@@ -535,6 +535,22 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void LetterInArabicShowsTheFailedRestoreShapedAfterTheRestoringNotice()
+        {
+            EngineHost.SetSystemLanguage(SystemLanguage.Arabic);
+            var canvas = Scene();
+            StoreOn();
+            Npcs();
+            var entrance = Ui("tyletter_entrance", canvas, 500, 300, typeof(Animator));
+            var letter = Letter(canvas, entrance, out _, out var ok, out var info);
+            letter.Open();
+            EngineHost.RunFrames(20);
+            EngineHost.Click(ok.gameObject);
+            Assert.Equal(ArabicSupport.ArabicFixer.Fix("فشلت الاستعادة"), info.text);
+            Assert.Empty(EngineHost.Errors);
+        }
+
+        [Fact]
         public void PricedDishOpensOnlyAfterAnApprovedUnlockAllThroughTheLetterAndTheBookAndStaysOpen()
         {
             var hall = RestaurantTests.Open();

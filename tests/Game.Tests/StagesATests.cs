@@ -653,6 +653,11 @@ namespace Game.Tests
             float turned = ProgressBar.Instance.slider.value;
             EngineHost.RunFrames(30);
             Assert.Equal(turned, ProgressBar.Instance.slider.value);
+            // A new press picks the spin up at the food's current y angle instead of snapping it back.
+            var spinner = Object.FindObjectOfType<SpinGestureDetection>().transform;
+            float y = spinner.eulerAngles.y;
+            Circle(spin, 1, -15);
+            Assert.InRange(Mathf.DeltaAngle(y, spinner.eulerAngles.y), -20f, 20f);
             Circle(spin, 50, -15);
             EngineHost.RunFrames(60);
             Assert.True(wok.completeFx.isPlaying);
