@@ -114,10 +114,10 @@ public class BarbecueStageSubController : CookingStageBaseController {
         // The tween is added only once, so repeated resets reuse the same component. Play slides
         // the condiment group in from x = -1.1 to x = -0.6 over 0.5 s, and PlayReverse slides it
         // back out.
-        if (condimentParent.GetComponent<ZALVENIATweenPosition>() == null) {
-            condimentParent.gameObject.AddComponent<ZALVENIATweenPosition>();
+        if (condimentParent.GetComponent<LDFWTweenPosition>() == null) {
+            condimentParent.gameObject.AddComponent<LDFWTweenPosition>();
         }
-        condimentParent.GetComponent<ZALVENIATweenPosition>().Init(
+        condimentParent.GetComponent<LDFWTweenPosition>().Init(
             new Vector3(-1.1f, -0.46f, 0.453f),
             new Vector3(-0.6f, -0.46f, 0.468f),
             0.5f,
@@ -198,7 +198,7 @@ public class BarbecueStageSubController : CookingStageBaseController {
             // Each skewer drops from one unit above its slot, and each one starts 0.5 s after the
             // previous one. The last drop starts at 2.0 s and ends at 2.7 s, which fits inside the
             // 3 s wait below.
-            ingredient.gameObject.AddComponent<ZALVENIATweenPosition>()
+            ingredient.gameObject.AddComponent<LDFWTweenPosition>()
                 .InitAutoDestroyComponent(ingredientLocalPositions[i] + new Vector3(0,1,0), ingredientLocalPositions[i], 0.7f, i * 0.5f, true);
             AudioManager.Play("audio/sfx/TY00_06", AudioPlayMode.Multiple, false, i * 0.5f);
         }
@@ -285,11 +285,11 @@ public class BarbecueStageSubController : CookingStageBaseController {
 
         this.isBeingBarbecued = false;
         // After cooking, the fire flattens over 5 s and the smoke shrinks away over 10 s.
-        fireEffect.gameObject.AddComponent<ZALVENIATweenScale>().
+        fireEffect.gameObject.AddComponent<LDFWTweenScale>().
             InitAutoDestroyComponent(fireEffect.localScale, new Vector3(3, 3, 0.1f), 5f, 0, true);
-        smokeMediumEffect.gameObject.AddComponent<ZALVENIATweenScale>().
+        smokeMediumEffect.gameObject.AddComponent<LDFWTweenScale>().
             InitAutoDestroyComponent(smokeMediumEffect.localScale, Vector3.zero, 10f, 0, true);
-        smokeLargeEffect.gameObject.AddComponent<ZALVENIATweenScale>().
+        smokeLargeEffect.gameObject.AddComponent<LDFWTweenScale>().
             InitAutoDestroyComponent(smokeLargeEffect.localScale, Vector3.zero, 10f, 0, true);
         indicationUISetController.SwitchIndicationUISetController(false);
         indicationUISetController.HideCurrentIndicationUI();
@@ -300,7 +300,7 @@ public class BarbecueStageSubController : CookingStageBaseController {
     private IEnumerator BrushStep() {
         this.isBeingBarbecued = false;
         ProgressBar.Instance.SetSpeed(0);
-        condimentParent.GetComponent<ZALVENIATweenPosition>().Play();
+        condimentParent.GetComponent<LDFWTweenPosition>().Play();
         AudioManager.Play("audio/voice/$/02055", AudioPlayMode.Normal, false, 0.5f);
         AudioManager.Play("audio/sfx/TY00_03", AudioPlayMode.Multiple, false, -1f);
         yield return new WaitForSeconds(1);
@@ -322,7 +322,7 @@ public class BarbecueStageSubController : CookingStageBaseController {
         Destroy(brushToolEffect);
     
         yield return new WaitForSeconds(0.2f);
-        condimentParent.GetComponent<ZALVENIATweenPosition>().PlayReverse();
+        condimentParent.GetComponent<LDFWTweenPosition>().PlayReverse();
         AudioManager.Play("audio/sfx/TY00_03", AudioPlayMode.Multiple, false, -1f);
         yield return new WaitForSeconds(0.5f);
 
@@ -349,14 +349,14 @@ public class BarbecueStageSubController : CookingStageBaseController {
         condimentPlate.parent = condimentParent;
         condimentPlate.localPosition = new Vector3(-0.11f, 0.07f, 0);
         condimentPlate.gameObject.SetActive(true);
-        condimentParent.GetComponent<ZALVENIATweenPosition>().Play();
+        condimentParent.GetComponent<LDFWTweenPosition>().Play();
         AudioManager.Play("audio/sfx/TY00_03", AudioPlayMode.Multiple, false, -1f);
         
         // The step ends only when every item has left the plate.
         while(condimentPlate.childCount > 0) {
             yield return null;
         }
-        condimentParent.GetComponent<ZALVENIATweenPosition>().PlayReverse();
+        condimentParent.GetComponent<LDFWTweenPosition>().PlayReverse();
         AudioManager.Play("audio/sfx/TY00_03", AudioPlayMode.Multiple, false, -1f);
         yield return new WaitForSeconds(0.5f);
 
@@ -394,7 +394,7 @@ public class BarbecueStageSubController : CookingStageBaseController {
             condimentBrush.position = raycastHitInMesh.point + new Vector3(0.05f, 0.05f, 0.05f);
             if (Physics.Raycast(ray, out RaycastHit raycastHit)) {
                 if (raycastHit.transform.name == BBQIngredientName) {
-                    ZALVENIATweenColor tweenColor = raycastHit.transform.gameObject.AddComponent<ZALVENIATweenColor>();
+                    LDFWTweenColor tweenColor = raycastHit.transform.gameObject.AddComponent<LDFWTweenColor>();
                     tweenColor.Init(Vector3.one, new Vector3(255 / 255f, 191 / 255f, 122 / 255f), 1.5f, 0, true);
                     // Renaming breaks the name match, so each piece is tinted and counted only
                     // once.

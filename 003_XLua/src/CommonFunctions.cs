@@ -154,47 +154,47 @@ public static  class CommonFunctions
     /// <param name="go">要添加组件的物体</param>
     /// <param name="parentNode">含有属性的xml文件结点</param>
     /// <param name="autoStart">是否自动开始</param>
-    public static ZALVENIATweenBase[] AddBasicZALVENIATweeners(this GameObject go, XmlNode parentNode, bool autoStart)
+    public static LDFWTweenBase[] AddBasicLDFWTweeners(this GameObject go, XmlNode parentNode, bool autoStart)
     {
         // Each tween type is added only when its child node exists. Once present, from, to, time
         // and delay are all required; a missing attribute throws here rather than falling back to
         // zero.
-        if (parentNode.SelectSingleNode("ZALVENIATweenPosition") != null)
+        if (parentNode.SelectSingleNode("LDFWTweenPosition") != null)
         {
-            ZALVENIATweenPosition tweenPosition = go.AddComponent<ZALVENIATweenPosition>();
-            tweenPosition.Init(ParseToVector3(parentNode.SelectSingleNode("ZALVENIATweenPosition").Attributes["from"].Value),
-                                ParseToVector3(parentNode.SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value),
-                                float.Parse(parentNode.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture),
-                                float.Parse(parentNode.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture), autoStart);
+            LDFWTweenPosition tweenPosition = go.AddComponent<LDFWTweenPosition>();
+            tweenPosition.Init(ParseToVector3(parentNode.SelectSingleNode("LDFWTweenPosition").Attributes["from"].Value),
+                                ParseToVector3(parentNode.SelectSingleNode("LDFWTweenPosition").Attributes["to"].Value),
+                                float.Parse(parentNode.SelectSingleNode("LDFWTweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                                float.Parse(parentNode.SelectSingleNode("LDFWTweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture), autoStart);
         }
 
-        if (parentNode.SelectSingleNode("ZALVENIATweenScale") != null)
+        if (parentNode.SelectSingleNode("LDFWTweenScale") != null)
         {
-            ZALVENIATweenScale tweenScale = go.AddComponent<ZALVENIATweenScale>();
-            tweenScale.Init(ParseToVector3(parentNode.SelectSingleNode("ZALVENIATweenScale").Attributes["from"].Value),
-                            ParseToVector3(parentNode.SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value),
-                            float.Parse(parentNode.SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture),
-                            float.Parse(parentNode.SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture), autoStart);
+            LDFWTweenScale tweenScale = go.AddComponent<LDFWTweenScale>();
+            tweenScale.Init(ParseToVector3(parentNode.SelectSingleNode("LDFWTweenScale").Attributes["from"].Value),
+                            ParseToVector3(parentNode.SelectSingleNode("LDFWTweenScale").Attributes["to"].Value),
+                            float.Parse(parentNode.SelectSingleNode("LDFWTweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                            float.Parse(parentNode.SelectSingleNode("LDFWTweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture), autoStart);
         }
 
-        if (parentNode.SelectSingleNode("ZALVENIATweenRotation") != null)
+        if (parentNode.SelectSingleNode("LDFWTweenRotation") != null)
         {
-            ZALVENIATweenRotation tweenRotation = go.AddComponent<ZALVENIATweenRotation>();
-            tweenRotation.Init(ParseToVector3(parentNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["from"].Value),
-                                ParseToVector3(parentNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value),
-                                float.Parse(parentNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture),
-                                float.Parse(parentNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture), autoStart);
+            LDFWTweenRotation tweenRotation = go.AddComponent<LDFWTweenRotation>();
+            tweenRotation.Init(ParseToVector3(parentNode.SelectSingleNode("LDFWTweenRotation").Attributes["from"].Value),
+                                ParseToVector3(parentNode.SelectSingleNode("LDFWTweenRotation").Attributes["to"].Value),
+                                float.Parse(parentNode.SelectSingleNode("LDFWTweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                                float.Parse(parentNode.SelectSingleNode("LDFWTweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture), autoStart);
         }
 
         // Returns every tween component on the object, including ones added before this call.
-        return go.GetComponents<ZALVENIATweenBase>();
+        return go.GetComponents<LDFWTweenBase>();
     }
 
-    public static ZALVENIATweenBase[] AddBasicZALVENIATweenersAutoDestroyComponent(this GameObject go, XmlNode parentNode, bool autoStart)
+    public static LDFWTweenBase[] AddBasicLDFWTweenersAutoDestroyComponent(this GameObject go, XmlNode parentNode, bool autoStart)
     {
-        ZALVENIATweenBase[] tweenBases = go.AddBasicZALVENIATweeners(parentNode, autoStart);
+        LDFWTweenBase[] tweenBases = go.AddBasicLDFWTweeners(parentNode, autoStart);
 
-        foreach(ZALVENIATweenBase tween in tweenBases)
+        foreach(LDFWTweenBase tween in tweenBases)
         {
             // The listener captures the loop variable; foreach gives each iteration its own
             // variable, so each listener destroys its own tween.
@@ -207,11 +207,11 @@ public static  class CommonFunctions
         return tweenBases;
     }
 
-    public static ZALVENIATweenBase[] AddBasicZALVENIATweenersAudoDestroyGO(this GameObject go, XmlNode parentNode, bool autoStart)
+    public static LDFWTweenBase[] AddBasicLDFWTweenersAudoDestroyGO(this GameObject go, XmlNode parentNode, bool autoStart)
     {
-        ZALVENIATweenBase[] tweenBases = go.AddBasicZALVENIATweeners(parentNode, autoStart);
+        LDFWTweenBase[] tweenBases = go.AddBasicLDFWTweeners(parentNode, autoStart);
 
-        foreach (ZALVENIATweenBase tween in tweenBases)
+        foreach (LDFWTweenBase tween in tweenBases)
         {
             // Every tween destroys the whole object when it ends, so the first one to finish
             // removes the others too.

@@ -45,31 +45,31 @@ public partial class CuttingBoardSubController : CookingStageBaseController
             subIngredientTransform.localScale = CommonFunctions.ParseToVector3(subIngredient.Attributes["localScale"].Value);
             subIngredientTransform.localEulerAngles = CommonFunctions.ParseToVector3(subIngredient.Attributes["localRotation"].Value);
 
-            if (subIngredient.SelectSingleNode("ZALVENIATweenPosition") != null)
+            if (subIngredient.SelectSingleNode("LDFWTweenPosition") != null)
             {
-                subIngredientTransform.gameObject.AddComponent<ZALVENIATweenPosition>().InitAutoDestroyComponent(
-                     CommonFunctions.ParseToVector3(subIngredient.SelectSingleNode("ZALVENIATweenPosition").Attributes["from"].Value), 	
-                     CommonFunctions.ParseToVector3(subIngredient.SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value),
-                     float.Parse(subIngredient.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture),
-                     float.Parse(subIngredient.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture)
+                subIngredientTransform.gameObject.AddComponent<LDFWTweenPosition>().InitAutoDestroyComponent(
+                     CommonFunctions.ParseToVector3(subIngredient.SelectSingleNode("LDFWTweenPosition").Attributes["from"].Value), 	
+                     CommonFunctions.ParseToVector3(subIngredient.SelectSingleNode("LDFWTweenPosition").Attributes["to"].Value),
+                     float.Parse(subIngredient.SelectSingleNode("LDFWTweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                     float.Parse(subIngredient.SelectSingleNode("LDFWTweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture)
                  );
             }
-            if (subIngredient.SelectSingleNode("ZALVENIATweenScale") != null)
+            if (subIngredient.SelectSingleNode("LDFWTweenScale") != null)
             {
-                subIngredientTransform.gameObject.AddComponent<ZALVENIATweenScale>().InitAutoDestroyComponent(
-                     CommonFunctions.ParseToVector3(subIngredient.SelectSingleNode("ZALVENIATweenScale").Attributes["from"].Value),
-                     CommonFunctions.ParseToVector3(subIngredient.SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value),
-                     float.Parse(subIngredient.SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture),
-                     float.Parse(subIngredient.SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture)
+                subIngredientTransform.gameObject.AddComponent<LDFWTweenScale>().InitAutoDestroyComponent(
+                     CommonFunctions.ParseToVector3(subIngredient.SelectSingleNode("LDFWTweenScale").Attributes["from"].Value),
+                     CommonFunctions.ParseToVector3(subIngredient.SelectSingleNode("LDFWTweenScale").Attributes["to"].Value),
+                     float.Parse(subIngredient.SelectSingleNode("LDFWTweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                     float.Parse(subIngredient.SelectSingleNode("LDFWTweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture)
                  );
             }
-            if (subIngredient.SelectSingleNode("ZALVENIATweenRotation") != null)
+            if (subIngredient.SelectSingleNode("LDFWTweenRotation") != null)
             {
-                subIngredientTransform.gameObject.AddComponent<ZALVENIATweenRotation>().InitAutoDestroyComponent(
-                     CommonFunctions.ParseToVector3(subIngredient.SelectSingleNode("ZALVENIATweenRotation").Attributes["from"].Value),
-                     CommonFunctions.ParseToVector3(subIngredient.SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value),
-                     float.Parse(subIngredient.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture),
-                     float.Parse(subIngredient.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture)
+                subIngredientTransform.gameObject.AddComponent<LDFWTweenRotation>().InitAutoDestroyComponent(
+                     CommonFunctions.ParseToVector3(subIngredient.SelectSingleNode("LDFWTweenRotation").Attributes["from"].Value),
+                     CommonFunctions.ParseToVector3(subIngredient.SelectSingleNode("LDFWTweenRotation").Attributes["to"].Value),
+                     float.Parse(subIngredient.SelectSingleNode("LDFWTweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                     float.Parse(subIngredient.SelectSingleNode("LDFWTweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture)
                  );
             }
 
@@ -149,7 +149,7 @@ public partial class CuttingBoardSubController : CookingStageBaseController
         // The tool is spawned 100 units up so it is out of view until it is placed at the first
         // cut.
         chopTool = (Instantiate(Resources.Load(resourcesParentDirPath + "/" + currentStageNode.SelectSingleNode("Tool").Attributes["prefab"].Value), new Vector3(0, 100.0f, 0), Quaternion.identity) as GameObject).transform;
-        chopTool.gameObject.AddComponent<ZALVENIATweenWorldPosition>();
+        chopTool.gameObject.AddComponent<LDFWTweenWorldPosition>();
         chopTool.parent = generalParent;
         chopTool.localScale = CommonFunctions.ParseToVector3(currentStageNode.SelectSingleNode("Tool").Attributes["localScale"].Value);
         chopTool.localEulerAngles = CommonFunctions.ParseToVector3(currentStageNode.SelectSingleNode("Tool").Attributes["localRotation"].Value);
@@ -220,10 +220,10 @@ public partial class CuttingBoardSubController : CookingStageBaseController
 
             // The knife drops 0.04 units, from a 0.14 to a 0.10 offset, over 0.1 s. The 0.12 s
             // wait lets the tween finish before the tweener is paused and the slice is made.
-            chopTool.GetComponent<ZALVENIATweenWorldPosition>().Init(chopTool.transform.position, knifeTargetLocation + new Vector3(-0.122f, 0.1f, 0), 0.1f, 0f, true);
+            chopTool.GetComponent<LDFWTweenWorldPosition>().Init(chopTool.transform.position, knifeTargetLocation + new Vector3(-0.122f, 0.1f, 0), 0.1f, 0f, true);
             yield return new WaitForSeconds(0.12f);
 
-            chopTool.GetComponent<ZALVENIATweenWorldPosition>().PauseTweener();
+            chopTool.GetComponent<LDFWTweenWorldPosition>().PauseTweener();
             PlayChopSound();
             ChopIngredient(); 
         }
@@ -399,7 +399,7 @@ public partial class CuttingBoardSubController : CookingStageBaseController
         XmlNode currentStageNode = ingredientData.SelectSingleNode("Step" + currentStepIndex);
 
         chopTool = (Instantiate(Resources.Load(resourcesParentDirPath + "/" + currentStageNode.SelectSingleNode("Tool").Attributes["prefab"].Value), new Vector3(0, 100.0f, 0), Quaternion.identity) as GameObject).transform;
-        chopTool.gameObject.AddComponent<ZALVENIATweenWorldPosition>();
+        chopTool.gameObject.AddComponent<LDFWTweenWorldPosition>();
         chopTool.parent = generalParent;
         chopTool.localScale = CommonFunctions.ParseToVector3(currentStageNode.SelectSingleNode("Tool").Attributes["localScale"].Value);
         chopTool.localEulerAngles = CommonFunctions.ParseToVector3(currentStageNode.SelectSingleNode("Tool").Attributes["localRotation"].Value);
@@ -440,8 +440,8 @@ public partial class CuttingBoardSubController : CookingStageBaseController
                 int _tapRecordConut = __tapInputReceiver.tapCount;
                 while (_tapRecordConut == __tapInputReceiver.tapCount)
                     yield return null; 
-                chopTool.GetComponent<ZALVENIATweenWorldPosition>().PauseTweener();
-                chopTool.GetComponent<ZALVENIATweenWorldPosition>().Init(chopTool.transform.position, knifeTargetLocation + new Vector3(-0.122f, 0.1f, 0), 0.1f, 0f, true);
+                chopTool.GetComponent<LDFWTweenWorldPosition>().PauseTweener();
+                chopTool.GetComponent<LDFWTweenWorldPosition>().Init(chopTool.transform.position, knifeTargetLocation + new Vector3(-0.122f, 0.1f, 0), 0.1f, 0f, true);
                 yield return new WaitForSeconds(0.12f);
 
 
@@ -473,8 +473,8 @@ public partial class CuttingBoardSubController : CookingStageBaseController
             int _tapRecordConut = __tapInputReceiver.tapCount;
             while (_tapRecordConut == __tapInputReceiver.tapCount)
                  yield return null;
-            chopTool.GetComponent<ZALVENIATweenWorldPosition>().PauseTweener();
-            chopTool.GetComponent<ZALVENIATweenWorldPosition>().Init(chopTool.transform.position, knifeTargetLocation + new Vector3(-0.122f, 0.1f, 0), 0.1f, 0f, true);
+            chopTool.GetComponent<LDFWTweenWorldPosition>().PauseTweener();
+            chopTool.GetComponent<LDFWTweenWorldPosition>().Init(chopTool.transform.position, knifeTargetLocation + new Vector3(-0.122f, 0.1f, 0), 0.1f, 0f, true);
             yield return new WaitForSeconds(0.12f);
 
             PlayChopSound();

@@ -12,7 +12,7 @@ public partial class CuttingBoardSubController : CookingStageBaseController
         XmlNode stepNode = ingredientData.SelectSingleNode("Step" + currentStepIndex);
 
         cutTool = (Instantiate(Resources.Load(resourcesParentDirPath + "/" + stepNode.SelectSingleNode("Tool").Attributes["prefab"].Value), new Vector3(0, 100, 0), Quaternion.identity) as GameObject).transform;
-        cutTool.gameObject.AddComponent<ZALVENIATweenWorldPosition>();
+        cutTool.gameObject.AddComponent<LDFWTweenWorldPosition>();
         cutTool.parent = generalParent;
         cutTool.localPosition = CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("Tool").Attributes["localPosition"].Value);
         cutTool.localScale = CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("Tool").Attributes["localScale"].Value);
@@ -117,9 +117,9 @@ public partial class CuttingBoardSubController : CookingStageBaseController
             effect.transform.localPosition = new Vector3(effect.transform.localPosition.x, -0.063f, effect.transform.localPosition.z);
             // The color attribute is given in 0 to 255 per channel, so "255,128,0,255" becomes (1,
             // 0.5, 0, 1).
-            effect.GetComponent<ZALVENIATweenMaterialColorAlpha>().materialColor = CommonFunctions.ParseToColor(CommonFunctions.ParseToVector4(stepNode.SelectSingleNode("Effect").Attributes["color"].Value) / 255);
+            effect.GetComponent<LDFWTweenMaterialColorAlpha>().materialColor = CommonFunctions.ParseToColor(CommonFunctions.ParseToVector4(stepNode.SelectSingleNode("Effect").Attributes["color"].Value) / 255);
             effect.transform.localScale = CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("Effect").Attributes["localScale"].Value);
-            effect.GetComponent<ZALVENIATweenMaterialColorAlpha>().Play();
+            effect.GetComponent<LDFWTweenMaterialColorAlpha>().Play();
         }
     }
 
@@ -145,8 +145,8 @@ public partial class CuttingBoardSubController : CookingStageBaseController
             Transform indicate = CuttingBoardStageUIMainController.instance.cutsideUIInputReceiver.transform.parent.Find("IndecateUi");
             indicate.GetComponent<RectTransform>().rotation = Quaternion.Euler(new Vector3(0, 0, -270));
             indicate.localPosition = new Vector3(199, -16.7f, 0);
-            indicate.GetComponent<ZALVENIATweenPosition>().fromValue = new Vector3(199, -16.7f, 0);
-            indicate.GetComponent<ZALVENIATweenPosition>().toValue = new Vector3(-158.6f, -16.7f, 0);
+            indicate.GetComponent<LDFWTweenPosition>().fromValue = new Vector3(199, -16.7f, 0);
+            indicate.GetComponent<LDFWTweenPosition>().toValue = new Vector3(-158.6f, -16.7f, 0);
         }
 
         uiController.SwitchUICollection("CutSideStep");
@@ -258,7 +258,7 @@ public partial class CuttingBoardSubController : CookingStageBaseController
             // Later parts move less far. With maxPart 4, part 0 moves the full vector, part 1
             // moves 0.75 of it and part 3 moves 0.25. Physics starts only after the 0.5 s tween
             // ends, so the tween and the rigidbody do not both drive the part.
-            currentPart.gameObject.AddComponent<ZALVENIATweenPosition>().InitWithEndEvent(currentPart.localPosition, currentPart.localPosition + cuttedIngredientMovingVector * (1 - (float)num / maxPart), 0.5f, 0, delegate
+            currentPart.gameObject.AddComponent<LDFWTweenPosition>().InitWithEndEvent(currentPart.localPosition, currentPart.localPosition + cuttedIngredientMovingVector * (1 - (float)num / maxPart), 0.5f, 0, delegate
             {
                 currentPart.GetComponent<Rigidbody>().isKinematic = false;
             });

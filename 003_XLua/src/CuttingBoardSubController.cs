@@ -31,37 +31,37 @@ public partial class CuttingBoardSubController : CookingStageBaseController
         // Reparent before the tweens read localPosition, so the start values are in cacher space.
         obj0.parent = ingredientCacher;
         obj0.GetComponent<Rigidbody>().isKinematic = true;
-        if (stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenPosition") != null)
+        if (stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenPosition") != null)
         {
             // Init takes the start value, the "to" vector, the "time" and the "delay", in that
             // order.
-            obj0.gameObject.AddComponent<ZALVENIATweenPosition>().Init(
+            obj0.gameObject.AddComponent<LDFWTweenPosition>().Init(
                                                                 obj0.localPosition,
-                                                                CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value),
-                                                                float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture),
-                                                                float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture));
+                                                                CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenPosition").Attributes["to"].Value),
+                                                                float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                                                                float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture));
 
-            delay1 = float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture);
+            delay1 = float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture);
         }
-        if (stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenRotation") != null)
+        if (stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenRotation") != null)
         {
-            obj0.gameObject.AddComponent<ZALVENIATweenRotation>().Init(
+            obj0.gameObject.AddComponent<LDFWTweenRotation>().Init(
                                                                 obj0.localEulerAngles,
-                                                                CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value),
-                                                                float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture),
-                                                                float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture));
+                                                                CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenRotation").Attributes["to"].Value),
+                                                                float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                                                                float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture));
 
-            delay1 = Mathf.Max(delay1, float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture));
+            delay1 = Mathf.Max(delay1, float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture));
         }
-        if (stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenScale") != null)
+        if (stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenScale") != null)
         {
-            obj0.gameObject.AddComponent<ZALVENIATweenScale>().Init(
+            obj0.gameObject.AddComponent<LDFWTweenScale>().Init(
                                                                 obj0.localScale,
-                                                                CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value),
-                                                                float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture),
-                                                                float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture));
+                                                                CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenScale").Attributes["to"].Value),
+                                                                float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                                                                float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture));
 
-            delay1 = Mathf.Max(delay1, float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture));
+            delay1 = Mathf.Max(delay1, float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture));
         }
 
         //Last
@@ -71,36 +71,36 @@ public partial class CuttingBoardSubController : CookingStageBaseController
         {
             obj1 = ingredientComponentParent.GetChild(ingredientComponentParent.childCount - 1);
             obj1.GetComponent<Rigidbody>().isKinematic = true;
-            if (stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenPosition") != null)
+            if (stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenPosition") != null)
             {
-                obj1.gameObject.AddComponent<ZALVENIATweenPosition>().Init(
+                obj1.gameObject.AddComponent<LDFWTweenPosition>().Init(
                                                                 obj0.localPosition,
-                                                                CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value),
-                                                                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture),
-                                                                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture));
+                                                                CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenPosition").Attributes["to"].Value),
+                                                                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                                                                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture));
 
-                delay2 = float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture);
+                delay2 = float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture);
             }
-            if (stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation") != null)
+            if (stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenRotation") != null)
             {
-                obj1.gameObject.AddComponent<ZALVENIATweenRotation>().Init(
+                obj1.gameObject.AddComponent<LDFWTweenRotation>().Init(
                                                                 obj0.localEulerAngles,
-                                                                CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value),
-                                                                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture),
-                                                                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture));
+                                                                CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenRotation").Attributes["to"].Value),
+                                                                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                                                                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture));
 
-                delay2 = Mathf.Max(delay2, float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture));
+                delay2 = Mathf.Max(delay2, float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture));
             }
 
-            if (stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale") != null)
+            if (stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenScale") != null)
             {
-                obj1.gameObject.AddComponent<ZALVENIATweenScale>().Init(
+                obj1.gameObject.AddComponent<LDFWTweenScale>().Init(
                                                                 obj0.localScale,
-                                                                CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value),
-                                                                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture),
-                                                                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture));
+                                                                CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenScale").Attributes["to"].Value),
+                                                                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                                                                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture));
 
-                delay2 = Mathf.Max(delay2, float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture));
+                delay2 = Mathf.Max(delay2, float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture));
             }
         }
         // Waits for the longer of the two groups' tween times; the "delay" values are not
@@ -109,16 +109,16 @@ public partial class CuttingBoardSubController : CookingStageBaseController
 
         if (currentIngredient != null)
         {
-            Destroy(currentIngredient.GetComponent<ZALVENIATweenPosition>());
-            Destroy(currentIngredient.GetComponent<ZALVENIATweenRotation>());
-            Destroy(currentIngredient.GetComponent<ZALVENIATweenScale>());
+            Destroy(currentIngredient.GetComponent<LDFWTweenPosition>());
+            Destroy(currentIngredient.GetComponent<LDFWTweenRotation>());
+            Destroy(currentIngredient.GetComponent<LDFWTweenScale>());
         }
 
         if (obj0 != null)
         {
-            Destroy(obj0.GetComponent<ZALVENIATweenPosition>());
-            Destroy(obj0.GetComponent<ZALVENIATweenRotation>());
-            Destroy(obj0.GetComponent<ZALVENIATweenScale>());
+            Destroy(obj0.GetComponent<LDFWTweenPosition>());
+            Destroy(obj0.GetComponent<LDFWTweenRotation>());
+            Destroy(obj0.GetComponent<LDFWTweenScale>());
         }
 
         // Reads "Last" without a check, so a step used here must have a "Last" node.
@@ -160,35 +160,35 @@ public partial class CuttingBoardSubController : CookingStageBaseController
             obj00 = ingredientComponentParent.GetChild(0);
             // Make the body kinematic so physics does not fight the tween while the piece moves.
             obj00.GetComponent<Rigidbody>().isKinematic = true;
-            if (stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenPosition") != null)
+            if (stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenPosition") != null)
             {
-                obj00.gameObject.AddComponent<ZALVENIATweenPosition>().Init(
+                obj00.gameObject.AddComponent<LDFWTweenPosition>().Init(
                                                                 obj00.localPosition,
-                    CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value),
-                    float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture),
-                    float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture));
+                    CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenPosition").Attributes["to"].Value),
+                    float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                    float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture));
 
-                delay00 = float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture);
+                delay00 = float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture);
             }
-            if (stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenRotation") != null)
+            if (stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenRotation") != null)
             {
-                obj00.gameObject.AddComponent<ZALVENIATweenRotation>().Init(
+                obj00.gameObject.AddComponent<LDFWTweenRotation>().Init(
                                                                 obj00.localEulerAngles,
-                    CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value),
-                    float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture),
-                    float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture));
+                    CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenRotation").Attributes["to"].Value),
+                    float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                    float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture));
 
-                delay00 = Mathf.Max(delay00, float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture));
+                delay00 = Mathf.Max(delay00, float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture));
             }
-            if (stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenScale") != null)
+            if (stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenScale") != null)
             {
-                obj00.gameObject.AddComponent<ZALVENIATweenScale>().Init(
+                obj00.gameObject.AddComponent<LDFWTweenScale>().Init(
                                                                 obj00.localScale,
-                    CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value),
-                    float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture),
-                    float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture));
+                    CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenScale").Attributes["to"].Value),
+                    float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                    float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture));
 
-                delay00 = Mathf.Max(delay00, float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture));
+                delay00 = Mathf.Max(delay00, float.Parse(stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture));
             }
         }
 
@@ -202,35 +202,35 @@ public partial class CuttingBoardSubController : CookingStageBaseController
         // ingredientComponentParent, which shifts the later child indices.
         obj01.parent = ingredientCacher;
         obj01.GetComponent<Rigidbody>().isKinematic = true;
-        if (stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenPosition") != null)
+        if (stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenPosition") != null)
         {
-            obj01.gameObject.AddComponent<ZALVENIATweenPosition>().Init(
+            obj01.gameObject.AddComponent<LDFWTweenPosition>().Init(
                                                                 obj01.localPosition,
-                CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value),
-                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture),
-                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture));
+                CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenPosition").Attributes["to"].Value),
+                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture));
 
-            delay01 = float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture);
+            delay01 = float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture);
         }
-        if (stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation") != null)
+        if (stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenRotation") != null)
         {
-            obj01.gameObject.AddComponent<ZALVENIATweenRotation>().Init(
+            obj01.gameObject.AddComponent<LDFWTweenRotation>().Init(
                                                                 obj01.localEulerAngles,
-                CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value),
-                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture),
-                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture));
+                CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenRotation").Attributes["to"].Value),
+                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture));
 
-            delay01 = Mathf.Max(delay01, float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture));
+            delay01 = Mathf.Max(delay01, float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture));
         }
-        if (stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale") != null)
+        if (stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenScale") != null)
         {
-            obj01.gameObject.AddComponent<ZALVENIATweenScale>().Init(
+            obj01.gameObject.AddComponent<LDFWTweenScale>().Init(
                                                                 obj01.localScale,
-                CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value),
-                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture),
-                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture));
+                CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenScale").Attributes["to"].Value),
+                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture));
 
-            delay01 = Mathf.Max(delay01, float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture));
+            delay01 = Mathf.Max(delay01, float.Parse(stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture));
         }
 
         // Wait for the longest tween "time" only; the "delay" attribute is not added here, unlike
@@ -246,48 +246,48 @@ public partial class CuttingBoardSubController : CookingStageBaseController
         {
             // Snap to the exact "to" values, so the resting pose never depends on where a tween
             // stopped on its last frame.
-            if (stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenPosition") != null)
+            if (stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenPosition") != null)
             {
-                obj00.localPosition = CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value);
+                obj00.localPosition = CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenPosition").Attributes["to"].Value);
             }
-            if (stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenRotation") != null)
+            if (stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenRotation") != null)
             {
-                obj00.localEulerAngles = CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value);
+                obj00.localEulerAngles = CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenRotation").Attributes["to"].Value);
             }
-            if (stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenScale") != null)
+            if (stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenScale") != null)
             {
-                obj00.localScale = CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("First").SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value);
+                obj00.localScale = CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("First").SelectSingleNode("LDFWTweenScale").Attributes["to"].Value);
             }
         }
 
         //Last
-        if (stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenPosition") != null)
+        if (stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenPosition") != null)
         {
-            obj01.localPosition = CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value);
+            obj01.localPosition = CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenPosition").Attributes["to"].Value);
         }
-        if (stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation") != null)
+        if (stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenRotation") != null)
         {
-            obj01.localEulerAngles = CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value);
+            obj01.localEulerAngles = CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenRotation").Attributes["to"].Value);
         }
-        if (stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale") != null)
+        if (stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenScale") != null)
         {
-            obj01.localScale = CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("Last").SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value);
+            obj01.localScale = CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("Last").SelectSingleNode("LDFWTweenScale").Attributes["to"].Value);
         }
 
         // Strip the tween components from the previous current ingredient and from the Last piece,
         // so a later step can add fresh ones with AddComponent.
         if (currentIngredient != null)
         {
-            Destroy(currentIngredient.GetComponent<ZALVENIATweenPosition>());
-            Destroy(currentIngredient.GetComponent<ZALVENIATweenRotation>());
-            Destroy(currentIngredient.GetComponent<ZALVENIATweenScale>());
+            Destroy(currentIngredient.GetComponent<LDFWTweenPosition>());
+            Destroy(currentIngredient.GetComponent<LDFWTweenRotation>());
+            Destroy(currentIngredient.GetComponent<LDFWTweenScale>());
         }
 
         if (obj01 != null)
         {
-            Destroy(obj01.GetComponent<ZALVENIATweenPosition>());
-            Destroy(obj01.GetComponent<ZALVENIATweenRotation>());
-            Destroy(obj01.GetComponent<ZALVENIATweenScale>());
+            Destroy(obj01.GetComponent<LDFWTweenPosition>());
+            Destroy(obj01.GetComponent<LDFWTweenRotation>());
+            Destroy(obj01.GetComponent<LDFWTweenScale>());
         }
 
         // Only the attribute's presence matters; its value is never read. A step without a
@@ -341,27 +341,27 @@ public partial class CuttingBoardSubController : CookingStageBaseController
         ingredientComponentParent.localScale = Vector3.one;
 
         float delay = 0f;
-        if (stepNode.SelectSingleNode("ZALVENIATweenPosition") != null)
+        if (stepNode.SelectSingleNode("LDFWTweenPosition") != null)
         {
-            cachedObj.gameObject.AddComponent<ZALVENIATweenPosition>().Init(
+            cachedObj.gameObject.AddComponent<LDFWTweenPosition>().Init(
                                                                 cachedObj.localPosition,
-                CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value),
-                float.Parse(stepNode.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture),
-                float.Parse(stepNode.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture));
+                CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("LDFWTweenPosition").Attributes["to"].Value),
+                float.Parse(stepNode.SelectSingleNode("LDFWTweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                float.Parse(stepNode.SelectSingleNode("LDFWTweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture));
 
             // Unlike the start routines, this wait includes the delay. For example, a time of 1
             // and a delay of 0.5 wait 1.5 s.
-            delay = Mathf.Max(delay, float.Parse(stepNode.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture) + float.Parse(stepNode.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture));
+            delay = Mathf.Max(delay, float.Parse(stepNode.SelectSingleNode("LDFWTweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture) + float.Parse(stepNode.SelectSingleNode("LDFWTweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture));
         }
-        if (stepNode.SelectSingleNode("ZALVENIATweenRotation") != null)
+        if (stepNode.SelectSingleNode("LDFWTweenRotation") != null)
         {
-            cachedObj.gameObject.AddComponent<ZALVENIATweenRotation>().Init(
+            cachedObj.gameObject.AddComponent<LDFWTweenRotation>().Init(
                                                                 cachedObj.localEulerAngles,
-                CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value),
-                float.Parse(stepNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture),
-                float.Parse(stepNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture));
+                CommonFunctions.ParseToVector3(stepNode.SelectSingleNode("LDFWTweenRotation").Attributes["to"].Value),
+                float.Parse(stepNode.SelectSingleNode("LDFWTweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture),
+                float.Parse(stepNode.SelectSingleNode("LDFWTweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture));
 
-            delay = Mathf.Max(delay, float.Parse(stepNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture) + float.Parse(stepNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture));
+            delay = Mathf.Max(delay, float.Parse(stepNode.SelectSingleNode("LDFWTweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture) + float.Parse(stepNode.SelectSingleNode("LDFWTweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture));
         }
 
         yield return new WaitForSeconds(delay);

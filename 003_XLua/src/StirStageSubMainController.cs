@@ -270,7 +270,7 @@ public class StirStageSubMainController : CookingStageBaseController
     {
         // This puts the sliding tray back at the start of its tween, so each add step slides in
         // from the same spot even if the last one was cut short.
-        ingredientParent.localPosition = ingredientParent.GetComponent<ZALVENIATweenPosition>().fromValue;
+        ingredientParent.localPosition = ingredientParent.GetComponent<LDFWTweenPosition>().fromValue;
     }
 
     /// <summary>
@@ -314,7 +314,7 @@ public class StirStageSubMainController : CookingStageBaseController
             }
         }
 
-        ingredientParent.GetComponent<ZALVENIATweenPosition>().Play();
+        ingredientParent.GetComponent<LDFWTweenPosition>().Play();
         // 滑动音效
         AudioManager.Play("audio/sfx/TY00_03", AudioPlayMode.Multiple, false, -1f);
 
@@ -337,7 +337,7 @@ public class StirStageSubMainController : CookingStageBaseController
         AudioManager.Play("audio/sfx/TY00_04", AudioPlayMode.Multiple, false, -1f);
 
         // 此处控制盘子返回
-        ingredientParent.GetComponent<ZALVENIATweenPosition>().PlayReverse();
+        ingredientParent.GetComponent<LDFWTweenPosition>().PlayReverse();
         // 滑动音效
         AudioManager.Play("audio/sfx/TY00_03", AudioPlayMode.Multiple, false, -1f);
 
@@ -383,7 +383,7 @@ public class StirStageSubMainController : CookingStageBaseController
         MixerModelAnimationController mixerModel = ingredientObject.GetComponent<MixerModelAnimationController>();
         mixerModel.voiceKey = (temp.Attributes["sound"]).Value;
 
-        ingredientParent.GetComponent<ZALVENIATweenPosition>().Play();
+        ingredientParent.GetComponent<LDFWTweenPosition>().Play();
         // 滑动音效
         AudioManager.Play("audio/sfx/TY00_03", AudioPlayMode.Multiple, false, -1f);
 
@@ -395,17 +395,17 @@ public class StirStageSubMainController : CookingStageBaseController
 
         if (beginNode != null)
         {
-            if (beginNode.SelectSingleNode("ZALVENIATweenPosition") != null)
+            if (beginNode.SelectSingleNode("LDFWTweenPosition") != null)
             {
-                mixerModel.AddToPourTweenList(ingredientObject.gameObject.AddComponent<ZALVENIATweenPosition>().InitAutoDestroyComponent(ingredientObject.localPosition, CommonFunctions.ParseToVector3(beginNode.SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value), (float.Parse(beginNode.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(beginNode.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false));
+                mixerModel.AddToPourTweenList(ingredientObject.gameObject.AddComponent<LDFWTweenPosition>().InitAutoDestroyComponent(ingredientObject.localPosition, CommonFunctions.ParseToVector3(beginNode.SelectSingleNode("LDFWTweenPosition").Attributes["to"].Value), (float.Parse(beginNode.SelectSingleNode("LDFWTweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(beginNode.SelectSingleNode("LDFWTweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false));
             }
-            if (beginNode.SelectSingleNode("ZALVENIATweenScale") != null)
+            if (beginNode.SelectSingleNode("LDFWTweenScale") != null)
             {
-                mixerModel.AddToPourTweenList(ingredientObject.gameObject.AddComponent<ZALVENIATweenPosition>().InitAutoDestroyComponent(ingredientObject.localPosition, CommonFunctions.ParseToVector3(beginNode.SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value), (float.Parse(beginNode.SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(beginNode.SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false));
+                mixerModel.AddToPourTweenList(ingredientObject.gameObject.AddComponent<LDFWTweenPosition>().InitAutoDestroyComponent(ingredientObject.localPosition, CommonFunctions.ParseToVector3(beginNode.SelectSingleNode("LDFWTweenScale").Attributes["to"].Value), (float.Parse(beginNode.SelectSingleNode("LDFWTweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(beginNode.SelectSingleNode("LDFWTweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false));
             }
-            if (beginNode.SelectSingleNode("ZALVENIATweenRotation") != null)
+            if (beginNode.SelectSingleNode("LDFWTweenRotation") != null)
             {
-                mixerModel.AddToPourTweenList(ingredientObject.gameObject.AddComponent<ZALVENIATweenPosition>().InitAutoDestroyComponent(ingredientObject.localPosition, CommonFunctions.ParseToVector3(beginNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value), (float.Parse(beginNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(beginNode.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false));
+                mixerModel.AddToPourTweenList(ingredientObject.gameObject.AddComponent<LDFWTweenPosition>().InitAutoDestroyComponent(ingredientObject.localPosition, CommonFunctions.ParseToVector3(beginNode.SelectSingleNode("LDFWTweenRotation").Attributes["to"].Value), (float.Parse(beginNode.SelectSingleNode("LDFWTweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(beginNode.SelectSingleNode("LDFWTweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false));
             }
         }
 
@@ -442,20 +442,20 @@ public class StirStageSubMainController : CookingStageBaseController
                     // This waits for the longest time plus delay among the Begin tweens. For
                     // example, time 0.5 with delay 0.3 and time 0.6 with delay 0 gives 0.8 s.
                     float maxResultBeginTime = 0f;
-                    if (resultBegin.SelectSingleNode("ZALVENIATweenPosition") != null)
+                    if (resultBegin.SelectSingleNode("LDFWTweenPosition") != null)
                     {
-                        resultObject.gameObject.AddComponent<ZALVENIATweenPosition>().InitAutoDestroyComponent(CommonFunctions.ParseToVector3(resultBegin.SelectSingleNode("ZALVENIATweenPosition").Attributes["from"].Value), CommonFunctions.ParseToVector3(resultBegin.SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value), (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture)), true);
-                        maxResultBeginTime = Mathf.Max(maxResultBeginTime, (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture)) + (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture)));
+                        resultObject.gameObject.AddComponent<LDFWTweenPosition>().InitAutoDestroyComponent(CommonFunctions.ParseToVector3(resultBegin.SelectSingleNode("LDFWTweenPosition").Attributes["from"].Value), CommonFunctions.ParseToVector3(resultBegin.SelectSingleNode("LDFWTweenPosition").Attributes["to"].Value), (float.Parse(resultBegin.SelectSingleNode("LDFWTweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(resultBegin.SelectSingleNode("LDFWTweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture)), true);
+                        maxResultBeginTime = Mathf.Max(maxResultBeginTime, (float.Parse(resultBegin.SelectSingleNode("LDFWTweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture)) + (float.Parse(resultBegin.SelectSingleNode("LDFWTweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture)));
                     }
-                    if (resultBegin.SelectSingleNode("ZALVENIATweenScale") != null)
+                    if (resultBegin.SelectSingleNode("LDFWTweenScale") != null)
                     {
-                        resultObject.gameObject.AddComponent<ZALVENIATweenScale>().InitAutoDestroyComponent(CommonFunctions.ParseToVector3(resultBegin.SelectSingleNode("ZALVENIATweenScale").Attributes["from"].Value), CommonFunctions.ParseToVector3(resultBegin.SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value), (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture)), true);
-                        maxResultBeginTime = Mathf.Max(maxResultBeginTime, (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture)) + (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture)));
+                        resultObject.gameObject.AddComponent<LDFWTweenScale>().InitAutoDestroyComponent(CommonFunctions.ParseToVector3(resultBegin.SelectSingleNode("LDFWTweenScale").Attributes["from"].Value), CommonFunctions.ParseToVector3(resultBegin.SelectSingleNode("LDFWTweenScale").Attributes["to"].Value), (float.Parse(resultBegin.SelectSingleNode("LDFWTweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(resultBegin.SelectSingleNode("LDFWTweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture)), true);
+                        maxResultBeginTime = Mathf.Max(maxResultBeginTime, (float.Parse(resultBegin.SelectSingleNode("LDFWTweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture)) + (float.Parse(resultBegin.SelectSingleNode("LDFWTweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture)));
                     }
-                    if (resultBegin.SelectSingleNode("ZALVENIATweenRotation") != null)
+                    if (resultBegin.SelectSingleNode("LDFWTweenRotation") != null)
                     {
-                        resultObject.gameObject.AddComponent<ZALVENIATweenRotation>().InitAutoDestroyComponent(CommonFunctions.ParseToVector3(resultBegin.SelectSingleNode("ZALVENIATweenRotation").Attributes["from"].Value), CommonFunctions.ParseToVector3(resultBegin.SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value), (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture)), true);
-                        maxResultBeginTime = Mathf.Max(maxResultBeginTime, (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture)) + (float.Parse(resultBegin.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture)));
+                        resultObject.gameObject.AddComponent<LDFWTweenRotation>().InitAutoDestroyComponent(CommonFunctions.ParseToVector3(resultBegin.SelectSingleNode("LDFWTweenRotation").Attributes["from"].Value), CommonFunctions.ParseToVector3(resultBegin.SelectSingleNode("LDFWTweenRotation").Attributes["to"].Value), (float.Parse(resultBegin.SelectSingleNode("LDFWTweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(resultBegin.SelectSingleNode("LDFWTweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture)), true);
+                        maxResultBeginTime = Mathf.Max(maxResultBeginTime, (float.Parse(resultBegin.SelectSingleNode("LDFWTweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture)) + (float.Parse(resultBegin.SelectSingleNode("LDFWTweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture)));
                     }
                     yield return new WaitForSeconds(maxResultBeginTime);
                 }
@@ -464,17 +464,17 @@ public class StirStageSubMainController : CookingStageBaseController
 
                 if (resultEnd != null)
                 {
-                    if (resultEnd.SelectSingleNode("ZALVENIATweenPosition") != null)
+                    if (resultEnd.SelectSingleNode("LDFWTweenPosition") != null)
                     {
-                        resultObject.gameObject.AddComponent<ZALVENIATweenPosition>().InitAutoDestroyComponent(ingredientObject.localPosition, CommonFunctions.ParseToVector3((resultEnd.SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value)), (float.Parse(resultEnd.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(resultEnd.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false);
+                        resultObject.gameObject.AddComponent<LDFWTweenPosition>().InitAutoDestroyComponent(ingredientObject.localPosition, CommonFunctions.ParseToVector3((resultEnd.SelectSingleNode("LDFWTweenPosition").Attributes["to"].Value)), (float.Parse(resultEnd.SelectSingleNode("LDFWTweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(resultEnd.SelectSingleNode("LDFWTweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false);
                     }
-                    if (resultEnd.SelectSingleNode("ZALVENIATweenScale") != null)
+                    if (resultEnd.SelectSingleNode("LDFWTweenScale") != null)
                     {
-                        resultObject.gameObject.AddComponent<ZALVENIATweenScale>().InitAutoDestroyComponent(ingredientObject.localPosition, CommonFunctions.ParseToVector3((resultEnd.SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value)), (float.Parse(resultEnd.SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(resultEnd.SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false);
+                        resultObject.gameObject.AddComponent<LDFWTweenScale>().InitAutoDestroyComponent(ingredientObject.localPosition, CommonFunctions.ParseToVector3((resultEnd.SelectSingleNode("LDFWTweenScale").Attributes["to"].Value)), (float.Parse(resultEnd.SelectSingleNode("LDFWTweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(resultEnd.SelectSingleNode("LDFWTweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false);
                     }
-                    if (resultEnd.SelectSingleNode("ZALVENIATweenRotation") != null)
+                    if (resultEnd.SelectSingleNode("LDFWTweenRotation") != null)
                     {
-                        resultObject.gameObject.AddComponent<ZALVENIATweenRotation>().InitAutoDestroyComponent(ingredientObject.localPosition, CommonFunctions.ParseToVector3((resultEnd.SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value)), (float.Parse(resultEnd.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(resultEnd.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false);
+                        resultObject.gameObject.AddComponent<LDFWTweenRotation>().InitAutoDestroyComponent(ingredientObject.localPosition, CommonFunctions.ParseToVector3((resultEnd.SelectSingleNode("LDFWTweenRotation").Attributes["to"].Value)), (float.Parse(resultEnd.SelectSingleNode("LDFWTweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(resultEnd.SelectSingleNode("LDFWTweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false);
                     }
                 }
             }
@@ -485,9 +485,9 @@ public class StirStageSubMainController : CookingStageBaseController
             // The mixer is unparented before the tray slides back, so it floats up on its own
             // instead of riding the tray out.
             ingredientObject.parent = null;
-            ingredientObject.gameObject.AddComponent<ZALVENIATweenPosition>().Init(ingredientObject.localPosition, ingredientObject.localPosition + new Vector3(0f, 1f, 0f), 0.5f, 0f, true);
+            ingredientObject.gameObject.AddComponent<LDFWTweenPosition>().Init(ingredientObject.localPosition, ingredientObject.localPosition + new Vector3(0f, 1f, 0f), 0.5f, 0f, true);
 
-            ingredientParent.GetComponent<ZALVENIATweenPosition>().PlayReverse();
+            ingredientParent.GetComponent<LDFWTweenPosition>().PlayReverse();
             // 滑动音效
             AudioManager.Play("audio/sfx/TY00_03", AudioPlayMode.Multiple, false, -1f);
 
@@ -553,7 +553,7 @@ public class StirStageSubMainController : CookingStageBaseController
             }
         }
 
-        ingredientParent.GetComponent<ZALVENIATweenPosition>().Play();
+        ingredientParent.GetComponent<LDFWTweenPosition>().Play();
         // 滑动音效
         AudioManager.Play("audio/sfx/TY00_03", AudioPlayMode.Multiple, false, -1f);
 
@@ -580,9 +580,9 @@ public class StirStageSubMainController : CookingStageBaseController
             effectTransform.localEulerAngles = CommonFunctions.ParseToVector3(temp.SelectSingleNode("Effect" + a).Attributes["localRotation"].Value);
             effectTransform.localScale = CommonFunctions.ParseToVector3(temp.SelectSingleNode("Effect" + a).Attributes["localScale"].Value);
 
-            if (temp.SelectSingleNode("Effect" + a).SelectSingleNode("ZALVENIATweenPosition") != null)
+            if (temp.SelectSingleNode("Effect" + a).SelectSingleNode("LDFWTweenPosition") != null)
             {
-                effectTransform.gameObject.AddComponent<ZALVENIATweenPosition>().InitAutoDestroyComponent(CommonFunctions.ParseToVector3(temp.SelectSingleNode("Effect" + a).SelectSingleNode("ZALVENIATweenPosition").Attributes["from"].Value), CommonFunctions.ParseToVector3(temp.SelectSingleNode("Effect" + a).SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value), (float.Parse(temp.SelectSingleNode("Effect" + a).SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(temp.SelectSingleNode("Effect" + a).SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture)), true);
+                effectTransform.gameObject.AddComponent<LDFWTweenPosition>().InitAutoDestroyComponent(CommonFunctions.ParseToVector3(temp.SelectSingleNode("Effect" + a).SelectSingleNode("LDFWTweenPosition").Attributes["from"].Value), CommonFunctions.ParseToVector3(temp.SelectSingleNode("Effect" + a).SelectSingleNode("LDFWTweenPosition").Attributes["to"].Value), (float.Parse(temp.SelectSingleNode("Effect" + a).SelectSingleNode("LDFWTweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(temp.SelectSingleNode("Effect" + a).SelectSingleNode("LDFWTweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture)), true);
             }
         }
 
@@ -594,7 +594,7 @@ public class StirStageSubMainController : CookingStageBaseController
         }
 
         // 此处控制盘子返回
-        ingredientParent.GetComponent<ZALVENIATweenPosition>().PlayReverse();
+        ingredientParent.GetComponent<LDFWTweenPosition>().PlayReverse();
         // 滑动音效
         AudioManager.Play("audio/sfx/TY00_03", AudioPlayMode.Multiple, false, -1f);
 
@@ -683,23 +683,23 @@ public class StirStageSubMainController : CookingStageBaseController
                     destroyEffect.localScale = CommonFunctions.ParseToVector3(effect0.Attributes["localScale"].Value);
                     destroyEffect.localEulerAngles = CommonFunctions.ParseToVector3(effect0.Attributes["localRotation"].Value);
 
-                    if (effect0.SelectSingleNode("ZALVENIATweenPosition") != null)
+                    if (effect0.SelectSingleNode("LDFWTweenPosition") != null)
                     {
-                        destroyEffect.gameObject.AddComponent<ZALVENIATweenPosition>().Init(CommonFunctions.ParseToVector3(effect0.SelectSingleNode("ZALVENIATweenPosition").Attributes["from"].Value), CommonFunctions.ParseToVector3(effect0.SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value), (float.Parse(effect0.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(effect0.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false);
+                        destroyEffect.gameObject.AddComponent<LDFWTweenPosition>().Init(CommonFunctions.ParseToVector3(effect0.SelectSingleNode("LDFWTweenPosition").Attributes["from"].Value), CommonFunctions.ParseToVector3(effect0.SelectSingleNode("LDFWTweenPosition").Attributes["to"].Value), (float.Parse(effect0.SelectSingleNode("LDFWTweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(effect0.SelectSingleNode("LDFWTweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false);
                     }
-                    if (effect0.SelectSingleNode("ZALVENIATweenScale") != null)
+                    if (effect0.SelectSingleNode("LDFWTweenScale") != null)
                     {
-                        destroyEffect.gameObject.AddComponent<ZALVENIATweenScale>().Init(CommonFunctions.ParseToVector3(effect0.SelectSingleNode("ZALVENIATweenScale").Attributes["from"].Value), CommonFunctions.ParseToVector3(effect0.SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value), (float.Parse(effect0.SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(effect0.SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false);
+                        destroyEffect.gameObject.AddComponent<LDFWTweenScale>().Init(CommonFunctions.ParseToVector3(effect0.SelectSingleNode("LDFWTweenScale").Attributes["from"].Value), CommonFunctions.ParseToVector3(effect0.SelectSingleNode("LDFWTweenScale").Attributes["to"].Value), (float.Parse(effect0.SelectSingleNode("LDFWTweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(effect0.SelectSingleNode("LDFWTweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false);
                     }
-                    if (effect0.SelectSingleNode("ZALVENIATweenRotation") != null)
+                    if (effect0.SelectSingleNode("LDFWTweenRotation") != null)
                     {
-                        destroyEffect.gameObject.AddComponent<ZALVENIATweenRotation>().Init(CommonFunctions.ParseToVector3(effect0.SelectSingleNode("ZALVENIATweenRotation").Attributes["from"].Value), CommonFunctions.ParseToVector3(effect0.SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value), (float.Parse(effect0.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(effect0.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false);
+                        destroyEffect.gameObject.AddComponent<LDFWTweenRotation>().Init(CommonFunctions.ParseToVector3(effect0.SelectSingleNode("LDFWTweenRotation").Attributes["from"].Value), CommonFunctions.ParseToVector3(effect0.SelectSingleNode("LDFWTweenRotation").Attributes["to"].Value), (float.Parse(effect0.SelectSingleNode("LDFWTweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(effect0.SelectSingleNode("LDFWTweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false);
                     }
                 }
                 // The destroy effect's tweens are passed along so the loop below can drive them
                 // from drag progress. Init is given false, so they wait to be driven rather than
                 // playing on their own.
-                condimentContainerController.SetCondiment(i, condimentGameObject, destroyEffect == null ? null : destroyEffect.GetComponents<ZALVENIATweenBase>());
+                condimentContainerController.SetCondiment(i, condimentGameObject, destroyEffect == null ? null : destroyEffect.GetComponents<LDFWTweenBase>());
             }
 
         }
@@ -716,13 +716,13 @@ public class StirStageSubMainController : CookingStageBaseController
 
             // Colliders stay off for the length of the container's slide-in, so nothing can be
             // grabbed while it is still moving.
-            yield return new WaitForSeconds(condimentContainerController.GetComponent<ZALVENIATweenPosition>().duration);
+            yield return new WaitForSeconds(condimentContainerController.GetComponent<LDFWTweenPosition>().duration);
 
             condimentContainerController.SwitchCondimentColliders(true);
 
             // 已经悬浮的调料脚本
             Transform temp = null;
-            ZALVENIATweenBase[] dynamicEffect = null;
+            LDFWTweenBase[] dynamicEffect = null;
 
             condimentCollider.enabled = true;
 
@@ -753,7 +753,7 @@ public class StirStageSubMainController : CookingStageBaseController
                     {
                         if (dynamicEffect != null)
                         {
-                            foreach (ZALVENIATweenBase t in dynamicEffect)
+                            foreach (LDFWTweenBase t in dynamicEffect)
                             {
                                 t.SetToPercentagePoint(condiment.GetCurrentProgress());
                             }
@@ -791,7 +791,7 @@ public class StirStageSubMainController : CookingStageBaseController
         condimentTransform.localEulerAngles = CommonFunctions.ParseToVector3(currentStep.Attributes["localRotation"].Value);
 
         // 为调料容器添加以自身的属性动画
-        CommonFunctions.AddBasicZALVENIATweenersAutoDestroyComponent(condimentTransform.gameObject, currentStep, false);
+        CommonFunctions.AddBasicLDFWTweenersAutoDestroyComponent(condimentTransform.gameObject, currentStep, false);
 
         // 重置动画播放
         CondimentTween condimentTween = condimentTransform.GetComponent<CondimentTween>();
@@ -810,7 +810,7 @@ public class StirStageSubMainController : CookingStageBaseController
             }
         }
 
-        ingredientParent.GetComponent<ZALVENIATweenPosition>().Play();
+        ingredientParent.GetComponent<LDFWTweenPosition>().Play();
 
         // 滑动音效
         AudioManager.Play("audio/sfx/TY00_03", AudioPlayMode.Multiple, false, -1f);
@@ -826,7 +826,7 @@ public class StirStageSubMainController : CookingStageBaseController
             XmlNode resultNode = currentStep.SelectSingleNode("Result");
 
             // 新添加原料过程中使用到的Tween脚本
-            ZALVENIATweenBase[] resultTweenBase = null;
+            LDFWTweenBase[] resultTweenBase = null;
             // 新添加原料的动画中动画的最大时间
             float maxTime = 0f;
             Transform resultIngredientTransform = null;
@@ -846,9 +846,9 @@ public class StirStageSubMainController : CookingStageBaseController
                 if (resultBegin != null)
                 {
                     // 为新出现的结果添加对应的属性动画的components
-                    resultTweenBase = CommonFunctions.AddBasicZALVENIATweeners(resultIngredientTransform.gameObject, resultBegin, false);
+                    resultTweenBase = CommonFunctions.AddBasicLDFWTweeners(resultIngredientTransform.gameObject, resultBegin, false);
 
-                    foreach (ZALVENIATweenBase tween in resultTweenBase)
+                    foreach (LDFWTweenBase tween in resultTweenBase)
                     {
                         // maxTime keeps the longest Begin duration but is not read later.
                         maxTime = Mathf.Max(maxTime, tween.duration);
@@ -864,7 +864,7 @@ public class StirStageSubMainController : CookingStageBaseController
                     // 播放新原料添加的动画
                     if (resultTweenBase != null)
                     {
-                        foreach (ZALVENIATweenBase t in resultTweenBase)
+                        foreach (LDFWTweenBase t in resultTweenBase)
                             t.Play();
                     }
 
@@ -884,9 +884,9 @@ public class StirStageSubMainController : CookingStageBaseController
             if (resultNode != null)
             {
                 // 此处是出碗动画之后
-                Destroy(resultIngredientTransform.GetComponent<ZALVENIATweenPosition>());
-                Destroy(resultIngredientTransform.GetComponent<ZALVENIATweenScale>());
-                Destroy(resultIngredientTransform.GetComponent<ZALVENIATweenRotation>());
+                Destroy(resultIngredientTransform.GetComponent<LDFWTweenPosition>());
+                Destroy(resultIngredientTransform.GetComponent<LDFWTweenScale>());
+                Destroy(resultIngredientTransform.GetComponent<LDFWTweenRotation>());
 
                 // 这一块的逻辑要注意取出End之后的节点
                 XmlNode resultEnd = resultNode.SelectSingleNode("End");
@@ -894,7 +894,7 @@ public class StirStageSubMainController : CookingStageBaseController
                 if (resultEnd != null)
                 {
                     // 为新动画添加对应的属性动画的components
-                    CommonFunctions.AddBasicZALVENIATweeners(resultIngredientTransform.gameObject, resultEnd, false);
+                    CommonFunctions.AddBasicLDFWTweeners(resultIngredientTransform.gameObject, resultEnd, false);
                 }
             }
 
@@ -926,8 +926,8 @@ public class StirStageSubMainController : CookingStageBaseController
 
         // The spatula moves for 1.3 s and turns for 1 s. The 1.5 s wait below covers both before
         // it is reparented and handed to its controller.
-        stirTool.GetComponent<ZALVENIATweenPosition>().Init(stirTool.localPosition, new Vector3(-0.475f, 0.525f, 2.508f), 1.3f, 0f, true);
-        stirTool.GetComponent<ZALVENIATweenRotation>().Init(stirTool.localEulerAngles, new Vector3(0, 0, 0), 1f, 0f, true);
+        stirTool.GetComponent<LDFWTweenPosition>().Init(stirTool.localPosition, new Vector3(-0.475f, 0.525f, 2.508f), 1.3f, 0f, true);
+        stirTool.GetComponent<LDFWTweenRotation>().Init(stirTool.localEulerAngles, new Vector3(0, 0, 0), 1f, 0f, true);
 
         yield return new WaitForSeconds(1.5f);
 
@@ -969,49 +969,49 @@ public class StirStageSubMainController : CookingStageBaseController
         indicationUISetController.DisplayIndicationUI();
         indicationUISetController.SwitchIndicationUISetController(true);
 
-        List<ZALVENIATweenBase> pourEffectList = new List<ZALVENIATweenBase>();
+        List<LDFWTweenBase> pourEffectList = new List<LDFWTweenBase>();
 
         XmlNode currentStep = dishProcedureData.SelectSingleNode("Step" + currentStepIndex);
 
         // 炒饭过程需要的时间长度,和鸡蛋进度成线性关系
         float actionDuration = float.Parse(currentStep.Attributes["degree"].Value, CultureInfo.InvariantCulture);
 
-        if (currentStep.SelectSingleNode("ZALVENIATweenRotation") != null)
+        if (currentStep.SelectSingleNode("LDFWTweenRotation") != null)
         {
             // The tween component on containerIngredientParent is reused when present. Repeated
             // Stir steps then re-Init the same component instead of stacking new ones.
-            if (containerIngredientParent.GetComponent<ZALVENIATweenRotation>() == null)
-                containerIngredientParent.gameObject.AddComponent<ZALVENIATweenRotation>();
+            if (containerIngredientParent.GetComponent<LDFWTweenRotation>() == null)
+                containerIngredientParent.gameObject.AddComponent<LDFWTweenRotation>();
 
-            containerIngredientParent.GetComponent<ZALVENIATweenRotation>().Init(CommonFunctions.ParseToVector3(currentStep.SelectSingleNode("ZALVENIATweenRotation").Attributes["from"].Value), CommonFunctions.ParseToVector3(currentStep.SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value), float.Parse(currentStep.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture), float.Parse(currentStep.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture), false);
+            containerIngredientParent.GetComponent<LDFWTweenRotation>().Init(CommonFunctions.ParseToVector3(currentStep.SelectSingleNode("LDFWTweenRotation").Attributes["from"].Value), CommonFunctions.ParseToVector3(currentStep.SelectSingleNode("LDFWTweenRotation").Attributes["to"].Value), float.Parse(currentStep.SelectSingleNode("LDFWTweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture), float.Parse(currentStep.SelectSingleNode("LDFWTweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture), false);
 
-            pourEffectList.Add(containerIngredientParent.GetComponent<ZALVENIATweenRotation>());
+            pourEffectList.Add(containerIngredientParent.GetComponent<LDFWTweenRotation>());
         }
 
-        if (currentStep.SelectSingleNode("ZALVENIATweenPosition") != null)
+        if (currentStep.SelectSingleNode("LDFWTweenPosition") != null)
         {
-            if (containerIngredientParent.GetComponent<ZALVENIATweenPosition>() == null)
-                containerIngredientParent.gameObject.AddComponent<ZALVENIATweenPosition>();
+            if (containerIngredientParent.GetComponent<LDFWTweenPosition>() == null)
+                containerIngredientParent.gameObject.AddComponent<LDFWTweenPosition>();
 
-            containerIngredientParent.GetComponent<ZALVENIATweenPosition>().Init(CommonFunctions.ParseToVector3(currentStep.SelectSingleNode("ZALVENIATweenPosition").Attributes["from"].Value), CommonFunctions.ParseToVector3(currentStep.SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value), float.Parse(currentStep.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture), float.Parse(currentStep.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture), false);
+            containerIngredientParent.GetComponent<LDFWTweenPosition>().Init(CommonFunctions.ParseToVector3(currentStep.SelectSingleNode("LDFWTweenPosition").Attributes["from"].Value), CommonFunctions.ParseToVector3(currentStep.SelectSingleNode("LDFWTweenPosition").Attributes["to"].Value), float.Parse(currentStep.SelectSingleNode("LDFWTweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture), float.Parse(currentStep.SelectSingleNode("LDFWTweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture), false);
 
-            pourEffectList.Add(containerIngredientParent.GetComponent<ZALVENIATweenPosition>());
+            pourEffectList.Add(containerIngredientParent.GetComponent<LDFWTweenPosition>());
         }
 
-        if (currentStep.SelectSingleNode("ZALVENIATweenScale") != null)
+        if (currentStep.SelectSingleNode("LDFWTweenScale") != null)
         {
-            if (containerIngredientParent.GetComponent<ZALVENIATweenScale>() == null)
-                containerIngredientParent.gameObject.AddComponent<ZALVENIATweenScale>();
+            if (containerIngredientParent.GetComponent<LDFWTweenScale>() == null)
+                containerIngredientParent.gameObject.AddComponent<LDFWTweenScale>();
 
-            containerIngredientParent.GetComponent<ZALVENIATweenScale>().Init(CommonFunctions.ParseToVector3(currentStep.SelectSingleNode("ZALVENIATweenScale").Attributes["from"].Value), CommonFunctions.ParseToVector3(currentStep.SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value), float.Parse(currentStep.SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture), float.Parse(currentStep.SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture), false);
+            containerIngredientParent.GetComponent<LDFWTweenScale>().Init(CommonFunctions.ParseToVector3(currentStep.SelectSingleNode("LDFWTweenScale").Attributes["from"].Value), CommonFunctions.ParseToVector3(currentStep.SelectSingleNode("LDFWTweenScale").Attributes["to"].Value), float.Parse(currentStep.SelectSingleNode("LDFWTweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture), float.Parse(currentStep.SelectSingleNode("LDFWTweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture), false);
 
-            pourEffectList.Add(containerIngredientParent.GetComponent<ZALVENIATweenScale>());
+            pourEffectList.Add(containerIngredientParent.GetComponent<LDFWTweenScale>());
         }
 
         yield return null;
 
         // 进度条和特效进度以及炒菜的颜色的互动
-        ZALVENIATweenPosition tempEffectPositionTween = null;
+        LDFWTweenPosition tempEffectPositionTween = null;
 
         // 不同阶段翻炒后增加原料的prefab
         XmlNode effectRootNode = dishProcedureData.SelectSingleNode("Step" + currentStepIndex);
@@ -1037,41 +1037,41 @@ public class StirStageSubMainController : CookingStageBaseController
                 tempGameObject.localPosition = CommonFunctions.ParseToVector3(temp.Attributes["localPosition"].Value);
                 tempGameObject.localScale = CommonFunctions.ParseToVector3(temp.Attributes["localScale"].Value);
 
-                if (temp.SelectSingleNode("ZALVENIATweenPosition") != null)
+                if (temp.SelectSingleNode("LDFWTweenPosition") != null)
                 {
-                    ZALVENIATweenPosition tempTween = tempGameObject.gameObject.AddComponent<ZALVENIATweenPosition>();
+                    LDFWTweenPosition tempTween = tempGameObject.gameObject.AddComponent<LDFWTweenPosition>();
 
-                    tempTween.Init(CommonFunctions.ParseToVector3(temp.SelectSingleNode("ZALVENIATweenPosition").Attributes["from"].Value), CommonFunctions.ParseToVector3(temp.SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value), (float.Parse(temp.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(temp.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false);
+                    tempTween.Init(CommonFunctions.ParseToVector3(temp.SelectSingleNode("LDFWTweenPosition").Attributes["from"].Value), CommonFunctions.ParseToVector3(temp.SelectSingleNode("LDFWTweenPosition").Attributes["to"].Value), (float.Parse(temp.SelectSingleNode("LDFWTweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(temp.SelectSingleNode("LDFWTweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false);
 
                     pourEffectList.Add(tempTween);
 
                     tempEffectPositionTween = tempTween;
                 }
 
-                if (temp.SelectSingleNode("ZALVENIATweenRotation") != null)
+                if (temp.SelectSingleNode("LDFWTweenRotation") != null)
                 {
-                    ZALVENIATweenRotation tempTween = tempGameObject.gameObject.AddComponent<ZALVENIATweenRotation>();
+                    LDFWTweenRotation tempTween = tempGameObject.gameObject.AddComponent<LDFWTweenRotation>();
 
-                    tempTween.Init(CommonFunctions.ParseToVector3(temp.SelectSingleNode("ZALVENIATweenRotation").Attributes["from"].Value), CommonFunctions.ParseToVector3(temp.SelectSingleNode("ZALVENIATweenRotation").Attributes["to"].Value), (float.Parse(temp.SelectSingleNode("ZALVENIATweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(temp.SelectSingleNode("ZALVENIATweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false);
+                    tempTween.Init(CommonFunctions.ParseToVector3(temp.SelectSingleNode("LDFWTweenRotation").Attributes["from"].Value), CommonFunctions.ParseToVector3(temp.SelectSingleNode("LDFWTweenRotation").Attributes["to"].Value), (float.Parse(temp.SelectSingleNode("LDFWTweenRotation").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(temp.SelectSingleNode("LDFWTweenRotation").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false);
 
                     pourEffectList.Add(tempTween);
                 }
 
-                if (temp.SelectSingleNode("ZALVENIATweenScale") != null)
+                if (temp.SelectSingleNode("LDFWTweenScale") != null)
                 {
-                    ZALVENIATweenScale tempTween = tempGameObject.gameObject.AddComponent<ZALVENIATweenScale>();
-                    tempTween.Init(CommonFunctions.ParseToVector3(temp.SelectSingleNode("ZALVENIATweenScale").Attributes["from"].Value), CommonFunctions.ParseToVector3(temp.SelectSingleNode("ZALVENIATweenScale").Attributes["to"].Value), (float.Parse(temp.SelectSingleNode("ZALVENIATweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(temp.SelectSingleNode("ZALVENIATweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false);
+                    LDFWTweenScale tempTween = tempGameObject.gameObject.AddComponent<LDFWTweenScale>();
+                    tempTween.Init(CommonFunctions.ParseToVector3(temp.SelectSingleNode("LDFWTweenScale").Attributes["from"].Value), CommonFunctions.ParseToVector3(temp.SelectSingleNode("LDFWTweenScale").Attributes["to"].Value), (float.Parse(temp.SelectSingleNode("LDFWTweenScale").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(temp.SelectSingleNode("LDFWTweenScale").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false);
                     pourEffectList.Add(tempTween);
                 }
 
-                if (temp.SelectSingleNode("ZALVENIATweenColor") != null)
+                if (temp.SelectSingleNode("LDFWTweenColor") != null)
                 {
-                    ZALVENIATweenColor tempTween = tempGameObject.gameObject.AddComponent<ZALVENIATweenColor>();
-                    tempTween.Init(CommonFunctions.ParseToVector3(temp.SelectSingleNode("ZALVENIATweenColor").Attributes["from"].Value), CommonFunctions.ParseToVector3(temp.SelectSingleNode("ZALVENIATweenColor").Attributes["to"].Value), (float.Parse(temp.SelectSingleNode("ZALVENIATweenColor").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(temp.SelectSingleNode("ZALVENIATweenColor").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false);
+                    LDFWTweenColor tempTween = tempGameObject.gameObject.AddComponent<LDFWTweenColor>();
+                    tempTween.Init(CommonFunctions.ParseToVector3(temp.SelectSingleNode("LDFWTweenColor").Attributes["from"].Value), CommonFunctions.ParseToVector3(temp.SelectSingleNode("LDFWTweenColor").Attributes["to"].Value), (float.Parse(temp.SelectSingleNode("LDFWTweenColor").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(temp.SelectSingleNode("LDFWTweenColor").Attributes["delay"].Value, CultureInfo.InvariantCulture)), false);
                     pourEffectList.Add(tempTween);
 
-                    tempTween.alphaFromValue = float.Parse(temp.SelectSingleNode("ZALVENIATweenColor").Attributes["afrom"].Value, CultureInfo.InvariantCulture);
-                    tempTween.alphaToValue = float.Parse(temp.SelectSingleNode("ZALVENIATweenColor").Attributes["ato"].Value, CultureInfo.InvariantCulture);
+                    tempTween.alphaFromValue = float.Parse(temp.SelectSingleNode("LDFWTweenColor").Attributes["afrom"].Value, CultureInfo.InvariantCulture);
+                    tempTween.alphaToValue = float.Parse(temp.SelectSingleNode("LDFWTweenColor").Attributes["ato"].Value, CultureInfo.InvariantCulture);
                 }
 
                 // Yielding once per result spreads prefab loading over several frames instead of
@@ -1113,13 +1113,13 @@ public class StirStageSubMainController : CookingStageBaseController
         {
             // tempEffectPositionTween is the position tween of the last Result node that has one.
             // Progress is read from it alone, so a Stir step needs at least one Result child with
-            // an ZALVENIATweenPosition or this line throws on null.
+            // an LDFWTweenPosition or this line throws on null.
             currentPercetage = tempEffectPositionTween.GetCurrentPercentage();
 
             ProgressBar2.instance.SetPercentage(currentPercetage);
             if (stirInputReceiver.isStirring)
             {
-                foreach (ZALVENIATweenBase t in pourEffectList)
+                foreach (LDFWTweenBase t in pourEffectList)
                 {
                     // Each frame of stirring advances every tween by one frame's worth. With no
                     // input the tweens do not move, so progress pauses rather than running on its
@@ -1235,11 +1235,11 @@ public class StirStageSubMainController : CookingStageBaseController
     {
         XmlNode currentStep = dishProcedureData.SelectSingleNode("Step" + currentStepIndex);
 
-        if (currentStep.SelectSingleNode("ZALVENIATweenPosition") != null)
+        if (currentStep.SelectSingleNode("LDFWTweenPosition") != null)
         {
             // The tween is given true, so it plays at once. The step does not wait for it to
             // finish.
-            container.gameObject.AddComponent<ZALVENIATweenPosition>().InitAutoDestroyComponent(CommonFunctions.ParseToVector3(currentStep.SelectSingleNode("ZALVENIATweenPosition").Attributes["from"].Value), CommonFunctions.ParseToVector3(currentStep.SelectSingleNode("ZALVENIATweenPosition").Attributes["to"].Value), (float.Parse(currentStep.SelectSingleNode("ZALVENIATweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(currentStep.SelectSingleNode("ZALVENIATweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture)), true);
+            container.gameObject.AddComponent<LDFWTweenPosition>().InitAutoDestroyComponent(CommonFunctions.ParseToVector3(currentStep.SelectSingleNode("LDFWTweenPosition").Attributes["from"].Value), CommonFunctions.ParseToVector3(currentStep.SelectSingleNode("LDFWTweenPosition").Attributes["to"].Value), (float.Parse(currentStep.SelectSingleNode("LDFWTweenPosition").Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(currentStep.SelectSingleNode("LDFWTweenPosition").Attributes["delay"].Value, CultureInfo.InvariantCulture)), true);
             yield return null;
         }
     }
@@ -1302,7 +1302,7 @@ public class StirStageSubMainController : CookingStageBaseController
     /// <returns></returns>
     private IEnumerator CommonStepInAndOut(GameObject tar, XmlNode node)
     {
-        List<ZALVENIATweenBase> tweenList = new List<ZALVENIATweenBase>();
+        List<LDFWTweenBase> tweenList = new List<LDFWTweenBase>();
 
         // 进入动画
         foreach (XmlNode temp in node.ChildNodes)
@@ -1311,8 +1311,8 @@ public class StirStageSubMainController : CookingStageBaseController
             switch (temp.LocalName)
             {
                 // 位置移动的动画
-                case "ZALVENIATweenPosition":
-                    ZALVENIATweenPosition tweenPosition = tar.AddComponent<ZALVENIATweenPosition>();
+                case "LDFWTweenPosition":
+                    LDFWTweenPosition tweenPosition = tar.AddComponent<LDFWTweenPosition>();
                     tweenPosition.Init(CommonFunctions.ParseToVector3(temp.Attributes["from"].Value), CommonFunctions.ParseToVector3(temp.Attributes["to"].Value), (float.Parse(temp.Attributes["time"].Value, CultureInfo.InvariantCulture)), (float.Parse(temp.Attributes["delay"].Value, CultureInfo.InvariantCulture)), false);
                     tweenList.Add(tweenPosition);
                     tweenPosition.Play();
@@ -1328,7 +1328,7 @@ public class StirStageSubMainController : CookingStageBaseController
         {
             isTweenFinished = true;
 
-            foreach (ZALVENIATweenBase t in tweenList)
+            foreach (LDFWTweenBase t in tweenList)
             {
                 // The method returns only when every tween reaches 100%, so the longest time plus
                 // delay decides the wait.
