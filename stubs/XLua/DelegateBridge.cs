@@ -1,5 +1,5 @@
 // Stand-in of the non-generated part of XLua's DelegateBridge: its constructor, PCall, and the call that
-// typed delegates over a Lua function go through (the generated __Gen_Delegate_Imp methods are in 003_XLua).
+// typed delegates over a Lua function go through (the generated __Gen_Delegate_Imp methods are in game/XLua).
 using System;
 
 namespace XLua

@@ -1,5 +1,5 @@
 // Stand-in of UnityEngine.Application: paths from the host's settings (GAME_DATA_PATH, the repo root; streaming assets are the
-// shipped 002_Talmenix/StreamingAssets), a playing player.
+// shipped game/StreamingAssets), a playing player.
 using System;
 using System.IO;
 
@@ -18,7 +18,7 @@ namespace UnityEngine
             }
         }
         public static string dataPath => EngineHost.RepoRoot;
-        public static string streamingAssetsPath => Path.Combine(EngineHost.RepoRoot, "002_Talmenix", "StreamingAssets");
+        public static string streamingAssetsPath => Path.Combine(EngineHost.RepoRoot, "game", "StreamingAssets");
         public static bool isEditor => false;
         public static bool isPlaying => true;
         public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;

@@ -1,4 +1,4 @@
-// Stand-in of UnityEngine.Resources: objects the host registered, else data files under the parts' Resources/ folders, else blank art placeholders.
+// Stand-in of UnityEngine.Resources: objects the host registered, else data files under game/Resources/ (any top folder's Resources/), else blank art placeholders.
 using System;
 using System.Collections.Generic;
 using System.IO;
