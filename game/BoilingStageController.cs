@@ -80,10 +80,10 @@ public class BoilingStageController : MonoBehaviour, CookingStageInterface
             var go = step.prefab;
 
             var spawned = GameObject.Instantiate(go);
-            var pat = spawned.GetComponent<ICommonStep>();
+            var commonStep = spawned.GetComponent<ICommonStep>();
             // Each step receives this controller and is polled until it reports completion.
-            pat.StartStep(this);
-            while (!pat.StepCompleted)
+            commonStep.StartStep(this);
+            while (!commonStep.StepCompleted)
                 yield return null;
             // The step stays alive for step.time after completion before it is destroyed.
             yield return new WaitForSeconds(step.time);
@@ -114,9 +114,9 @@ public class BoilingStageController : MonoBehaviour, CookingStageInterface
             var go = step.prefab;
 
             var spawned = GameObject.Instantiate(go);
-            var pat = spawned.GetComponent<ICommonStep>();
-            pat.StartStep(this);
-            while (!pat.StepCompleted)
+            var commonStep = spawned.GetComponent<ICommonStep>();
+            commonStep.StartStep(this);
+            while (!commonStep.StepCompleted)
                 yield return null;
             yield return new WaitForSeconds(step.time);
             GameObject.Destroy(spawned);

@@ -11,11 +11,11 @@ public class BowlFillingStageController : MonoBehaviour, CookingStageInterface {
     public BowlFillingData dataModel;
     public Transform draggingPlane;
 
-    private bool air = false;
+    private bool _isFinalStage = false;
     public bool isFinalStage
     {
-        get { return air; }
-        set { air = value; }
+        get { return _isFinalStage; }
+        set { _isFinalStage = value; }
     }
     private BowlFillingDataDish currentDish;
     private IBowl bowl;

@@ -16,9 +16,9 @@ public class CoinsSpawnManager : KSingleton<CoinsSpawnManager>
         // prefab position.
         GameObject go = (GameObject)Instantiate(coins);
         AudioManager.Play("audio/sfx/CJ01_04", AudioPlayMode.Multiple, false, -1);
-        Coins symbol = go.GetComponent<Coins>();
-        symbol._complete+=_complete;
-        symbol.Begin(str);
+        Coins coin = go.GetComponent<Coins>();
+        coin._complete+=_complete;
+        coin.Begin(str);
         // id must be a valid index into spawnPosition; the coin is snapped to that anchor's
         // origin.
         go.transform.SetParent(spawnPosition[id]);

@@ -409,13 +409,11 @@ public partial class CuttingBoardSubController : CookingStageBaseController
         Vector3 knifeTargetLocation = Vector3.zero;
         // Each range starts at (1000, -1000), so the first vertex seen replaces both ends.
         // Geometry outside plus or minus 1000 units would not be captured.
-        Vector2 boundTop = new Vector2(1000f, -1000f);
-        Vector2 boundMid = new Vector2(1000f, -1000f);
-        Vector2 boundBottom = new Vector2(1000f, -1000f);
-        // The arguments land crosswise: boundTop holds the x range, boundMid the z range and
-        // boundBottom the y range, each as (min, max). The code below reads them in that order, so
-        // keep the pairing if the parameter list changes.
-        GetIngredientsBound(ref boundTop.x, ref boundTop.y, ref boundMid.x, ref boundMid.y, ref boundBottom.x, ref boundBottom.y);
+        Vector2 xRange = new Vector2(1000f, -1000f);
+        Vector2 zRange = new Vector2(1000f, -1000f);
+        Vector2 yRange = new Vector2(1000f, -1000f);
+        // Each range is (min, max).
+        GetIngredientsBound(ref xRange.x, ref xRange.y, ref zRange.x, ref zRange.y, ref yRange.x, ref yRange.y);
 
         float sampleSteps = 10f;
         float dropSteps = 10f;
@@ -428,14 +426,14 @@ public partial class CuttingBoardSubController : CookingStageBaseController
                 // The knife goes to the centre of the x and y ranges and steps through the z range
                 // from min toward max. With 10 steps, i / 10 runs 0, 0.1 … 0.9, so the far end of
                 // the range is never reached.
-                knifeTargetLocation = new Vector3((boundTop.x + boundTop.y) / 2,
-                    (boundBottom.x + boundBottom.y) / 2,
-                    Mathf.Lerp(boundMid.x, boundMid.y, i / sampleSteps));
+                knifeTargetLocation = new Vector3((xRange.x + xRange.y) / 2,
+                    (yRange.x + yRange.y) / 2,
+                    Mathf.Lerp(zRange.x, zRange.y, i / sampleSteps));
                 // Tip and end are moved to span the full x range at the knife's height and depth, so
                 // ChopIngredient and CutIngredient code that reads them sees a line across the
                 // whole ingredient.
-                ingredientTipTransform.position = new Vector3(boundTop.x, knifeTargetLocation.y, knifeTargetLocation.z);
-                ingredientEndTransform.position = new Vector3(boundTop.y, knifeTargetLocation.y, knifeTargetLocation.z);
+                ingredientTipTransform.position = new Vector3(xRange.x, knifeTargetLocation.y, knifeTargetLocation.z);
+                ingredientEndTransform.position = new Vector3(xRange.y, knifeTargetLocation.y, knifeTargetLocation.z);
                 chopTool.transform.position = knifeTargetLocation + new Vector3(-0.122f, 0.14f, 0);
                 int _tapRecordConut = __tapInputReceiver.tapCount;
                 while (_tapRecordConut == __tapInputReceiver.tapCount)
@@ -451,24 +449,24 @@ public partial class CuttingBoardSubController : CookingStageBaseController
             }
             // The bounds are gathered again because the cuts just made may have split or moved the
             // parts.
-            boundTop = boundMid = boundBottom = new Vector2(1000f, -1000f);
-            GetIngredientsBound(ref boundTop.x, ref boundTop.y, ref boundMid.x, ref boundMid.y, ref boundBottom.x, ref boundBottom.y);
+            xRange = zRange = yRange = new Vector2(1000f, -1000f);
+            GetIngredientsBound(ref xRange.x, ref xRange.y, ref zRange.x, ref zRange.y, ref yRange.x, ref yRange.y);
         }
         // The parent is turned by -90° about y before the second pass, so a fresh bounds pass is
         // needed and the drop cuts run across the earlier slices.
         ingredientComponentParent.localEulerAngles = new Vector3(0, -90, 0);
-        boundTop = boundMid = boundBottom = new Vector2(1000f, -1000f);
-        GetIngredientsBound(ref boundTop.x, ref boundTop.y, ref boundMid.x, ref boundMid.y, ref boundBottom.x, ref boundBottom.y);
+        xRange = zRange = yRange = new Vector2(1000f, -1000f);
+        GetIngredientsBound(ref xRange.x, ref xRange.y, ref zRange.x, ref zRange.y, ref yRange.x, ref yRange.y);
         // Resetting the counter only matters for the wait below, which compares against a
         // snapshot. It keeps the tap count from carrying over between passes.
         __tapInputReceiver.tapCount = 0;
         for (int i = 0; i < dropSteps; i++)
         {
-            knifeTargetLocation = new Vector3((boundTop.x + boundTop.y) / 2,
-                (boundBottom.x + boundBottom.y) / 2,
-                Mathf.Lerp(boundMid.x, boundMid.y, i / dropSteps));
-            ingredientTipTransform.position = new Vector3(boundTop.x, knifeTargetLocation.y, knifeTargetLocation.z);
-            ingredientEndTransform.position = new Vector3(boundTop.y, knifeTargetLocation.y, knifeTargetLocation.z);
+            knifeTargetLocation = new Vector3((xRange.x + xRange.y) / 2,
+                (yRange.x + yRange.y) / 2,
+                Mathf.Lerp(zRange.x, zRange.y, i / dropSteps));
+            ingredientTipTransform.position = new Vector3(xRange.x, knifeTargetLocation.y, knifeTargetLocation.z);
+            ingredientEndTransform.position = new Vector3(xRange.y, knifeTargetLocation.y, knifeTargetLocation.z);
             chopTool.transform.position = knifeTargetLocation + new Vector3(-0.122f, 0.14f, 0);
             int _tapRecordConut = __tapInputReceiver.tapCount;
             while (_tapRecordConut == __tapInputReceiver.tapCount)

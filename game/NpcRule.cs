@@ -280,8 +280,8 @@ public class NpcRule : MonoBehaviour
         npc.transform.parent = parent;// 坐位  包含位置和donate的一些数据
         npc.transform.position = originPos.position;
         npc.transform.eulerAngles = originPos.eulerAngles;
-        Npc neat = npc.GetComponent<Npc>();
-        neat.MoveToTarget(parent,seatId, randomNum,endPos);
+        Npc npcComponent = npc.GetComponent<Npc>();
+        npcComponent.MoveToTarget(parent,seatId, randomNum,endPos);
         // Next delay is drawn from t+0.1 to t+2 seconds, e.g. 11.1 to 13 when t is 11.
         timeInterval = UnityEngine.Random.Range(t+0.1f, t+2f);
     }

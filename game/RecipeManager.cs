@@ -167,8 +167,8 @@ public class RecipeManager : KSingleton<RecipeManager>
         SoundData.PlaySoundByKey(_dish);
 
         int vegetableId = KeyConfigureManager.Instance.GetKeyByName(dishName);
-        int tra = DropFAareaManage.Instance.GetSpawnPosition(vegetableId);
-        StaticManager.flyId = tra;
+        int spawnPosition = DropFAareaManage.Instance.GetSpawnPosition(vegetableId);
+        StaticManager.flyId = spawnPosition;
         DropFAareaManage.Instance.SetLoadNewVeg(dishName);        //设置生成出菜口生成了某菜
         LoadVeg vegName = LoadVeg.VegName;
         // Saves the chosen dish under the LoadVeg.VegName key so it survives the kitchen scene
