@@ -26,7 +26,7 @@ public abstract class BaseDrag : MonoBehaviour {
 		{
 			if (Input.GetMouseButtonDown(0))		// 点击事件
 			{
-				var isRay = raycastAll?FFU.DoRaycastFromMouseAll(dragTarget, float.PositiveInfinity, -5):FFU.DoRaycastFromMouse(dragTarget, float.PositiveInfinity, -5);
+				var isRay = raycastAll?FFU.DoRaycastFromMouseAll(dragTarget, float.PositiveInfinity, Physics.DefaultRaycastLayers):FFU.DoRaycastFromMouse(dragTarget, float.PositiveInfinity, Physics.DefaultRaycastLayers);
 				if(isRay){
 					OnDowm(gameObject);
 				}

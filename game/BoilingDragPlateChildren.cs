@@ -36,7 +36,7 @@ public class BoilingDragPlateChildren : PlaneDragging, ICommonStep
     {
         // Once the pointer ray hits the pot collider, the whole plate empties at once instead of
         // waiting for release.
-        if (FFU.DoRaycastFromMouseAll(dropCol, Mathf.Infinity, -5))
+        if (FFU.DoRaycastFromMouseAll(dropCol, Mathf.Infinity, Physics.DefaultRaycastLayers))
         {
             Bounds dropRange = dropCol.bounds;
             Vector3 aim = dropRange.center;

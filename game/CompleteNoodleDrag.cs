@@ -26,7 +26,7 @@ public class CompleteNoodleDrag : IngredientDragDropArea
 	{
 		// Moves are accepted only while the pointer ray hits dragArea; otherwise the object snaps
 		// back to the last accepted position.
-		if (FFU.DoRaycastFromMouseAll(dragArea, float.PositiveInfinity, -5))
+		if (FFU.DoRaycastFromMouseAll(dragArea, float.PositiveInfinity, Physics.DefaultRaycastLayers))
 		{
 			lastPosition = transform.position;
 		}

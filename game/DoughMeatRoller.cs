@@ -80,7 +80,7 @@ public class DoughMeatRoller : MonoBehaviour
       {
          if (Input.GetMouseButtonDown(0))
          {
-            if (FFU.DoRaycastFromMouse(controller.dropArea, float.PositiveInfinity, -5))
+            if (FFU.DoRaycastFromMouse(controller.dropArea, float.PositiveInfinity, Physics.DefaultRaycastLayers))
             {
                isMouseDown = true;
                mousePosition = Input.mousePosition;

@@ -66,7 +66,7 @@ public class DoughSuanNiBaiRou : MonoBehaviour, IFlow
 
         // 卷饼所有步骤
         yield return ingPlacement.HidePlates();
-        meatRoller.Step(2);
+        meatRoller.Step(DoughMeatRoller.STEP_SPAWN_BEGIN_ROLL);
         while (!meatRoller.RollComplete)
         {
             yield return null;

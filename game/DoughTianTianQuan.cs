@@ -180,7 +180,7 @@ public class DoughTianTianQuan : MonoBehaviour, IFlow
     {
         // A click on the bowl before a ring is dropped shakes the ingredient plate as a hint. The
         // hint stops during the rest of each round.
-        if (!this.dounutInPlace && Input.GetMouseButtonDown(0) && FFU.DoRaycastFromMouseAll(this.bowl.gameObject, float.PositiveInfinity, -5))
+        if (!this.dounutInPlace && Input.GetMouseButtonDown(0) && FFU.DoRaycastFromMouseAll(this.bowl.gameObject, float.PositiveInfinity, Physics.DefaultRaycastLayers))
         {
             this.ingredientPlate.Shake(Vector3.forward);
         }

@@ -17,7 +17,7 @@ public class FloatingObjectTapMove : MonoBehaviour {
 		if (Input.GetMouseButtonDown(0)) {
 			// Only a click whose ray hits this prop's own child collider plays the tap animation
 			// and sound.
-			if (FFU.DoRaycastFromMouse(collider, float.PositiveInfinity, -5)) {
+			if (FFU.DoRaycastFromMouse(collider, float.PositiveInfinity, Physics.DefaultRaycastLayers)) {
 				anim.SetTrigger("tap");
 				AudioManager.Play("audio/sfx/" + sfxKey, AudioPlayMode.Multiple);
 			}

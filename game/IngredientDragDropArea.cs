@@ -17,7 +17,7 @@ public class IngredientDragDropArea : PlaneDragging
 	{
 		// Only a release over the target collider counts as a drop; released elsewhere, no event
 		// fires and the item stays as the base class left it.
-		if (!FFU.DoRaycastFromMouseAll(targetRegion, float.PositiveInfinity, -5))
+		if (!FFU.DoRaycastFromMouseAll(targetRegion, float.PositiveInfinity, Physics.DefaultRaycastLayers))
 		{
 			return;
 		}

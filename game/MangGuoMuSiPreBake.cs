@@ -44,7 +44,7 @@ public class MangGuoMuSiPreBake : BakeProcessBase,IBakeProgress
             if (Input.GetMouseButtonDown(0))
             {
                 // A swipe is tracked only when the press lands on the bowl's collider.
-                if (FFU.DoRaycastFromMouseAll(bowlCollider, float.PositiveInfinity,-5))
+                if (FFU.DoRaycastFromMouseAll(bowlCollider, float.PositiveInfinity,Physics.DefaultRaycastLayers))
                 {
                     msd.Start(Vector3.left);
                 }

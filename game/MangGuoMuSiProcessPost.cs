@@ -31,7 +31,7 @@ public class MangGuoMuSiProcessPost : BakeProcessBase
             return;
         // A new swipe can only begin on a press that hits this object; -5 is passed through as the
         // raycast argument unchanged.
-        if (Input.GetMouseButtonDown(0) && FFU.DoRaycastFromMouseAll(gameObject, float.PositiveInfinity, -5))
+        if (Input.GetMouseButtonDown(0) && FFU.DoRaycastFromMouseAll(gameObject, float.PositiveInfinity, Physics.DefaultRaycastLayers))
         {
             msd.Start(Vector3.up);
         }

@@ -33,7 +33,7 @@ public class NiuPaiRollAndStir : MonoBehaviour, IStirfryUnmovableIngredient, IIn
 
         // Each accepted tap rolls once, stops the tour hint and blocks further rolls for one
         // second.
-        if (Input.GetMouseButtonDown (0) && FFU.DoRaycastFromMouseAll (collider, -5) && !cooldown.IsRunning) {
+        if (Input.GetMouseButtonDown (0) && FFU.DoRaycastFromMouseAll (collider, Physics.DefaultRaycastLayers) && !cooldown.IsRunning) {
             anim.SetTrigger ("roll");
             cooldown.Start(1f);
             tour.StopTour();

@@ -66,7 +66,7 @@ public class SingleFoodDragging : PlaneDragging, ICondiment, IBowlFiller
     {
         // Each drag frame casts from the pointer against the bowl. The first hit clears isDragging
         // and Draggable before the drop starts.
-        if (FFU.DoRaycastFromMouseAll((bowl as MonoBehaviour).gameObject, float.PositiveInfinity, -5))
+        if (FFU.DoRaycastFromMouseAll((bowl as MonoBehaviour).gameObject, float.PositiveInfinity, Physics.DefaultRaycastLayers))
         {
             isDragging = false;
             Draggable = false;

@@ -42,7 +42,7 @@ public class SpaghettiRollAndStir : MonoBehaviour, IIngredientRollable, IStirfry
 
         // Holding the button keeps stirring, but stirTimer allows a restart only once every
         // cooldownTime seconds.
-        if (Input.GetMouseButton(0) && FFU.DoRaycastFromMouse(collider, -5) && !stirTimer.IsRunning) {
+        if (Input.GetMouseButton(0) && FFU.DoRaycastFromMouse(collider, Physics.DefaultRaycastLayers) && !stirTimer.IsRunning) {
             // 如果已经处于翻炒动画中则不开始
             var state = anim.GetCurrentAnimatorStateInfo(0);
             if (state.IsName("roll")) return;

@@ -45,7 +45,7 @@ public class StirFryEggBreaking : MonoBehaviour
             // Taps are ignored while the 0.3 s tap animation runs.
             if (timer.IsRunning) return;
 
-            if (Input.GetMouseButtonDown(0) && FFU.DoRaycastFromMouseAll(gameObject, -5)) {
+            if (Input.GetMouseButtonDown(0) && FFU.DoRaycastFromMouseAll(gameObject, Physics.DefaultRaycastLayers)) {
                 anim.SetTrigger("tap");
                 tourObj.Suppress();
                 timer.Start(0.3f);

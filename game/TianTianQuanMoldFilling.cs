@@ -56,7 +56,7 @@ public class TianTianQuanMoldFilling : MonoBehaviour, ICommonStep
             {
                 // A press only arms the swipe when the mouse ray hits the bowl; a release without
                 // an armed swipe is ignored.
-                if (Input.GetMouseButtonDown(0) && FFU.DoRaycastFromMouseAll(fillingBowl, float.PositiveInfinity, -5))
+                if (Input.GetMouseButtonDown(0) && FFU.DoRaycastFromMouseAll(fillingBowl, float.PositiveInfinity, Physics.DefaultRaycastLayers))
                 {
                     msd.Start(dir);
                     tourObj.Suppress();

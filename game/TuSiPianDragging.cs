@@ -12,7 +12,7 @@ public class TuSiPianDragging : SingleFoodDragging
 {
     protected override void OnDragging()
     {
-        if (FFU.DoRaycastFromMouseAll((bowl as MonoBehaviour).gameObject, float.PositiveInfinity, -5))
+        if (FFU.DoRaycastFromMouseAll((bowl as MonoBehaviour).gameObject, float.PositiveInfinity, Physics.DefaultRaycastLayers))
         {
        
             isDragging = false;

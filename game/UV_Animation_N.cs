@@ -67,7 +67,7 @@ public class UV_Animation_N : MonoBehaviour
 			if (WSpeed != 0f)
 			{
 				// WSpeed is degrees per second; for example, 90 at 0.02 s gives a 1.8° step.
-				float num = WSpeed * (Mathf.PI / 180f) * Time.deltaTime;
+				float num = WSpeed * Mathf.Deg2Rad * Time.deltaTime;
 				float num2 = Mathf.Sin(num);
 				float num3 = Mathf.Cos(num);
 				// The rotation builds up over frames because the cached UVs are overwritten each

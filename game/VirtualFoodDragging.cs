@@ -10,7 +10,7 @@ public class VirtualFoodDragging : SingleFoodDragging
 {
     protected override void OnDragging()
     {
-        if (FFU.DoRaycastFromMouseAll((this.bowl as MonoBehaviour).gameObject, float.PositiveInfinity, -5))
+        if (FFU.DoRaycastFromMouseAll((this.bowl as MonoBehaviour).gameObject, float.PositiveInfinity, Physics.DefaultRaycastLayers))
         {
           
             isDragging = false;

@@ -58,7 +58,7 @@ public class YuMiPianDragging : PlaneDragging, ICondiment, IBowlFiller
 
     protected override void OnDragging()
     {
-        if (FFU.DoRaycastFromMouseAll((bowl as MonoBehaviour).gameObject, float.PositiveInfinity, -5))
+        if (FFU.DoRaycastFromMouseAll((bowl as MonoBehaviour).gameObject, float.PositiveInfinity, Physics.DefaultRaycastLayers))
         {
             isDragging = false;
             Draggable = false;
