@@ -42,7 +42,7 @@ public partial class CuttingBoardSubController : CookingStageBaseController
             var child = ingredientComponentParent.GetChild(i);
             // Every child gets the same rotation, taken from the localRotation attribute of node
             // "Step" + currentStepIndex.
-            child.localEulerAngles = CommonFunctions.ParseToVector3(((XmlNode) nextStep.Attributes["localRotation"]).Value);
+            child.localEulerAngles = CommonFunctions.ParseToVector3(nextStep.Attributes["localRotation"].Value);
         }
     }
 
@@ -52,7 +52,7 @@ public partial class CuttingBoardSubController : CookingStageBaseController
     private IEnumerator StartCutIngredient()
     {
         // The step's time attribute is read in seconds and parsed with the invariant culture.
-        var waitTime = new WaitForSeconds(float.Parse(((XmlNode) ingredientData.SelectSingleNode("Step" + currentStepIndex).Attributes["time"]).Value, CultureInfo.InvariantCulture));
+        var waitTime = new WaitForSeconds(float.Parse(ingredientData.SelectSingleNode("Step" + currentStepIndex).Attributes["time"].Value, CultureInfo.InvariantCulture));
         yield return waitTime;
     }
 
@@ -65,7 +65,7 @@ public partial class CuttingBoardSubController : CookingStageBaseController
         currentStepIndex = 0;
         // The ingredient name comes from the matching Ingredient node and then picks the child
         // node of that name under Ingredients.
-        ingredientData = cuttingBoardData.SelectSingleNode("Ingredients").SelectSingleNode(((XmlNode) dishProcedureData.SelectSingleNode("Ingredient" + currentIngredientIndex).Attributes["name"]).Value);
+        ingredientData = cuttingBoardData.SelectSingleNode("Ingredients").SelectSingleNode(dishProcedureData.SelectSingleNode("Ingredient" + currentIngredientIndex).Attributes["name"].Value);
         // This leaves currentStepIndex at -1.
         currentStepIndex--;
         yield return null;

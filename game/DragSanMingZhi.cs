@@ -43,8 +43,7 @@ public class DragSanMingZhi : MonoBehaviour
             isGrabbingIngredient = true;
             oriPos = ingredientComponentParent.localPosition;
             oriScale = ingredientComponentParent.localScale;
-            Vector3 one60 = Vector3.one * 0.5f;
-            ingredientComponentParent.localScale = one60;
+            ingredientComponentParent.localScale = Vector3.one * 0.5f;
             // Keeping this camera distance as the depth for ScreenToWorldPoint holds the
             // ingredient at a fixed distance from the camera while it follows the pointer.
             ingredientGrabDistance = (Camera.main.transform.position - ingredientComponentParent.position).magnitude;
@@ -55,8 +54,7 @@ public class DragSanMingZhi : MonoBehaviour
             // Called here so the ingredient jumps to the pointer on the first frame instead of
             // waiting for the next drag event.
             DragIngredient();
-            Vector3 one61 = Vector3.one * 0.9f;
-            ingredientContainer.localScale = one61;
+            ingredientContainer.localScale = Vector3.one * 0.9f;
         }
     }
 
@@ -80,8 +78,7 @@ public class DragSanMingZhi : MonoBehaviour
                 isDrop = true;
                 AudioManager.Play("audio/sfx/CJ03_04", AudioPlayMode.Multiple, false, -1f);
                 ingredientComponentParent.gameObject.SetActive(false);
-                Vector3 zero = Vector3.zero;
-                ingredientContainer.localScale = zero;
+                ingredientContainer.localScale = Vector3.zero;
                 transform.parent.Find("sanmingzhi").gameObject.SetActive(value: true);
             }
             else
@@ -89,8 +86,7 @@ public class DragSanMingZhi : MonoBehaviour
                 isGrabbingIngredient = false;
                 ingredientComponentParent.localPosition = oriPos;
                 ingredientComponentParent.localScale = oriScale;
-                Vector3 one65 = Vector3.one * 0.715f;
-                ingredientContainer.localScale = one65;
+                ingredientContainer.localScale = Vector3.one * 0.715f;
             }
 
             // Both outcomes stop the rotation tween and the looping grab sound.

@@ -51,7 +51,7 @@ namespace Game.Tests
             object data = null;
             Action watcher = () => plain++;
             notifier.Watch("cook", watcher);
-            notifier.Watch("cook", (Action<Notifier.Args>)(e => { withArgs++; data = e.data; }));
+            notifier.Watch("cook", e => { withArgs++; data = e.data; });
             notifier.Watch("cook", () => once++, true);
 
             notifier.Send("cook", "sender", 5);

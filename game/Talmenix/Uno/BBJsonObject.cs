@@ -1,6 +1,6 @@
 namespace Talmenix.Uno
 {
-    // Named only in XLua bridge/binder signatures (the bridge's CalroVanObject is this type).
+    // Named only in XLua bridge/binder signatures.
     public class BBJsonObject
     {
     }
