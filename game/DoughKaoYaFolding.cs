@@ -63,16 +63,16 @@ public class DoughKaoYaFolding : MonoBehaviour
 		}
 		// Step 0 wants a swipe to the right and step 1 a swipe to the left; the sound files run 01
 		// and 02.
-		Vector3 vector = ((foldingStep != 0) ? Vector3.left : Vector3.right);
-		string text = "fold_" + ((foldingStep != 0) ? "left" : "right");
+		Vector3 swipeDirection = ((foldingStep != 0) ? Vector3.left : Vector3.right);
+		string foldTrigger = "fold_" + ((foldingStep != 0) ? "left" : "right");
 		if (Input.GetMouseButtonDown(0))
 		{
-			msd.Start(vector);
+			msd.Start(swipeDirection);
 		}
 		else if (Input.GetMouseButtonUp(0) && msd.Started && msd.Stop())
 		{
 			DraveTia.AudioManager.Play("audio/sfx/CJ19_04_0" + (foldingStep + 1), false);
-			AnimatorBatch.Play(GetComponentsInChildren<Animator>(), text);
+			AnimatorBatch.Play(GetComponentsInChildren<Animator>(), foldTrigger);
 			cooldown = 0.8f;
 			tours[foldingStep].StopTour();
 			foldingStep++;

@@ -21,11 +21,11 @@ public class EggLiquid : MonoBehaviour, IstirFryInterface
     public void StartSteps(Action OnComplete)
     {
         eggLiquid.SetActive(true);
-        Vector3 vector3 = eggLiquid.transform.localScale;
+        Vector3 targetScale = eggLiquid.transform.localScale;
 
         // Grows from zero to the scale set in the scene over 3 seconds while fading in.
         eggLiquid.transform.localScale = Vector3.zero;
-        eggLiquid.transform.DOScale(vector3, 3f);
+        eggLiquid.transform.DOScale(targetScale, 3f);
 
 
         eggLiquid.transform.GetComponent<Renderer>().material.SetFloat("_alpha", 0);

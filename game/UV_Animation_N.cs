@@ -67,16 +67,16 @@ public class UV_Animation_N : MonoBehaviour
 			if (WSpeed != 0f)
 			{
 				// WSpeed is degrees per second; for example, 90 at 0.02 s gives a 1.8° step.
-				float num = WSpeed * Mathf.Deg2Rad * Time.deltaTime;
-				float num2 = Mathf.Sin(num);
-				float num3 = Mathf.Cos(num);
+				float angle = WSpeed * Mathf.Deg2Rad * Time.deltaTime;
+				float sin = Mathf.Sin(angle);
+				float cos = Mathf.Cos(angle);
 				// The rotation builds up over frames because the cached UVs are overwritten each
 				// frame.
 				for (int i = 0; i < uvs.Length; i++)
 				{
-					Vector2 vector = uvs[i] - centerUV;
-					uvs[i].x = vector.x * num3 - vector.y * num2;
-					uvs[i].y = vector.x * num2 + vector.y * num3;
+					Vector2 fromCenter = uvs[i] - centerUV;
+					uvs[i].x = fromCenter.x * cos - fromCenter.y * sin;
+					uvs[i].y = fromCenter.x * sin + fromCenter.y * cos;
 					uvs[i] += centerUV;
 				}
 				meshFilter.mesh.uv = uvs;
