@@ -26,11 +26,10 @@ public class CuttingBoardIngredientYouYuController : CuttingBoardIngredientModel
 	public override void OnSlidePointerUp(SlideInputReceiver inputReceiver)
 	{
         Debug.Log("OnSlidePointerUp is called");
-		// Listeners are removed before the direction check, so one pointer-up is handled whatever
-		// its direction.
-		inputReceiver.onPointerUpInputReceivedCallBack.RemoveAllListeners();
+		// Only a rightward swipe slides the fish; it then takes no further pointer-ups.
 		if (inputReceiver.lastDragDistance.x > 0)
 		{
+			inputReceiver.onPointerUpInputReceivedCallBack.RemoveAllListeners();
 			// The head leaves after 0.1s. The result part starts at 0.6s, after the head tween is
 			// nearly done.
 			headPart.AddComponent<LDFWTweenPosition>().Init(headPart.transform.localPosition, new Vector3(-1.439f, headPart.transform.localPosition.y, headPart.transform.localPosition.z),0.5f,0.1f,true);
