@@ -134,7 +134,7 @@ public class KSingletonMono<T> : MonoBehaviour where T : MonoBehaviour
 
 public class TipManager : KSingleton<TipManager>
 {
-    public TipManager _tipManager;
+    public TipsControl _tipManager;
 
     [Tooltip("抽象接口给予 枚举")]
     public Tips _tips;
