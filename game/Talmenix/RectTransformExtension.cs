@@ -6,18 +6,18 @@ namespace Talmenix
     public static class RectTransformExtension
     {
         /// <summary>
-        /// Anchors are copied before the offsets because offsets are measured from them. The
-        /// offsets also rewrite anchoredPosition and sizeDelta, so sizeDelta is written last.
+        /// The pivot is copied first and the anchors before the offsets, because offsets are measured
+        /// from both. The offsets also rewrite anchoredPosition and sizeDelta, so sizeDelta is written last.
         /// </summary>
         public static void CopyFrom(this RectTransform rectTransform, RectTransform other)
         {
+            rectTransform.pivot = other.pivot;
             rectTransform.anchoredPosition = other.anchoredPosition;
             rectTransform.anchoredPosition3D = other.anchoredPosition3D;
             rectTransform.anchorMax = other.anchorMax;
             rectTransform.anchorMin = other.anchorMin;
             rectTransform.offsetMax = other.offsetMax;
             rectTransform.offsetMin = other.offsetMin;
-            rectTransform.pivot = other.pivot;
             rectTransform.localScale = other.localScale;
             rectTransform.sizeDelta = other.sizeDelta;
         }
