@@ -57,14 +57,13 @@ public class MixerModelControllerV2 : MonoBehaviour
     {
         UnityEngine.Debug.Log("Reset animator is called");
 
-        // Reset is set and then cleared in the same call, so it only fires if the animator
-        // evaluates it before the ResetTrigger below.
         this.modelAnimator.SetTrigger("Reset");
         this.modelAnimator.SetBool("IsStirFinished", false);
         this.modelAnimator.SetBool("IsPressedDown", false);
 
-        this.modelAnimator.ResetTrigger("Reset");
-        // Clears a LowerTop still pending from an earlier round so it cannot fire after the reset.
+        // Clears a PushButton or LowerTop still pending from an earlier round so it cannot fire
+        // after the reset.
+        this.modelAnimator.ResetTrigger("PushButton");
         this.modelAnimator.ResetTrigger("LowerTop");
 
         this.accumulatedMixingTime = 0;

@@ -611,6 +611,13 @@ namespace Game.Tests
             Assert.False(flour.GetComponent<MixerMianFenController>().hasAnimationStarted);
             EngineHost.Drag(at, at + new Vector2(-150, 0));
             Assert.True(flour.GetComponent<MixerMianFenController>().hasAnimationStarted);
+
+            // The model's reset leaves its Reset trigger set for the animator to take.
+            var model = MixerSubControllerV2.instance.modelController;
+            model.modelAnimator.runtimeAnimatorController = new RuntimeAnimatorController { transitions = { ("", "Reset", "Reset", 0f) } };
+            model.ResetAnimator();
+            EngineHost.RunFrames(1);
+            Assert.True(model.modelAnimator.GetCurrentAnimatorStateInfo(0).IsName("Reset"));
         }
 
         // Sugared rings in the z = 0 plane: two rings on the plate (left), the syrup bowl (below), the
