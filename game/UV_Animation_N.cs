@@ -63,24 +63,23 @@ public class UV_Animation_N : MonoBehaviour
 			}
 			transform.GetComponent<Renderer>().material.mainTextureOffset = m_offset;
 			transform.GetComponent<Renderer>().material.SetTextureOffset("_MainTex", m_offset);
-			// Rotation only runs while U or V scrolling is set.
-			if (WSpeed != 0f)
+		}
+		if (WSpeed != 0f)
+		{
+			// WSpeed is degrees per second; for example, 90 at 0.02 s gives a 1.8° step.
+			float angle = WSpeed * Mathf.Deg2Rad * Time.deltaTime;
+			float sin = Mathf.Sin(angle);
+			float cos = Mathf.Cos(angle);
+			// The rotation builds up over frames because the cached UVs are overwritten each
+			// frame.
+			for (int i = 0; i < uvs.Length; i++)
 			{
-				// WSpeed is degrees per second; for example, 90 at 0.02 s gives a 1.8° step.
-				float angle = WSpeed * Mathf.Deg2Rad * Time.deltaTime;
-				float sin = Mathf.Sin(angle);
-				float cos = Mathf.Cos(angle);
-				// The rotation builds up over frames because the cached UVs are overwritten each
-				// frame.
-				for (int i = 0; i < uvs.Length; i++)
-				{
-					Vector2 fromCenter = uvs[i] - centerUV;
-					uvs[i].x = fromCenter.x * cos - fromCenter.y * sin;
-					uvs[i].y = fromCenter.x * sin + fromCenter.y * cos;
-					uvs[i] += centerUV;
-				}
-				meshFilter.mesh.uv = uvs;
+				Vector2 fromCenter = uvs[i] - centerUV;
+				uvs[i].x = fromCenter.x * cos - fromCenter.y * sin;
+				uvs[i].y = fromCenter.x * sin + fromCenter.y * cos;
+				uvs[i] += centerUV;
 			}
+			meshFilter.mesh.uv = uvs;
 		}
 	}
 }
